@@ -4,7 +4,7 @@ namespace talnoza.tools.NetGram
 	/// Error is kept apart from the other values so that no later member is numbered after it by
 	/// accident.
 	/// </summary>
-	public enum DataTypes { Numeric, String, Null, Error = 99 }
+	public enum DataTypes { Numeric, String, Null, Array, Error = 99 }
 	/// <summary>
 	/// Descripción de DataItem.
 	/// </summary>

@@ -1,0 +1,229 @@
+// Stand-in for System.Data.SqlClient (SQL Server's client): the members that 006 calls, handing
+// on to MariaDB through MySqlConnector, with the T-SQL rewritten by TSqlToMariaDb. Compiled into
+// 006 only when not building on Windows, where the real client is used.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using MySqlConnector;
+
+namespace System.Data.SqlClient
+{
+    /// <summary>
+    /// Data Source is "host" or "host,port", as SQL Server writes it.
+    /// </summary>
+    public class SqlConnectionStringBuilder
+    {
+        public string DataSource = "", UserID = "", Password = "", InitialCatalog = "";
+        public bool IntegratedSecurity;
+
+        public SqlConnectionStringBuilder() { }
+
+        public SqlConnectionStringBuilder(string connectionString)
+        {
+            DbConnectionStringBuilder b = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            object v;
+            if (b.TryGetValue("Data Source", out v)) DataSource = v.ToString();
+            if (b.TryGetValue("User ID", out v)) UserID = v.ToString();
+            if (b.TryGetValue("Password", out v)) Password = v.ToString();
+            if (b.TryGetValue("Initial Catalog", out v)) InitialCatalog = v.ToString();
+        }
+
+        public string ConnectionString
+        {
+            get
+            {
+                DbConnectionStringBuilder b = new DbConnectionStringBuilder();
+                b["Data Source"] = DataSource; b["User ID"] = UserID; b["Password"] = Password;
+                if (InitialCatalog != "") b["Initial Catalog"] = InitialCatalog;
+                return b.ConnectionString;
+            }
+        }
+    }
+
+    public class SqlConnection : IDisposable
+    {
+        internal MySqlConnection inner = new MySqlConnection();
+        internal SqlTransaction current;
+        public string ConnectionString { get; set; }
+
+        public SqlConnection() { }
+        public SqlConnection(string connectionString) { ConnectionString = connectionString; }
+
+        public void Open()
+        {
+            SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(ConnectionString);
+            string[] hp = sb.DataSource.Split(',');
+            MySqlConnectionStringBuilder mb = new MySqlConnectionStringBuilder
+            {
+                Server = hp[0].Trim(), Port = hp.Length > 1 ? uint.Parse(hp[1].Trim()) : 3306,
+                UserID = sb.UserID, Password = sb.Password, Database = sb.InitialCatalog,
+                SslMode = MySqlSslMode.None, AllowPublicKeyRetrieval = true, GuidFormat = MySqlGuidFormat.None,
+                ConvertZeroDateTime = true, Pooling = false
+            };
+            inner.ConnectionString = mb.ConnectionString;
+            inner.Open();
+        }
+
+        public void Close() { inner.Close(); }
+        public void Dispose() { inner.Dispose(); }
+        public void ChangeDatabase(string name) { inner.ChangeDatabase(name); }
+        public string Database { get { return inner.Database; } }
+
+        public SqlTransaction BeginTransaction()
+        {
+            current = new SqlTransaction(this, inner.BeginTransaction());
+            return current;
+        }
+    }
+
+    public class SqlTransaction : IDisposable
+    {
+        private readonly SqlConnection connection;
+        internal readonly MySqlTransaction inner;
+
+        internal SqlTransaction(SqlConnection connection, MySqlTransaction inner) { this.connection = connection; this.inner = inner; }
+
+        public void Commit() { inner.Commit(); connection.current = null; }
+        public void Rollback() { inner.Rollback(); connection.current = null; }
+        public void Dispose() { inner.Dispose(); if (connection.current == this) connection.current = null; }
+    }
+
+    public class SqlParameter
+    {
+        public string ParameterName;
+        public object Value;
+        public SqlParameter() { }
+        public SqlParameter(string name, object value) { ParameterName = name; Value = value; }
+    }
+
+    public class SqlParameterCollection : List<SqlParameter>
+    {
+        public SqlParameter AddWithValue(string name, object value) { SqlParameter p = new SqlParameter(name, value); Add(p); return p; }
+        public SqlParameter Add(string name, SqlDbType type) { return AddWithValue(name, null); }
+        public SqlParameter Add(string name, SqlDbType type, int size) { return AddWithValue(name, null); }
+    }
+
+    public class SqlCommand : IDisposable
+    {
+        public SqlConnection Connection { get; set; }
+        public SqlTransaction Transaction { get; set; }
+        public string CommandText { get; set; }
+        public int CommandTimeout { get; set; }
+        public SqlParameterCollection Parameters { get; } = new SqlParameterCollection();
+
+        public SqlCommand() { CommandTimeout = 30; }
+        public SqlCommand(string text) : this() { CommandText = text; }
+        public SqlCommand(string text, SqlConnection connection) : this(text) { Connection = connection; }
+
+        /// <summary>
+        /// The connection's open transaction is used whether or not the caller set it, as SQL
+        /// Server does for commands on that connection.
+        /// </summary>
+        internal MySqlCommand Build()
+        {
+            MySqlCommand cmd = Connection.inner.CreateCommand();
+            cmd.CommandText = TSqlToMariaDb.Rewrite(CommandText);
+            cmd.CommandTimeout = CommandTimeout;
+            if (Connection.current != null) cmd.Transaction = Connection.current.inner;
+            foreach (SqlParameter p in Parameters)
+                cmd.Parameters.AddWithValue(p.ParameterName.StartsWith("@") ? p.ParameterName : "@" + p.ParameterName, p.Value ?? DBNull.Value);
+            return cmd;
+        }
+
+        public int ExecuteNonQuery() { using (MySqlCommand c = Build()) return c.ExecuteNonQuery(); }
+
+        /// <summary>
+        /// First column of the first row of the first result set that has columns.
+        /// </summary>
+        public object ExecuteScalar()
+        {
+            using (MySqlCommand c = Build())
+            using (MySqlDataReader r = c.ExecuteReader())
+            {
+                do
+                {
+                    if (r.FieldCount > 0) return r.Read() ? r.GetValue(0) : null;
+                } while (r.NextResult());
+                return null;
+            }
+        }
+
+        public SqlDataReader ExecuteReader() { return new SqlDataReader(Build().ExecuteReader()); }
+        public void Dispose() { }
+    }
+
+    public class SqlDataReader : IDisposable
+    {
+        private readonly MySqlDataReader inner;
+        internal SqlDataReader(MySqlDataReader inner) { this.inner = inner; }
+
+        public bool HasRows { get { return inner.HasRows; } }
+        public int FieldCount { get { return inner.FieldCount; } }
+        public bool Read() { return inner.Read(); }
+        public void Close() { inner.Close(); }
+        public void Dispose() { inner.Dispose(); }
+        public object this[int i] { get { return inner[i]; } }
+        public object this[string name] { get { return inner[name]; } }
+        public string GetName(int i) { return inner.GetName(i); }
+        public bool IsDBNull(int i) { return inner.IsDBNull(i); }
+        public object GetValue(int i) { return inner.GetValue(i); }
+        public int GetInt32(int i) { return Convert.ToInt32(inner.GetValue(i)); }
+        public short GetInt16(int i) { return Convert.ToInt16(inner.GetValue(i)); }
+        public long GetInt64(int i) { return Convert.ToInt64(inner.GetValue(i)); }
+        public bool GetBoolean(int i) { return Convert.ToBoolean(inner.GetValue(i)); }
+        public string GetString(int i) { return Convert.ToString(inner.GetValue(i)); }
+        public DateTime GetDateTime(int i) { return inner.GetDateTime(i); }
+        public long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length) { return inner.GetBytes(i, offset, buffer, bufferOffset, length); }
+
+        /// <summary>
+        /// Schema rows with SQL Server's lower-case type names.
+        /// </summary>
+        public DataTable GetSchemaTable()
+        {
+            DataTable dt = new DataTable("SchemaTable");
+            dt.Columns.Add("ColumnName", typeof(string));
+            dt.Columns.Add("DataTypeName", typeof(string));
+            dt.Columns.Add("AllowDBNull", typeof(bool));
+            dt.Columns.Add("ColumnSize", typeof(int));
+            dt.Columns.Add("NumericPrecision", typeof(short));
+            dt.Columns.Add("NumericScale", typeof(short));
+            foreach (DbColumn c in inner.GetColumnSchema())
+                dt.Rows.Add(c.ColumnName, SqlTypeName(c), c.AllowDBNull ?? true, c.ColumnSize ?? 0, (short)(c.NumericPrecision ?? 0), (short)(c.NumericScale ?? 0));
+            return dt;
+        }
+
+        internal static string SqlTypeName(DbColumn c)
+        {
+            switch (((MySqlDbColumn)c).ProviderType)
+            {
+                case MySqlDbType.Bool: case MySqlDbType.Bit: return "bit";
+                case MySqlDbType.Byte: case MySqlDbType.UByte: return "tinyint";
+                case MySqlDbType.Int16: case MySqlDbType.UInt16: return "smallint";
+                case MySqlDbType.Int24: case MySqlDbType.Int32: case MySqlDbType.UInt24: case MySqlDbType.UInt32: return "int";
+                case MySqlDbType.Int64: case MySqlDbType.UInt64: return "bigint";
+                case MySqlDbType.Decimal: case MySqlDbType.NewDecimal: return "decimal";
+                case MySqlDbType.Double: return "float";
+                case MySqlDbType.Float: return "real";
+                case MySqlDbType.DateTime: case MySqlDbType.Timestamp: return "datetime";
+                case MySqlDbType.Date: return "date";
+                case MySqlDbType.Time: return "time";
+                case MySqlDbType.Binary: case MySqlDbType.VarBinary: case MySqlDbType.TinyBlob: case MySqlDbType.Blob:
+                case MySqlDbType.MediumBlob: case MySqlDbType.LongBlob: return "varbinary";
+                default: return "varchar";
+            }
+        }
+    }
+
+    public class SqlDataAdapter
+    {
+        private readonly SqlCommand command;
+        public SqlDataAdapter(SqlCommand command) { this.command = command; }
+
+        public int Fill(DataSet ds)
+        {
+            using (MySqlCommand c = command.Build())
+                return new MySqlDataAdapter(c).Fill(ds);
+        }
+    }
+}
