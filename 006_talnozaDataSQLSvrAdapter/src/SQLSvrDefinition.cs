@@ -354,7 +354,7 @@ namespace talnoza.Data.SQLSvrAdapter
 
                     fld += " INT ";
                     constrainst.Add("ALTER TABLE " + table + " ADD CONSTRAINT fk_"+Guid.NewGuid().ToString().Replace("-", "").ToLower().Substring(0, 32)
-                                            + " FOREIGN KEY  (" + fd.field+ ") REFERENCES " + ((entityFieldDef)f).entity + " (" + ((entityFieldDef)f).keyfield + ");");
+                                            + " FOREIGN KEY  (" + fd.field+ ") REFERENCES " + ((entityFieldDef)f).table + " (" + ((entityFieldDef)f).keyfield + ");");
                 }
 
                 if (f.GetType().Name == "boolFieldDef" || f.GetType().Name == "boolField")

@@ -154,8 +154,7 @@ namespace talnoza.Data.SQLSvrAdapter
                         ((entityField)oField).value = parent;
                     else
                     {
-                        if (((entityField)oField).value == null)
-                            ((entityField)oField).value = entidad.NewObjectByType(((entityField)oField).entity);
+                        if (((entityField)oField).value != null)
                         load((Entity)((entityField)oField).value, ((Entity)((entityField)oField).value).sys_pk, sumLoadLevel(LoadLevel, -1));
                     }
                 }
@@ -524,6 +523,7 @@ namespace talnoza.Data.SQLSvrAdapter
                         ThisAccess.LastException.Exception = null;
                         return false;
                     }
+                    entidad.setControlFields(entidad.sys_pk, entidad.sys_guid, entidad.sys_dtcreated, DateTime.Now, entidad.sys_recver + 1, lockid, false);
                 }
             }
             catch (Exception ex)
@@ -932,7 +932,7 @@ namespace talnoza.Data.SQLSvrAdapter
             string strsql, tablename;
             int row;
             SqlCommand cm;
-            SqlDataReader r1 = getReader("SELECT sys_table, sys_row FROM sys_lockinfo WHERE sys_token=" + ThisAccess.Session.TokenKey.ToString() + " AND sys_pk=" + lockID.ToString());
+            SqlDataReader r1 = getReader("SELECT sys_catalog.objectname, sys_row FROM sys_lockinfo INNER JOIN sys_catalog ON sys_lockinfo.sys_table=sys_catalog.sys_pk WHERE sys_token=" + ThisAccess.Session.TokenKey.ToString() + " AND sys_lockinfo.sys_pk=" + lockID.ToString());
             if (!r1.HasRows)
             {
                 ThisAccess.LastException.Exception = null;
@@ -941,6 +941,7 @@ namespace talnoza.Data.SQLSvrAdapter
             r1.Read();
             tablename = r1.GetString(0);
             row = r1.GetInt32(1);
+            r1.Close();
             strsql = "UPDATE " + tablename + " SET sys_lock=NULL WHERE sys_pk="+row.ToString()+" AND sys_lock="+lockID.ToString ();
             try
             {

@@ -36,6 +36,8 @@ namespace talnoza.Applications.acFlujoDocumentos.Data.AccessDriver
 		{
 			foreach (KeyValuePair<string, talnoza.Data.DataModel.EntityInfo> p in EntitiesInfo)
 			{
+				// TUser and UserGroup are made by CreateDatabase with the system tables.
+				if (p.Key == "TUser" || p.Key == "UserGroup") continue;
 				if (!CreateTable(p.Value.name)) return false;
 			}
 			return true;
