@@ -1,19 +1,26 @@
 using System;
 using System.IO;
+using MySqlConnector;
+using talnoza.Data.DataAccess;
+using talnoza.Data.MySqlAdapter;
 using talnoza.Data.SQLSvrAdapter;
 
 namespace tests
 {
     /// <summary>
-    /// A database of the test class's own on the MariaDB that .ci/run starts, created through the
-    /// parts' own driver and dropped at the end.
+    /// A database of the test class's own on the MariaDB that .ci/run starts, reached through one
+    /// of the adapters and dropped at the end.
     /// </summary>
     public sealed class Db : IDisposable
     {
         public readonly string Name = "t" + Guid.NewGuid().ToString("N").Substring(0, 12);
-        public readonly SQLSvrAccess Access = new SQLSvrAccess();
+        public readonly Access Access;
 
         public static string Env(string name, string def) { return Environment.GetEnvironmentVariable(name) ?? def; }
+        public static string Host { get { return Env("ENT_DB_HOST", "127.0.0.1"); } }
+        public static string Port { get { return Env("ENT_DB_PORT", "3306"); } }
+        public static string User { get { return Env("ENT_DB_USER", "ent"); } }
+        public static string Password { get { return Env("ENT_DB_PASSWORD", "ent"); } }
 
         public static string Dictionary()
         {
@@ -22,19 +29,33 @@ namespace tests
             return File.ReadAllText(Path.Combine(dir, "sql", "sqlDictionary.xml"));
         }
 
-        public Db()
+        /// <summary>
+        /// Motor as 007 numbers them: 1 SQL Server (006), 2 MySQL (024).
+        /// </summary>
+        public Db(int motor = 1)
         {
-            SQLSvrEngine engine = new SQLSvrEngine(Dictionary(), 1);
-            engine.Host = Env("ENT_DB_HOST", "127.0.0.1") + "," + Env("ENT_DB_PORT", "3306");
-            engine.userName = Env("ENT_DB_USER", "ent");
-            engine.PWD = Env("ENT_DB_PASSWORD", "ent");
+            object engine;
+            if (motor == 1)
+            {
+                SQLSvrEngine e = new SQLSvrEngine(Dictionary(), 1) { Host = Host + "," + Port, userName = User, PWD = Password };
+                engine = e; Access = new SQLSvrAccess();
+            }
+            else
+            {
+                engine = new MySqlEngine(Dictionary(), 1) { Host = Host + ":" + Port, userName = User, PWD = Password };
+                Access = new MySqlAccess();
+            }
             if (!Access.connect(engine)) throw Access.LastException.Exception;
         }
 
         public void Dispose()
         {
-            ((SQLSvrDefinition)Access.getDataDefinition()).dropDatabase(Name);
             Access.disconnect();
+            using (MySqlConnection c = new MySqlConnection("Server=" + Host + ";Port=" + Port + ";User ID=" + User + ";Password=" + Password + ";SslMode=None;AllowPublicKeyRetrieval=true"))
+            {
+                c.Open();
+                new MySqlCommand("DROP DATABASE IF EXISTS `" + Name + "`", c).ExecuteNonQuery();
+            }
         }
     }
 }

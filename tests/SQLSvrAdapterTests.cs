@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using talnoza.Data.DataAccess;
 using talnoza.Data.DataModel;
+using talnoza.Data.SQLSvrAdapter;
 using Xunit;
 using Flujo = talnoza.Applications.acFlujoDocumentos.Data;
 using Poliza = talnoza.Application.CCGestionPoliza.Data;
@@ -10,15 +11,21 @@ using CRecibo = talnoza.Applications.Contrarrecibos.Data;
 namespace tests
 {
     /// <summary>
-    /// 006 over MariaDB through the SQL Server stand-in, driven by 001's Driver.
+    /// 006 over MariaDB through the SQL Server stand-in, driven by 001's Driver; the other adapters
+    /// run the same jobs in the subclasses.
     /// </summary>
     public class SQLSvrAdapterTests : IDisposable
     {
-        private readonly Db db = new Db();
-        private readonly Flujo.AccessDriver.Driver drv;
+        protected readonly Db db;
+        protected readonly Flujo.AccessDriver.Driver drv;
+        protected readonly int motor;
 
-        public SQLSvrAdapterTests()
+        public SQLSvrAdapterTests() : this(1) { }
+
+        protected SQLSvrAdapterTests(int motor)
         {
+            this.motor = motor;
+            db = new Db(motor);
             drv = new Flujo.AccessDriver.Driver(db.Access);
             Assert.True(drv.Struct.CreateDatabase(db.Name), "" + db.Access.LastException.Exception);
             Assert.True(drv.Struct.CreateAllTables(), "" + db.Access.LastException.Exception);
@@ -129,13 +136,14 @@ namespace tests
         }
 
         [Fact]
-        public void ALockOfTheSessionGuardsTheRowUntilFreed()
+        public virtual void ALockOfTheSessionGuardsTheRowUntilFreed()
         {
+            SQLSvrAccess access = (SQLSvrAccess)db.Access;
             Flujo.docf_Documento doc = NewDocument();
             Assert.True(drv.Manipulation.save(doc));
             talnoza.Data.SQLSvrAdapter.SQLSvrManipulation m = (talnoza.Data.SQLSvrAdapter.SQLSvrManipulation)drv.Manipulation;
-            Assert.False(db.Access.logIn("ADMIN", "x", "test"));
-            Assert.True(db.Access.logIn("admin", "", "test"), "" + db.Access.LastException.Exception);
+            Assert.False(access.logIn("ADMIN", "x", "test"));
+            Assert.True(access.logIn("admin", "", "test"), "" + db.Access.LastException.Exception);
             int lockid = m.lockEntity("docf_Documento", doc.sys_pk);
             Assert.True(lockid > 0, "" + db.Access.LastException.Exception);
             doc.Asunto = "Bloqueado";
@@ -144,8 +152,8 @@ namespace tests
             Assert.True(m.freeEntity(lockid), "" + db.Access.LastException.Exception);
             doc.Asunto = "Libre";
             Assert.True(drv.Manipulation.save(doc));
-            Assert.True(db.Access.ping());
-            Assert.True(db.Access.logOut());
+            Assert.True(access.ping());
+            Assert.True(access.logOut());
         }
 
         [Fact]
@@ -168,7 +176,7 @@ namespace tests
         }
 
         [Fact]
-        public void TransactionsRollBackAndTheOtherPartsBuildTheirTables()
+        public virtual void TransactionsRollBackAndTheOtherPartsBuildTheirTables()
         {
             Flujo.Divisa usd = New<Flujo.Divisa>("Divisa", "USD");
             Assert.True(drv.Manipulation.begin());
@@ -177,18 +185,25 @@ namespace tests
             Assert.True(drv.Manipulation.rollback());
             Assert.False(drv.Manipulation.load((Entity)drv.GetEntityObject("Divisa"), usd.sys_pk));
 
-            using (Db own = new Db())
+            using (Db own = new Db(motor))
             {
                 Poliza.AccessDriver.Driver cc = new Poliza.AccessDriver.Driver(own.Access);
                 Assert.True(cc.Struct.CreateDatabase(own.Name), "" + own.Access.LastException.Exception);
                 Assert.True(cc.Struct.CreateAllTables(), "" + own.Access.LastException.Exception);
             }
-            using (Db own = new Db())
+            using (Db own = new Db(motor))
             {
                 CRecibo.AccessDriver.Driver cr = new CRecibo.AccessDriver.Driver(own.Access);
                 Assert.True(cr.Struct.CreateDatabase(own.Name), "" + own.Access.LastException.Exception);
                 Assert.True(cr.Struct.CreateAllTables(), "" + own.Access.LastException.Exception);
             }
         }
+        }
+
+    public class MySqlAdapterTests : SQLSvrAdapterTests
+    {
+        public MySqlAdapterTests() : base(2) { }
+        [Fact(Skip = "Locks and sessions are 006's own; 024 has none.")]
+        public override void ALockOfTheSessionGuardsTheRowUntilFreed() { }
     }
 }
