@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using MySqlConnector;
 using talnoza.Data.DataAccess;
+using talnoza.Data.MSAccessAdapter;
 using talnoza.Data.MySqlAdapter;
 using talnoza.Data.SQLSvrAdapter;
 
@@ -30,7 +31,7 @@ namespace tests
         }
 
         /// <summary>
-        /// Motor as 007 numbers them: 1 SQL Server (006), 2 MySQL (024).
+        /// Motor as 007 numbers them: 1 SQL Server (006), 2 MySQL (024), 3 Access (025).
         /// </summary>
         public Db(int motor = 1)
         {
@@ -39,6 +40,11 @@ namespace tests
             {
                 SQLSvrEngine e = new SQLSvrEngine(Dictionary(), 1) { Host = Host + "," + Port, userName = User, PWD = Password };
                 engine = e; Access = new SQLSvrAccess();
+            }
+            else if (motor == 3)
+            {
+                engine = new MSAccessEngine(Dictionary(), 1) { DataSource = @"C:\datos\" + Name + ".accdb" };
+                Access = new MSAccessAccess();
             }
             else
             {

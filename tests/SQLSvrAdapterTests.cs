@@ -206,4 +206,11 @@ namespace tests
         [Fact(Skip = "Locks and sessions are 006's own; 024 has none.")]
         public override void ALockOfTheSessionGuardsTheRowUntilFreed() { }
     }
+
+    public class MSAccessAdapterTests : SQLSvrAdapterTests
+    {
+        public MSAccessAdapterTests() : base(3) { }
+        [Fact(Skip = "Locks and sessions are 006's own; 025 has none.")]
+        public override void ALockOfTheSessionGuardsTheRowUntilFreed() { }
+    }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using MySqlConnector;
+using Stubs.MariaDb;
 
 namespace System.Data.SqlClient
 {
@@ -54,14 +55,7 @@ namespace System.Data.SqlClient
         {
             SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(ConnectionString);
             string[] hp = sb.DataSource.Split(',');
-            MySqlConnectionStringBuilder mb = new MySqlConnectionStringBuilder
-            {
-                Server = hp[0].Trim(), Port = hp.Length > 1 ? uint.Parse(hp[1].Trim()) : 3306,
-                UserID = sb.UserID, Password = sb.Password, Database = sb.InitialCatalog,
-                SslMode = MySqlSslMode.None, AllowPublicKeyRetrieval = true, GuidFormat = MySqlGuidFormat.None,
-                ConvertZeroDateTime = true, Pooling = false
-            };
-            inner.ConnectionString = mb.ConnectionString;
+            inner.ConnectionString = Server.ConnectionString(hp[0].Trim(), hp.Length > 1 ? hp[1].Trim() : null, sb.UserID, sb.Password, sb.InitialCatalog);
             inner.Open();
         }
 
@@ -122,33 +116,13 @@ namespace System.Data.SqlClient
         /// </summary>
         internal MySqlCommand Build()
         {
-            MySqlCommand cmd = Connection.inner.CreateCommand();
-            cmd.CommandText = TSqlToMariaDb.Rewrite(CommandText);
-            cmd.CommandTimeout = CommandTimeout;
-            if (Connection.current != null) cmd.Transaction = Connection.current.inner;
-            foreach (SqlParameter p in Parameters)
-                cmd.Parameters.AddWithValue(p.ParameterName.StartsWith("@") ? p.ParameterName : "@" + p.ParameterName, p.Value ?? DBNull.Value);
-            return cmd;
+            List<KeyValuePair<string, object>> pars = new List<KeyValuePair<string, object>>();
+            foreach (SqlParameter p in Parameters) pars.Add(new KeyValuePair<string, object>(p.ParameterName, p.Value));
+            return Server.Command(Connection.inner, Connection.current == null ? null : Connection.current.inner, TSqlToMariaDb.Rewrite(CommandText), CommandTimeout, pars);
         }
 
         public int ExecuteNonQuery() { using (MySqlCommand c = Build()) return c.ExecuteNonQuery(); }
-
-        /// <summary>
-        /// First column of the first row of the first result set that has columns.
-        /// </summary>
-        public object ExecuteScalar()
-        {
-            using (MySqlCommand c = Build())
-            using (MySqlDataReader r = c.ExecuteReader())
-            {
-                do
-                {
-                    if (r.FieldCount > 0) return r.Read() ? r.GetValue(0) : null;
-                } while (r.NextResult());
-                return null;
-            }
-        }
-
+        public object ExecuteScalar() { return Server.Scalar(Build()); }
         public SqlDataReader ExecuteReader() { return new SqlDataReader(Build().ExecuteReader()); }
         public void Dispose() { }
     }
@@ -220,10 +194,6 @@ namespace System.Data.SqlClient
         private readonly SqlCommand command;
         public SqlDataAdapter(SqlCommand command) { this.command = command; }
 
-        public int Fill(DataSet ds)
-        {
-            using (MySqlCommand c = command.Build())
-                return new MySqlDataAdapter(c).Fill(ds);
-        }
+        public int Fill(DataSet ds) { return Server.Fill(command.Build(), ds); }
     }
 }
