@@ -25,6 +25,7 @@ namespace dbAccessInfo
         public void showDBAccessInfo()
         {
             frmCnnList o = new frmCnnList();
+            o.main = this;
             o.ShowDialog();
         }
 

@@ -1,0 +1,16 @@
+#!/bin/bash
+# The program's start: installs what is missing, brings MariaDB up, builds, and runs the host
+# stand-in with the job given (none lists the jobs). Without a display, windows open under Xvfb.
+cd "$(dirname "$0")/.."
+need=""
+command -v mono >/dev/null || need="$need mono-complete"
+command -v xvfb-run >/dev/null || need="$need xvfb"
+[ -x /usr/sbin/mariadbd ] || need="$need mariadb-server"
+if [ -n "$need" ]; then
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1
+fi
+source scripts/mariadb.sh || { echo "MariaDB no inició"; exit 1; }
+[ -f stubs/Host/bin/Debug/Host.exe ] || dotnet build Enterprise.sln -nologo -v q >/dev/null || exit 1
+export MONO_IOMAP=all
+if [ -z "$DISPLAY" ] && [ $# -gt 0 ]; then exec xvfb-run -a mono stubs/Host/bin/Debug/Host.exe "$@"; fi
+exec mono stubs/Host/bin/Debug/Host.exe "$@"

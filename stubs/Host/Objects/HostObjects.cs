@@ -1,0 +1,87 @@
+// Stand-ins for the COM objects of the host desktop program that the parts reach: its user
+// manager (eUISS), its connection holder (EDOFx) and its general functions (geLBN). The host
+// program can't be had; these answer from the host database through ADODB.
+using System;
+using ADODB;
+
+namespace eUISS
+{
+    public class UserInfo
+    {
+        public int Sys_PK;
+        public string UserID;
+        public string UserName;
+    }
+
+    /// <summary>
+    /// The host's user manager: the user of the session and the permissions of that user's
+    /// groups (sitem, profile, user_usergroup_ through the view qryUserProfile).
+    /// </summary>
+    public class UserManagment
+    {
+        private readonly Connection cnn;
+        public UserInfo CurrentUser;
+
+        public UserManagment(Connection cnn, string userID)
+        {
+            this.cnn = cnn;
+            Recordset r = run("SELECT sys_pk, userid, username FROM tuser WHERE userid=?", userID);
+            if (r.EOF) throw new ArgumentException("No existe el usuario " + userID + ".");
+            CurrentUser = new UserInfo { Sys_PK = Convert.ToInt32(r.Fields["sys_pk"].Value), UserID = r.Fields["userid"].Value.ToString(), UserName = r.Fields["username"].Value.ToString() };
+        }
+
+        /// <summary>
+        /// Whether the current user holds the permission; askAuth comes back false, since this
+        /// stand-in asks nobody else for authorization.
+        /// </summary>
+        public bool CheckItem(string id, ref bool showUI, ref bool askAuth, string result)
+        {
+            askAuth = false;
+            bool granted = !run("SELECT itemid FROM qryuserprofile WHERE userid=? AND itemid=?", CurrentUser.UserID, id).EOF;
+            if (!granted && showUI)
+                Console.WriteLine("Permiso negado a " + CurrentUser.UserID + ": " + id + (string.IsNullOrEmpty(result) ? "" : ". " + result));
+            return granted;
+        }
+
+        private Recordset run(string sql, params object[] values)
+        {
+            Command cmd = new Command();
+            cmd.ActiveConnection = cnn;
+            cmd.CommandText = sql;
+            foreach (object v in values)
+                cmd.Parameters.Append(cmd.CreateParameter("", DataTypeEnum.adVarChar, ParameterDirectionEnum.adParamInput, 0, v));
+            object n;
+            return cmd.Execute(out n, System.Reflection.Missing.Value, -1);
+        }
+    }
+}
+
+namespace EDOFx
+{
+    /// <summary>
+    /// Holds the host's open ADODB connection.
+    /// </summary>
+    public class EDO_Fx
+    {
+        public Connection ADOCnn;
+    }
+}
+
+namespace geLBN
+{
+    public class lbnFunctions
+    {
+        private static readonly Random random = new Random();
+
+        /// <summary>
+        /// A random reference of ten letters and digits.
+        /// </summary>
+        public string ReferenciaAleatoria()
+        {
+            const string chars = "ABCDEFGHIJKLMNPQRSTUVWXYZ123456789";
+            char[] r = new char[10];
+            lock (random) for (int i = 0; i < r.Length; i++) r[i] = chars[random.Next(chars.Length)];
+            return new string(r);
+        }
+    }
+}
