@@ -23,12 +23,14 @@ namespace tests
         public static string User { get { return Env("ENT_DB_USER", "ent"); } }
         public static string Password { get { return Env("ENT_DB_PASSWORD", "ent"); } }
 
-        public static string Dictionary()
+        public static string DictionaryPath()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "sql", "sqlDictionary.xml"))) dir = Path.GetDirectoryName(dir);
-            return File.ReadAllText(Path.Combine(dir, "sql", "sqlDictionary.xml"));
+            return Path.Combine(dir, "sql", "sqlDictionary.xml");
         }
+
+        public static string Dictionary() { return File.ReadAllText(DictionaryPath()); }
 
         /// <summary>
         /// Motor as 007 numbers them: 1 SQL Server (006), 2 MySQL (024), 3 Access (025).

@@ -157,8 +157,7 @@ namespace talnoza.Data.Commands.Runtime
             item.Clean();
         }
         /// <summary>
-        /// Avg only sums here. The division happens in Calculate when the group is pushed up. Max
-        /// and Min hold the last value seen, not a comparison.
+        /// Avg only sums here. The division happens in Calculate when the group is pushed up.
         /// </summary>
         void GetSummaries(Dictionary<string, Dictionary<SummaryOperationType, ISummaryOperation>> Sumatorias, decimal Valor, string columnName)
         {
@@ -185,6 +184,10 @@ namespace talnoza.Data.Commands.Runtime
                 if (Sumatorias[columnName].ContainsKey(SummaryOperationType.Count))
                 {
                     Sumatorias[columnName][SummaryOperationType.Count].Value = Sumatorias[columnName][SummaryOperationType.Count].Value + 1;
+                }
+                if (Sumatorias[columnName].ContainsKey(SummaryOperationType.Sum))
+                {
+                    Sumatorias[columnName][SummaryOperationType.Sum].Value = Valor;
                 }
             }
         }

@@ -71,8 +71,7 @@ namespace talnoza.Data.Commands.Runtime
             {
                 foreach (KeyValuePair<string, talnoza.Data.Commands.Models.Command.Formula> f in command.formulas)
                 {
-                    Boolean evaluacionCorrecta =
-                        SolverFormula.Evaluar(f.Value.innerText, ref softvalue, SolverFormula.solver, null);
+                    SolverFormula.Evaluar(f.Value.innerText, ref softvalue, SolverFormula.solver, null);
                     if (softvalue != null)
                     {
                         if (f.Value.output)
@@ -141,6 +140,7 @@ namespace talnoza.Data.Commands.Runtime
                         rootRow.Cells.Add(exe.Value.Element, cell);
                         break;
                     case talnoza.Data.Commands.Models.Command.ReturnType.VOID:
+                        CommandExecute(command, exe.Value);
                         break;
                 }
             }
@@ -232,6 +232,7 @@ namespace talnoza.Data.Commands.Runtime
                                         row.Cells.Add(exe.Element, cell);
                                         break;
                                     case talnoza.Data.Commands.Models.Command.ReturnType.VOID:
+                                        CommandExecute(command, exe, B);
                                         break;
                                 }
                             }
@@ -536,6 +537,15 @@ namespace talnoza.Data.Commands.Runtime
                                 cell = new StringCell();
                                 cell.SetValue(reader.GetChar(x));
                                 break;
+                            case TypeCode.Int64:
+                                cell = new LongCell();
+                                cell.SetValue(reader.GetInt64(x));
+                                GetSummaries(dicSummaries, Convert.ToDecimal(cell.GetValue()), columnName);
+                                break;
+                            default:
+                                cell = new StringCell();
+                                cell.SetValue(Convert.ToString(reader.GetValue(x)));
+                                break;
                         }
                     }
                     cell.Name = columnName;
@@ -573,7 +583,7 @@ namespace talnoza.Data.Commands.Runtime
                 foreach (Formula f in execute.Formulas)
                 {
                     Object softvalue = null;
-                    Boolean evaluacionCorrecta = SolverFormula.Evaluar(f.innerText, ref softvalue, SolverFormula.solver, null);
+                    SolverFormula.Evaluar(f.innerText, ref softvalue, SolverFormula.solver, null);
                     if (softvalue == null)
                     {
                         throw new Exception(SolverFormula.error_descripcion);
@@ -679,7 +689,7 @@ namespace talnoza.Data.Commands.Runtime
                     }
                     if (oper.OperationType == SummaryOperationType.Formula)
                     {
-                        ((SummaryOperationFormula)oper).SetSolver(new cSolverFormula());
+                        ((SummaryOperationFormula)oper).SetSolver(SolverFormula);
                         ((SummaryOperationFormula)oper).Calculate(dicSummaries);
                     }
                     if (oper.output == false) continue;
@@ -775,6 +785,14 @@ namespace talnoza.Data.Commands.Runtime
                 if (Sumatorias[columnName].ContainsKey(SummaryOperationType.Count))
                 {
                     Sumatorias[columnName][SummaryOperationType.Count].Value++;
+                }
+                if (Sumatorias[columnName].ContainsKey(SummaryOperationType.Sum))
+                {
+                    Sumatorias[columnName][SummaryOperationType.Sum].Value = Valor;
+                }
+                if (Sumatorias[columnName].ContainsKey(SummaryOperationType.Min))
+                {
+                    Sumatorias[columnName][SummaryOperationType.Min].Value = Valor;
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace talnoza.Data.MySqlAdapter
         {
             pEngine = (MySqlEngine)engine;
             string[] hostport = pEngine.Host.Split(':', ',');
-            MySqlConnectionStringBuilder toCreate = new MySqlConnectionStringBuilder();
+            MySqlConnectionStringBuilder toCreate = new MySqlConnectionStringBuilder(pEngine.StringParameters ?? "");
             toCreate.Server = hostport[0].Trim();
             if (hostport.Length > 1) toCreate.Port = uint.Parse(hostport[1].Trim());
             toCreate.UserID = pEngine.userName;

@@ -41,5 +41,10 @@ namespace talnoza.Data.MySqlAdapter
         /// Password para acceso a la base de datos. Propiedad requerida
         /// </summary>
         public string PWD { get; set; }
+
+        /// <summary>
+        /// Parámetros adicionales de la cadena de conexión. Opcional
+        /// </summary>
+        public string StringParameters { get; set; } = "";
     }
 }

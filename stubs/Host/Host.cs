@@ -142,6 +142,17 @@ namespace Host
             }
         }
 
+        /// <summary>
+        /// The engine of the Access, set on the host's database, for the parts that open their own
+        /// connections from it (018's ProvidersFactory).
+        /// </summary>
+        public Engine Engine()
+        {
+            if (Access is SQLSvrAccess) { ((SQLSvrAccess)Access).DBEngine.StringParameters = "Database=" + Database; return ((SQLSvrAccess)Access).DBEngine; }
+            if (Access is talnoza.Data.MySqlAdapter.MySqlAccess) { ((talnoza.Data.MySqlAdapter.MySqlAccess)Access).DBEngine.StringParameters = "Database=" + Database; return ((talnoza.Data.MySqlAdapter.MySqlAccess)Access).DBEngine; }
+            throw new NotSupportedException("El motor de datos no tiene proveedor de comandos.");
+        }
+
         private bool fail(string error)
         {
             LastError = error;

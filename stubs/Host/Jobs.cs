@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using talnoza.Data.Commands.Models.Command;
+using talnoza.Data.Commands.Models.ResultSetModel;
+using talnoza.Data.Commands.Runtime;
+using talnoza.tools.NetLexFncs;
 
 namespace Host
 {
@@ -27,7 +32,32 @@ namespace Host
                 Run = (h, a) => { dbAccessInfo.cMain m = Db(h); return new object[] { m.deleteDBAccessInfo(a[0]), m.lastErrorDescription }; } } },
             { "conectar", new Job { Args = "MOTOR", Description = "Conecta con el registro GECNX01 (007 getAccess.connect; 1 SQL Server, 2 MySQL, 3 Access)",
                 Run = (h, a) => { miteTia.getAccess g = new miteTia.getAccess(); return new object[] { g.connect(h.Cnn, HostProgram.DictionaryPath, int.Parse(a[0])), g.LastErrorDescription }; } } },
+            { "formula", new Job { Args = "\"EXPR\"", Description = "Evalúa una fórmula (014 cSolverFormula.Evaluar)",
+                Run = (h, a) => { cSolverFormula s = new cSolverFormula(); s.LoadDictionary(); object r = null; s.Evaluar(a[0], ref r, s.solver); return new object[] { r, s.error_descripcion }; } } },
+            { "comando", new Job { Args = "ARCHIVO [nombre=valor ...]", Description = "Ejecuta un archivo de comandos y da su XML (018 Extractor)",
+                Run = (h, a) => Comando(h, a) } },
         };
+
+        /// <summary>
+        /// Runs the command file with the parameters given as text, each converted to the type its
+        /// parameter declares.
+        /// </summary>
+        private static object[] Comando(HostProgram h, string[] a)
+        {
+            Command command = new Command();
+            command.Load(Path.GetFullPath(a[0]));
+            Dictionary<string, object> pars = new Dictionary<string, object>();
+            for (int i = 1; i < a.Length; i++)
+            {
+                string[] nv = a[i].Split(new[] { '=' }, 2);
+                pars[nv[0]] = ValueTypes.GetValue(nv[1], command.parameters[nv[0]].value.Type);
+            }
+            Extractor ext = new Extractor();
+            int rows = 0;
+            ext.RowProcessed += (sender, e) => rows++;
+            string xml = ext.ExecuteRS(h.Engine(), command, OutputFormat.XML, pars);
+            return new object[] { xml + "\nFilas procesadas: " + rows, "" };
+        }
 
         private static dbAccessInfo.cMain Db(HostProgram h)
         {
@@ -57,7 +87,15 @@ namespace Host
             }
             string[] rest = new string[args.Length - 1];
             Array.Copy(args, 1, rest, 0, rest.Length);
-            object[] result = Jobs.All[args[0]].Run(host, rest);
+            object[] result;
+            try
+            {
+                result = Jobs.All[args[0]].Run(host, rest);
+            }
+            catch (Exception ex)
+            {
+                result = new object[] { null, ex.Message };
+            }
             Console.WriteLine("Resultado: " + (result[0] ?? "(nada)"));
             if (result.Length > 1 && !string.IsNullOrEmpty(result[1] as string)) Console.WriteLine("Último error: " + result[1]);
             return 0;

@@ -27,7 +27,7 @@ namespace System.Data.SqlClient
             if (b.TryGetValue("Data Source", out v)) DataSource = v.ToString();
             if (b.TryGetValue("User ID", out v)) UserID = v.ToString();
             if (b.TryGetValue("Password", out v)) Password = v.ToString();
-            if (b.TryGetValue("Initial Catalog", out v)) InitialCatalog = v.ToString();
+            if (b.TryGetValue("Initial Catalog", out v) || b.TryGetValue("Database", out v)) InitialCatalog = v.ToString();
         }
 
         public string ConnectionString
@@ -127,33 +127,48 @@ namespace System.Data.SqlClient
         public void Dispose() { }
     }
 
-    public class SqlDataReader : IDisposable
+    public class SqlDataReader : DbDataReader
     {
         private readonly MySqlDataReader inner;
         internal SqlDataReader(MySqlDataReader inner) { this.inner = inner; }
 
-        public bool HasRows { get { return inner.HasRows; } }
-        public int FieldCount { get { return inner.FieldCount; } }
-        public bool Read() { return inner.Read(); }
-        public void Close() { inner.Close(); }
-        public void Dispose() { inner.Dispose(); }
-        public object this[int i] { get { return inner[i]; } }
-        public object this[string name] { get { return inner[name]; } }
-        public string GetName(int i) { return inner.GetName(i); }
-        public bool IsDBNull(int i) { return inner.IsDBNull(i); }
-        public object GetValue(int i) { return inner.GetValue(i); }
-        public int GetInt32(int i) { return Convert.ToInt32(inner.GetValue(i)); }
-        public short GetInt16(int i) { return Convert.ToInt16(inner.GetValue(i)); }
-        public long GetInt64(int i) { return Convert.ToInt64(inner.GetValue(i)); }
-        public bool GetBoolean(int i) { return Convert.ToBoolean(inner.GetValue(i)); }
-        public string GetString(int i) { return Convert.ToString(inner.GetValue(i)); }
-        public DateTime GetDateTime(int i) { return inner.GetDateTime(i); }
-        public long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length) { return inner.GetBytes(i, offset, buffer, bufferOffset, length); }
+        public override bool HasRows { get { return inner.HasRows; } }
+        public override int FieldCount { get { return inner.FieldCount; } }
+        public override int Depth { get { return inner.Depth; } }
+        public override bool IsClosed { get { return inner.IsClosed; } }
+        public override int RecordsAffected { get { return inner.RecordsAffected; } }
+        public override bool Read() { return inner.Read(); }
+        public override bool NextResult() { return inner.NextResult(); }
+        public override void Close() { inner.Close(); }
+        public override object this[int i] { get { return inner[i]; } }
+        public override object this[string name] { get { return inner[name]; } }
+        public override string GetName(int i) { return inner.GetName(i); }
+        public override int GetOrdinal(string name) { return inner.GetOrdinal(name); }
+        public override string GetDataTypeName(int i) { return inner.GetDataTypeName(i); }
+        public override Type GetFieldType(int i) { return inner.GetFieldType(i); }
+        public override bool IsDBNull(int i) { return inner.IsDBNull(i); }
+        public override object GetValue(int i) { return inner.GetValue(i); }
+        public override int GetValues(object[] values) { return inner.GetValues(values); }
+        public override int GetInt32(int i) { return Convert.ToInt32(inner.GetValue(i)); }
+        public override short GetInt16(int i) { return Convert.ToInt16(inner.GetValue(i)); }
+        public override long GetInt64(int i) { return Convert.ToInt64(inner.GetValue(i)); }
+        public override bool GetBoolean(int i) { return Convert.ToBoolean(inner.GetValue(i)); }
+        public override byte GetByte(int i) { return Convert.ToByte(inner.GetValue(i)); }
+        public override char GetChar(int i) { return inner.GetChar(i); }
+        public override string GetString(int i) { return Convert.ToString(inner.GetValue(i)); }
+        public override DateTime GetDateTime(int i) { return inner.GetDateTime(i); }
+        public override decimal GetDecimal(int i) { return Convert.ToDecimal(inner.GetValue(i)); }
+        public override double GetDouble(int i) { return Convert.ToDouble(inner.GetValue(i)); }
+        public override float GetFloat(int i) { return Convert.ToSingle(inner.GetValue(i)); }
+        public override Guid GetGuid(int i) { return inner.GetGuid(i); }
+        public override long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length) { return inner.GetBytes(i, offset, buffer, bufferOffset, length); }
+        public override long GetChars(int i, long offset, char[] buffer, int bufferOffset, int length) { return inner.GetChars(i, offset, buffer, bufferOffset, length); }
+        public override System.Collections.IEnumerator GetEnumerator() { return ((System.Collections.IEnumerable)inner).GetEnumerator(); }
 
         /// <summary>
         /// Schema rows with SQL Server's lower-case type names.
         /// </summary>
-        public DataTable GetSchemaTable()
+        public override DataTable GetSchemaTable()
         {
             DataTable dt = new DataTable("SchemaTable");
             dt.Columns.Add("ColumnName", typeof(string));
@@ -162,8 +177,9 @@ namespace System.Data.SqlClient
             dt.Columns.Add("ColumnSize", typeof(int));
             dt.Columns.Add("NumericPrecision", typeof(short));
             dt.Columns.Add("NumericScale", typeof(short));
+            dt.Columns.Add("DataType", typeof(Type));
             foreach (DbColumn c in inner.GetColumnSchema())
-                dt.Rows.Add(c.ColumnName, SqlTypeName(c), c.AllowDBNull ?? true, c.ColumnSize ?? 0, (short)(c.NumericPrecision ?? 0), (short)(c.NumericScale ?? 0));
+                dt.Rows.Add(c.ColumnName, SqlTypeName(c), c.AllowDBNull ?? true, c.ColumnSize ?? 0, (short)(c.NumericPrecision ?? 0), (short)(c.NumericScale ?? 0), c.DataType);
             return dt;
         }
 

@@ -13,6 +13,9 @@ namespace talnoza.Data.Commands.Models.Command
     {
         Rowset,
         Scalar,
-        Void
+        Void,
+        ROWSET = Rowset,
+        SCALAR = Scalar,
+        VOID = Void
     }
 }

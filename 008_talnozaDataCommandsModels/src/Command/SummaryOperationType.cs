@@ -15,6 +15,11 @@ namespace talnoza.Data.Commands.Models.Command
         Min = 3,
         Max = 4,
         Count = 5,
-        Formula = 6
+        Formula = 6,
+        First = 7,
+        Last = 8,
+        Average = Avg,
+        Maximum = Max,
+        FormulaFinal = Formula
     }
 }

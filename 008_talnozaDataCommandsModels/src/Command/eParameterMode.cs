@@ -11,6 +11,7 @@ namespace talnoza.Data.Commands.Models.Command
     public enum eParameterMode
     {
         Replace = 0,
-        Send = 1
+        Send = 1,
+        Substitution = Replace
     }
 }

@@ -11,6 +11,7 @@ namespace talnoza.Data.Commands.Models.ResultSetModel
     public enum OutputFormat
     {
         XML = 1,
-        JSON = 2
+        JSON = 2,
+        Microsoft_SQL_Server_2000_XML = XML
     }
 }

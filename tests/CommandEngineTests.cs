@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using talnoza.Data.Commands.Models.ResultSetModel;
+using talnoza.Data.Commands.Runtime;
+using talnoza.Data.SQLSvrAdapter;
+using talnoza.tools.NetLexFncs;
+using Xunit;
+using Flujo = talnoza.Applications.acFlujoDocumentos.Data;
+
+namespace tests
+{
+    /// <summary>
+    /// The formula solver (014 over 010) and the command engine (018 over 008) against MariaDB.
+    /// </summary>
+    public class CommandEngineTests : IDisposable
+    {
+        private readonly Db db = new Db();
+
+        public void Dispose() { db.Dispose(); }
+
+        private static object Eval(string formula, out string error)
+        {
+            cSolverFormula s = new cSolverFormula();
+            s.LoadDictionary();
+            object r = null;
+            s.Evaluar(formula, ref r, s.solver);
+            error = s.error_descripcion;
+            return r;
+        }
+
+        [Fact]
+        public void FormulasFollowPrecedenceAndTheRegisteredFunctions()
+        {
+            string error;
+            Assert.Equal(14m, Eval("2 + 3 * 4", out error));
+            Assert.Equal(20m, Eval("(2 + 3) * 4", out error));
+            Assert.Equal("29/02/2024", Eval("NDTTOSTR(DATEADD(20240131, 1, \"m\"), \"dd/MM/yyyy\")", out error));
+            Assert.Equal(25m, Eval("VAL(\"12.5\") * 2", out error));
+            Assert.Equal(10m, Eval("IF(3 > 2, 10, 20)", out error));
+            Assert.Null(Eval("FOO(1)", out error));
+            Assert.NotEqual("", error);
+        }
+
+        private void Seed()
+        {
+            Flujo.AccessDriver.Driver drv = new Flujo.AccessDriver.Driver(db.Access);
+            Assert.True(drv.Struct.CreateDatabase(db.Name));
+            Assert.True(drv.Struct.CreateAllTables());
+            Flujo.TUser admin = (Flujo.TUser)drv.GetEntityObject("TUser");
+            Assert.True(drv.Manipulation.load(admin, 1));
+            Dictionary<string, Flujo.Producto> productos = new Dictionary<string, Flujo.Producto>();
+            foreach (string code in new[] { "A", "B" })
+                productos[code] = SQLSvrAdapterTests.Filled((Flujo.Producto)drv.GetEntityObject("Producto"), code);
+            object[][] docs = { new object[] { "papel bond", "A", 2m, 10m, "B", 1m, 30m }, new object[] { "papel kraft", "A", 4m, 20m }, new object[] { "tinta", "B", 5m, 50m } };
+            Flujo.docf_Documento first = null;
+            foreach (object[] d in docs)
+            {
+                Flujo.docf_Documento doc = first == null ? SQLSvrAdapterTests.Filled((Flujo.docf_Documento)drv.GetEntityObject("docf_Documento"), "x") : (Flujo.docf_Documento)first.clone();
+                first = first ?? doc;
+                doc.IUsuario = admin;
+                doc.Asunto = (string)d[0];
+                for (int i = 1; i < d.Length; i += 3)
+                {
+                    Flujo.docf_DDocumento line = SQLSvrAdapterTests.Filled((Flujo.docf_DDocumento)doc.Detalle.NewItem(), "pza");
+                    line.IProducto = productos[(string)d[i]];
+                    line.Cantidad = (decimal)d[i + 1];
+                    line.Costo = (decimal)d[i + 2];
+                    doc.Detalle.add(line);
+                }
+                Assert.True(drv.Manipulation.save(doc), "" + db.Access.LastException.Exception);
+            }
+        }
+
+        private static decimal N(XmlNode node, string xpath)
+        {
+            return decimal.Parse(node.SelectSingleNode(xpath).InnerText, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void ACommandFileRunsNestedExecutesGroupsAndSummaries()
+        {
+            Seed();
+            SQLSvrEngine engine = ((SQLSvrAccess)db.Access).DBEngine;
+            engine.StringParameters = "Database=" + db.Name;
+            Extractor ext = new Extractor();
+            int rows = 0;
+            ext.RowProcessed += (s, e) => rows++;
+            string path = Path.Combine(Path.GetDirectoryName(Db.DictionaryPath()), "..", "tests", "comando-documentos.xml");
+            string xml = ext.Execute(engine, path, OutputFormat.XML, new Dictionary<string, object> { { "pAsunto", "papel%" } });
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml.Substring(xml.IndexOf('<')));
+
+            Assert.Equal(7m, N(doc, "/reporte/version"));
+            Assert.Equal(2m, N(doc, "/reporte/conteo"));
+            XmlNodeList documentos = doc.SelectNodes("/reporte/documentos/documento");
+            Assert.Equal(2, documentos.Count);
+            Assert.Equal("papel bond", documentos[0].SelectSingleNode("asunto").InnerText);
+            Assert.Equal("revisado", documentos[0].SelectSingleNode("Campo3").InnerText);
+            Assert.Equal(2m, N(documentos[0], "partidas"));
+            Assert.Equal(23.2m, N(documentos[0], "lineas/linea[Codigo='A']/importe"));
+            Assert.Equal(1m, N(documentos[1], "partidas"));
+
+            Assert.Equal(12m, N(doc, "//cantidadTotal"));
+            Assert.Equal(27.5m, N(doc, "//costoPromedio"));
+            Assert.Equal(10m, N(doc, "//costoMinimo"));
+            Assert.Equal(4m, N(doc, "//lineasTotal"));
+            Assert.Equal(3m, N(doc, "//costoPorLinea"));
+            XmlNode a = doc.SelectSingleNode("//producto[Codigo='A']");
+            Assert.Equal(6m, N(a, "cantidad"));
+            Assert.Equal(20m, N(a, "costoMaximo"));
+            Assert.Equal(3m, N(a, "promedio"));
+            Assert.Equal(6, rows);
+        }
+    }
+}
