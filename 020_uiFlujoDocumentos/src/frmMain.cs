@@ -254,6 +254,7 @@ namespace uiFlujoDocumentos
             {
                 if (tsCmbTipo.ComboBox.SelectedItem != null)
                 {
+                    pars.add("pPKTipo", ((cFieldValue)tsCmbTipo.ComboBox.SelectedItem).sys_pk);
                     dt = (DataSet)main.driver.Query.dataset("qryDocFlujo_CargarStatusXTipo", pars);
 
                     foreach (DataRow ddodoc in dt.Tables[0].Rows)

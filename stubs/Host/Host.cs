@@ -29,6 +29,9 @@ namespace Host
         public eUISS.UserManagment UM;
         public EDOFx.EDO_Fx EDO;
         public geLBN.lbnFunctions Lbn = new geLBN.lbnFunctions();
+        public blFlujoDocumentos.cMain FlujoBL;
+        public ProcesosCompras.cMain Compras;
+        public uiFlujoDocumentos.cMain Flujo;
 
         public HostProgram(string database) { Database = database; }
 
@@ -134,6 +137,16 @@ namespace Host
                 ReciboDriver = new talnoza.Applications.Contrarrecibos.Data.AccessDriver.Driver(Access);
                 UM = new eUISS.UserManagment(Cnn, user);
                 EDO = new EDOFx.EDO_Fx { ADOCnn = Cnn };
+                // The host's installer leaves this key for the parts' local settings.
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Valretra\Belvavo\FlujoDocumentos").Close();
+                FlujoBL = new blFlujoDocumentos.cMain();
+                FlujoBL.setObjects(FlujoDriver);
+                Compras = new ProcesosCompras.cMain();
+                Compras.setObjects(FlujoDriver);
+                if (!Compras.setCOMobjects(UM)) return fail(Compras.lastErrorDescription);
+                Flujo = new uiFlujoDocumentos.cMain();
+                Flujo.setObjects(FlujoDriver, FlujoBL, Compras);
+                if (!Flujo.setCOMobjects(UM)) return fail(Flujo.lastErrorDescription);
                 return true;
             }
             catch (Exception ex)

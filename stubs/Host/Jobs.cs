@@ -36,7 +36,61 @@ namespace Host
                 Run = (h, a) => { cSolverFormula s = new cSolverFormula(); s.LoadDictionary(); object r = null; s.Evaluar(a[0], ref r, s.solver); return new object[] { r, s.error_descripcion }; } } },
             { "comando", new Job { Args = "ARCHIVO [nombre=valor ...]", Description = "Ejecuta un archivo de comandos y da su XML (018 Extractor)",
                 Run = (h, a) => Comando(h, a) } },
+            { "browserDocumentosFlujo", new Job { Args = "", Description = "Requisiciones: lista y menú (020 frmMain)",
+                Run = (h, a) => { h.Flujo.browserDocumentosFlujo(); Ventanas(); return R(null, h.Flujo.lastErrorDescription); } } },
+            { "dlgbrowserDocumentosFlujo", new Job { Args = "", Description = "Requisiciones como diálogo; da la acción de impresión elegida",
+                Run = (h, a) => { uiFlujoDocumentos.cActionInfo i = h.Flujo.dlgbrowserDocumentosFlujo(); return R(i == null ? null : "acción " + i.Action + ", documento " + i.Sys_pk, h.Flujo.lastErrorDescription); } } },
+            { "agregarDocumentoFlujo", new Job { Args = "", Description = "Agrega un documento del flujo (dlgDocumentoFlujo)",
+                Run = (h, a) => { var d = h.Flujo.agregarDocumentoFlujo(); return R(d == null ? null : (object)d.sys_pk, h.Flujo.lastErrorDescription); } } },
+            { "nuevaRequisicion", new Job { Args = "", Description = "Agrega una requisición; da su clave",
+                Run = (h, a) => R(h.Flujo.nuevaRequisicion(), h.Flujo.lastErrorDescription) } },
+            { "editarDocumentoFlujo", new Job { Args = "PK [eliminar]", Description = "Edita un documento; con eliminar, cancelar lo borra",
+                Run = (h, a) => R(h.Flujo.editarDocumentoFlujo(int.Parse(a[0]), a.Length > 1 && a[1] == "eliminar"), h.Flujo.lastErrorDescription) } },
+            { "editarRequisicion", new Job { Args = "PK", Description = "Edita una requisición; da su clave si se aceptó",
+                Run = (h, a) => R(h.Flujo.editarRequisicion(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
+            { "nuevaRequisicionIgual", new Job { Args = "PK", Description = "Copia una requisición y abre la copia",
+                Run = (h, a) => R(h.Flujo.nuevaRequisicionIgual(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
+            { "eliminarDocumento", new Job { Args = "PK", Description = "Elimina (marca) un documento",
+                Run = (h, a) => R(h.Flujo.eliminarDocumento(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
+            { "cancelarrequisicion", new Job { Args = "PK", Description = "Cancela una requisición (status 106) con su historial",
+                Run = (h, a) => R(h.Flujo.cancelarrequisicion(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
+            { "savechangestatus", new Job { Args = "PK STATUS_ANTERIOR USUARIO_ANTERIOR", Description = "Registra un cambio de status con sus notas (dlgNotasCambioStastus)",
+                Run = (h, a) => { var d = Documento(h, int.Parse(a[0])); return R(h.Flujo.savechangestatus(int.Parse(a[1]), int.Parse(a[2]), d, true), h.Flujo.lastErrorDescription); } } },
+            { "loadFromMVI", new Job { Args = "ARCHIVO", Description = "Captura un documento con las partidas de un archivo de movimientos",
+                Run = (h, a) => R(h.Flujo.loadFromMVI(com_belvavo_mvi.mvi_file.Cargar(a[0])), h.Flujo.lastErrorDescription) } },
+            { "organizarBlockXTipo", new Job { Args = "", Description = "Series por tipo de documento (dlgBlockXTipo)",
+                Run = (h, a) => { h.Flujo.organizarBlockXTipo(); return R(null, h.Flujo.lastErrorDescription); } } },
+            { "BlockXGrupoUsuarios", new Job { Args = "", Description = "Series por grupo de usuarios (dlgBlockXGrupoUsuarios)",
+                Run = (h, a) => { h.Flujo.BlockXGrupoUsuarios(); return R(null, h.Flujo.lastErrorDescription); } } },
+            { "validarPermiso", new Job { Args = "ID", Description = "Si el usuario tiene el permiso",
+                Run = (h, a) => R(h.Flujo.validarPermiso(a[0]), h.Flujo.lastErrorDescription) } },
+            { "obtenerValorRegistro", new Job { Args = "SECCION CLAVE", Description = "Lee un valor de la configuración local",
+                Run = (h, a) => R(h.Flujo.obtenerValorRegistro(h.Flujo.applicationName, a[0], a[1], ""), h.Flujo.lastErrorDescription) } },
+            { "guardarValorRegistro", new Job { Args = "SECCION CLAVE VALOR", Description = "Guarda un valor de la configuración local",
+                Run = (h, a) => { h.Flujo.guardarValorRegistro(h.Flujo.applicationName, a[0], a[1], a[2]); return R(true, h.Flujo.lastErrorDescription); } } },
+            { "existenciaAlmacen", new Job { Args = "PKPRODUCTO PKALMACEN", Description = "Existencia de un producto en un almacén",
+                Run = (h, a) => R(h.Flujo.existenciaAlmacen(int.Parse(a[0]), int.Parse(a[1])), h.Flujo.lastErrorDescription) } },
+            { "obtenerMinimo", new Job { Args = "PKPRODUCTO PKALMACEN", Description = "Mínimo de un producto en un almacén",
+                Run = (h, a) => R(h.Flujo.obtenerMinimo(int.Parse(a[0]), int.Parse(a[1])), h.Flujo.lastErrorDescription) } },
         };
+
+        private static object[] R(object result, string error) { return new object[] { result, error }; }
+
+        private static talnoza.Applications.acFlujoDocumentos.Data.docf_Documento Documento(HostProgram h, int pk)
+        {
+            var d = (talnoza.Applications.acFlujoDocumentos.Data.docf_Documento)h.FlujoDriver.GetEntityObject("docf_Documento");
+            if (!h.FlujoDriver.Manipulation.load(d, pk)) throw new ArgumentException("No existe el documento " + pk + ".");
+            return d;
+        }
+
+        /// <summary>
+        /// Keeps the windows a job left open (shown without waiting) until they are closed.
+        /// </summary>
+        private static void Ventanas()
+        {
+            if (System.Windows.Forms.Application.OpenForms.Count > 0)
+                System.Windows.Forms.Application.Run(System.Windows.Forms.Application.OpenForms[0]);
+        }
 
         /// <summary>
         /// Runs the command file with the parameters given as text, each converted to the type its

@@ -27,3 +27,135 @@ INSERT INTO user_usergroup_ (sys_timestamp, sys_guid, sys_dtcreated, `groups`, u
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), g.sys_pk, u.sys_pk FROM usergroup g, tuser u
   WHERE (g.groupid, u.userid) IN (('ADMIN', 'ADMIN'), ('CAPTURA', 'CAPTURA'))
     AND NOT EXISTS (SELECT 1 FROM user_usergroup_ x WHERE x.`groups` = g.sys_pk AND x.users = u.sys_pk);
+
+-- Stock, minimum and maximum of each product in each warehouse (read by the requisitions).
+CREATE TABLE IF NOT EXISTS ExistenciaAlmacen (
+  IProducto INT NOT NULL,
+  IAlmacen INT NOT NULL,
+  Existencia DECIMAL(19,4) NOT NULL DEFAULT 0,
+  Minimo DECIMAL(19,4) NOT NULL DEFAULT 0,
+  Maximo DECIMAL(19,4) NOT NULL DEFAULT 0,
+  PRIMARY KEY (IProducto, IAlmacen)
+);
+
+-- Recipes: the ingredients of a product and their quantity per unit.
+CREATE TABLE IF NOT EXISTS Receta (
+  IProducto INT NOT NULL,
+  IIngrediente INT NOT NULL,
+  Cantidad DECIMAL(19,4) NOT NULL,
+  PRIMARY KEY (IProducto, IIngrediente)
+);
+
+-- Customer orders and what is left to supply of each line.
+CREATE TABLE IF NOT EXISTS Pedido (
+  sys_pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Folio INT NOT NULL,
+  Cliente VARCHAR(120) NOT NULL,
+  Fecha DATETIME NOT NULL
+);
+CREATE TABLE IF NOT EXISTS DPedido (
+  sys_pk INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  IPedido INT NOT NULL,
+  IProducto INT NOT NULL,
+  Cantidad DECIMAL(19,4) NOT NULL,
+  Surtido DECIMAL(19,4) NOT NULL DEFAULT 0
+);
+
+-- Catalogs and sample data for a first run.
+INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
+INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'USD', 'Dólar estadounidense', 17.5 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'USD');
+INSERT INTO Almacen (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'GRAL', 'Almacén general' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Almacen WHERE Codigo = 'GRAL');
+INSERT INTO Almacen (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'SUC1', 'Sucursal centro' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Almacen WHERE Codigo = 'SUC1');
+INSERT INTO Producto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Unidad, Precio1, Precio2, Precio3, Precio4, Precio5, CostoUltimo, CostoPromedio, Existencia, Minimo, Maximo, FactorB, IDivisa, ILinea, IMarca, IDepartamento, IClase, MetodoValuacion, Impuestos, ReqSerie, ReqLote, Visible)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'P001', 'Papel bond carta', 'PAQ', 120, 120, 120, 120, 120, 80, 80, 5, 0, 0, 1, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1, 1, 1, 1, 1, 1, 0, 0, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Producto WHERE Codigo = 'P001');
+INSERT INTO Producto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Unidad, Precio1, Precio2, Precio3, Precio4, Precio5, CostoUltimo, CostoPromedio, Existencia, Minimo, Maximo, FactorB, IDivisa, ILinea, IMarca, IDepartamento, IClase, MetodoValuacion, Impuestos, ReqSerie, ReqLote, Visible)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'P002', 'Tinta negra', 'PZA', 350, 350, 350, 350, 350, 250, 250, 20, 0, 0, 1, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1, 1, 1, 1, 1, 1, 0, 0, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Producto WHERE Codigo = 'P002');
+INSERT INTO Producto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Unidad, Precio1, Precio2, Precio3, Precio4, Precio5, CostoUltimo, CostoPromedio, Existencia, Minimo, Maximo, FactorB, IDivisa, ILinea, IMarca, IDepartamento, IClase, MetodoValuacion, Impuestos, ReqSerie, ReqLote, Visible)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'P003', 'Pastel de chocolate', 'PZA', 400, 400, 400, 400, 400, 150, 150, 0, 0, 0, 1, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1, 1, 1, 2, 1, 1, 0, 0, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Producto WHERE Codigo = 'P003');
+INSERT INTO Producto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Unidad, Precio1, Precio2, Precio3, Precio4, Precio5, CostoUltimo, CostoPromedio, Existencia, Minimo, Maximo, FactorB, IDivisa, ILinea, IMarca, IDepartamento, IClase, MetodoValuacion, Impuestos, ReqSerie, ReqLote, Visible)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'P004', 'Harina de trigo', 'KG', 30, 30, 30, 30, 30, 18, 18, 2, 0, 0, 1, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1, 1, 1, 1, 1, 1, 0, 0, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Producto WHERE Codigo = 'P004');
+INSERT INTO Producto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Unidad, Precio1, Precio2, Precio3, Precio4, Precio5, CostoUltimo, CostoPromedio, Existencia, Minimo, Maximo, FactorB, IDivisa, ILinea, IMarca, IDepartamento, IClase, MetodoValuacion, Impuestos, ReqSerie, ReqLote, Visible)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'P005', 'Azúcar', 'KG', 28, 28, 28, 28, 28, 15, 15, 40, 0, 0, 1, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1, 1, 1, 1, 1, 1, 0, 0, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Producto WHERE Codigo = 'P005');
+INSERT INTO ExistenciaAlmacen (IProducto, IAlmacen, Existencia, Minimo, Maximo)
+  SELECT p.sys_pk, a.sys_pk, v.e, v.mi, v.ma FROM Producto p INNER JOIN (
+    SELECT 'P001' c, 5 e, 10 mi, 50 ma UNION ALL SELECT 'P002', 20, 5, 40 UNION ALL SELECT 'P004', 2, 10, 30 UNION ALL SELECT 'P005', 40, 10, 60) v ON v.c = p.Codigo
+  INNER JOIN Almacen a ON a.Codigo = 'GRAL'
+  WHERE NOT EXISTS (SELECT 1 FROM ExistenciaAlmacen x WHERE x.IProducto = p.sys_pk AND x.IAlmacen = a.sys_pk);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 101, 'Nuevo' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 101);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 102, 'Autorizado' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 102);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 103, 'Pedido' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 103);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 104, 'En tránsito' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 104);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 105, 'Terminado' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 105);
+INSERT INTO docf_Status (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 106, 'Cancelado' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Status WHERE ID = 106);
+INSERT INTO docf_Tipo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, Descripcion, Rel_Cliente, Rel_Proveedor, Incl_DProductos, Incl_Exis_Almacen, Incl_CostoUltimo, Incl_PrecioVenta, Incl_ExistGlobal, Rel_Compra, Rel_Cardex, Rel_Venta, Rel_Poliza, Incl_Limite_Dias_EstadoFinal, Incl_Campo1, Incl_Campo2, Incl_Campo3, Omitir_Asunto, Omitir_Notas, IDivisa_Predeterminada, Activo)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 1, 'Requisición de compra', 0, 1, 1, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM docf_Tipo WHERE ID = 1);
+INSERT INTO BlockDocumentos (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Serie, Documento, Activo, Fiscal, FInicial, FUltimo)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'REQ', 70, 1, 0, 1, 0 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM BlockDocumentos WHERE Serie = 'REQ' AND Documento = 70);
+INSERT INTO docf_BlockXTipo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, IBlock, ITipo)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, b.sys_pk, t.sys_pk FROM BlockDocumentos b, docf_Tipo t
+  WHERE b.Serie = 'REQ' AND b.Documento = 70 AND t.ID = 1 AND NOT EXISTS (SELECT 1 FROM docf_BlockXTipo x WHERE x.IBlock = b.sys_pk AND x.ITipo = t.sys_pk);
+INSERT INTO docf_BlockXGrupoUsuarios (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, IGrupo, IBlock, ITipo)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, g.sys_pk, b.sys_pk, t.sys_pk FROM usergroup g, BlockDocumentos b, docf_Tipo t
+  WHERE g.groupid = 'ADMIN' AND b.Serie = 'REQ' AND b.Documento = 70 AND t.ID = 1
+    AND NOT EXISTS (SELECT 1 FROM docf_BlockXGrupoUsuarios x WHERE x.IGrupo = g.sys_pk AND x.IBlock = b.sys_pk AND x.ITipo = t.sys_pk);
+
+-- Permissions the parts check (sitem.itemid); group ADMIN holds them all.
+CREATE TEMPORARY TABLE host_items (itemid VARCHAR(32) NOT NULL, description VARCHAR(250) NOT NULL);
+INSERT INTO host_items VALUES
+  ('FX1-20-40-001', 'PermitirAccederDocFlujo'),
+  ('FX1-20-40-101', 'PermitirAgregarDocFlujo'),
+  ('FX1-20-40-102', 'PermitirModificarDocFlujo'),
+  ('DFJ-00-00-003', 'PermitirEliminarDocFlujo'),
+  ('FX1-20-40-202', 'PermitirConfigBlockXTipoDoc'),
+  ('FX1-20-40-203', 'PermitirConfigBlockXGpoUser'),
+  ('DFJ-00-00-006', 'PermitirEstablecerPermisosXStatus'),
+  ('FX1-20-40-105', 'PermitirUnirDocFlujo'),
+  ('FX1-20-40-106', 'PermitirDividirDocFlujo'),
+  ('FX1-20-40-003', 'PermitirImprimirDocumento'),
+  ('FX1-20-40-004', 'PermitirImpDifCantOriCantEje'),
+  ('FX1-20-40-005', 'PermitirRealizarProd'),
+  ('FX1-20-40-006', 'PermitirCompararCostos'),
+  ('FX1-20-40-204', 'PermitirAccederConfigLocal'),
+  ('FX1-20-40-205', 'PermitirSeleccionarTipoDocumento'),
+  ('FX1-20-40-206', 'PermitirSeleccionarSerieYFolioDocumento'),
+  ('FX1-20-40-207', 'PermitirSeleccionarAlmacenOrigen'),
+  ('FX1-20-40-107', 'PermitirGenDocProdDBM'),
+  ('FX1-20-40-110', 'PermitirGenDocAIngredientes'),
+  ('FX1-20-40-108', 'PermitirGenReqApartirdeOtra'),
+  ('FX1-20-40-109', 'PermitirGenReqXFaltantes'),
+  ('FX1-20-40-401', 'PermitirAccesoTipoReq'),
+  ('FX1-20-40-402', 'PermitirAgregarTipoReq'),
+  ('FX1-20-40-403', 'PermitirEditarTipoReq'),
+  ('FX1-20-40-404', 'PermitirEliminarTipoReq'),
+  ('FX1-20-40-008', 'PermitirExportarMVI'),
+  ('FX1-20-40-007', 'PermitirImportarMVI'),
+  ('FX1-20-40-103', 'PermitirAutorizarRequisicion'),
+  ('FX1-20-40-104', 'PermitirCancelarRequisicion'),
+  ('FX1-20-40-201', 'PermitirAccesoAConfiguracion'),
+  ('FX1-20-40-111', 'PermitirGenApartirPedidos');
+INSERT INTO sitem (sys_timestamp, sys_guid, sys_dtcreated, itemid, description)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), h.itemid, MIN(h.description) FROM host_items h
+  WHERE NOT EXISTS (SELECT 1 FROM sitem s WHERE s.itemid = h.itemid) GROUP BY h.itemid;
+INSERT INTO profile (sys_timestamp, sys_guid, sys_dtcreated, item, usergroup)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), s.sys_pk, g.sys_pk FROM sitem s, usergroup g
+  WHERE g.groupid = 'ADMIN' AND NOT EXISTS (SELECT 1 FROM profile p WHERE p.item = s.sys_pk AND p.usergroup = g.sys_pk);
+DROP TEMPORARY TABLE host_items;
+INSERT INTO Receta (IProducto, IIngrediente, Cantidad)
+  SELECT p.sys_pk, i.sys_pk, v.c FROM Producto p INNER JOIN (SELECT 'P003' r, 'P004' g, 0.5 c UNION ALL SELECT 'P003', 'P005', 0.3) v ON v.r = p.Codigo
+  INNER JOIN Producto i ON i.Codigo = v.g
+  WHERE NOT EXISTS (SELECT 1 FROM Receta x WHERE x.IProducto = p.sys_pk AND x.IIngrediente = i.sys_pk);
+INSERT INTO Pedido (Folio, Cliente, Fecha) SELECT 1, 'Cafetería La Esquina', NOW() FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Pedido WHERE Folio = 1);
+INSERT INTO DPedido (IPedido, IProducto, Cantidad, Surtido)
+  SELECT o.sys_pk, p.sys_pk, v.c, v.s FROM Pedido o INNER JOIN (SELECT 'P001' k, 3 c, 0 s UNION ALL SELECT 'P002', 2, 1) v
+  INNER JOIN Producto p ON p.Codigo = v.k
+  WHERE o.Folio = 1 AND NOT EXISTS (SELECT 1 FROM DPedido x WHERE x.IPedido = o.sys_pk AND x.IProducto = p.sys_pk);

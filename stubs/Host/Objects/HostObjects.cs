@@ -85,3 +85,42 @@ namespace geLBN
         }
     }
 }
+
+namespace com_belvavo_mvi
+{
+    /// <summary>
+    /// One line of a movement file: a product by its code, with quantity and cost.
+    /// </summary>
+    public class mvi_partida
+    {
+        public string Codigo;
+        public decimal Cantidad;
+        public decimal Costo;
+    }
+
+    /// <summary>
+    /// The host's movement file (MVI) that it hands to the parts to import: a reference and its
+    /// lines. The stand-in reads a text file whose first line is the reference and each other line
+    /// is code|quantity|cost.
+    /// </summary>
+    public class mvi_file
+    {
+        public string Referencia = "";
+        public System.Collections.Generic.List<mvi_partida> Partidas = new System.Collections.Generic.List<mvi_partida>();
+
+        public static mvi_file Cargar(string path)
+        {
+            mvi_file f = new mvi_file();
+            string[] lines = System.IO.File.ReadAllLines(path);
+            f.Referencia = lines.Length > 0 ? lines[0].Trim() : "";
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] p = lines[i].Split('|');
+                if (p.Length < 2) continue;
+                f.Partidas.Add(new mvi_partida { Codigo = p[0].Trim(), Cantidad = decimal.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture),
+                    Costo = p.Length > 2 ? decimal.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture) : 0 });
+            }
+            return f;
+        }
+    }
+}
