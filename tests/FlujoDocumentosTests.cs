@@ -1,0 +1,179 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using talnoza.Applications.acFlujoDocumentos.Data;
+using talnoza.Data.DataAccess;
+using Xunit;
+
+namespace tests
+{
+    /// <summary>
+    /// The purchase requisition flow (020 with 023 and 001) as the host calls it.
+    /// </summary>
+    public class FlujoDocumentosTests : IDisposable
+    {
+        private readonly HostDb db = new HostDb();
+        private uiFlujoDocumentos.cMain main { get { return db.Host.Flujo; } }
+
+        public void Dispose() { db.Dispose(); }
+
+        /// <summary>
+        /// Captures a requisition in dlgDocumentoFlujo with the given products.
+        /// </summary>
+        private static Action<Form> Captura(string asunto, params string[] codigos)
+        {
+            return f =>
+            {
+                foreach (string c in codigos)
+                {
+                    Ui.Text(f, "txtCodigo", c);
+                    Ui.Click(f, "btnAgregarProducto_Click");
+                }
+                Ui.Text(f, "txtAsunto", asunto);
+                Ui.Click(f, "btnAceptar_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            };
+        }
+
+        private int Nueva(string asunto, params string[] codigos)
+        {
+            int pk = Ui.Run(() => main.nuevaRequisicion(), Captura(asunto, codigos));
+            Assert.True(pk > 0, main.lastErrorDescription);
+            return pk;
+        }
+
+        private DataTable Documentos()
+        {
+            Parameters p = new Parameters();
+            p.add("pEliminado", 1);
+            p.add("pPKTipo", Convert.ToInt32(db.Scalar("SELECT sys_pk FROM docf_Tipo WHERE ID = 1")));
+            p.add("pAnio", DateTime.Now.Year);
+            p.add("pMes", DateTime.Now.Month);
+            p.add("useractual", main.user.sys_pk);
+            p.add("destinatarioactual", main.user.sys_pk);
+            p.add("pOtrosFiltros", " AND docf_Documento.IUsuario=" + main.user.sys_pk);
+            p.add("pcantejercido", "");
+            return ((DataSet)main.driver.Query.dataset("qryDocFlujo_AllDocuments", p)).Tables[0];
+        }
+
+        [Fact]
+        public void ARequisitionIsAddedWithItsLinesAndListedByTheBrowser()
+        {
+            int pk = Nueva("Papelería", "P001", "P002");
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + pk)));
+            DataRow r = Documentos().Rows[0];
+            Assert.Equal(pk, Convert.ToInt32(r["Sys_PK"]));
+            Assert.Equal("Nuevo", r["Status"]);
+            Assert.Equal("REQ", r["Serie"]);
+            Assert.Equal(1, Convert.ToInt32(r["Folio"]));
+
+            // The browser lists it; the dialog form gives no action when closed.
+            int filas = -1;
+            Assert.Null(Ui.Run(() => main.dlgbrowserDocumentosFlujo(), f => { filas = Ui.Get<DataGridView>(f, "dtgDocumentos").Rows.Count; f.Close(); }));
+            Assert.Equal(1, filas);
+        }
+
+        [Fact]
+        public void CancellingSetsStatus106AndWritesTheHistory()
+        {
+            int pk = Nueva("Para cancelar", "P001");
+            Assert.True(main.cancelarrequisicion(pk), main.lastErrorDescription);
+            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            Assert.Equal("Cancelación de requisición.", db.Scalar("SELECT Notas FROM docf_HistorialStatus WHERE IDocumento = " + pk));
+            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_HistorialStatus h INNER JOIN docf_Status s ON s.sys_pk = h.IStatusanterior WHERE h.IDocumento = " + pk)));
+
+            // A status change with notes asks for them and keeps them.
+            docf_Documento doc = (docf_Documento)main.driver.GetEntityObject("docf_Documento");
+            Assert.True(main.driver.Manipulation.load(doc, pk));
+            Assert.True(Ui.Run(() => main.savechangestatus(doc.IStatus.sys_pk, doc.IDestinatario.sys_pk, doc, true),
+                f => { Ui.Text(f, "txtNotas", "Revisada"); Ui.Click(f, "btnAceptar_Click"); }));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_HistorialStatus WHERE IDocumento = " + pk + " AND Notas IN ('Revisada', 'Cancelación de requisición.')")));
+        }
+
+        [Fact]
+        public void ACopyTakesTheNextFolioAndIsDeletedWhenItsEditIsCancelled()
+        {
+            int pk = Nueva("Original", "P001", "P004");
+            Assert.True(Ui.Run(() => main.nuevaRequisicionIgual(pk), f => Ui.Click(f, "btnAceptar_Click")), main.lastErrorDescription);
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_Documento")));
+            object copia = db.Scalar("SELECT d.sys_pk FROM docf_Documento d INNER JOIN FoliosDocumentos f ON f.sys_pk = d.IFolio WHERE f.Folio = 2");
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + copia)));
+
+            // Cancelled, the copy is removed again with its lines.
+            Assert.True(Ui.Run(() => main.nuevaRequisicionIgual(pk)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_Documento")));
+
+            Assert.True(main.eliminarDocumento(pk));
+            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT sys_deleted FROM docf_Documento WHERE sys_pk = " + pk)));
+        }
+
+        [Fact]
+        public void EditingChangesTheLinesAndAnEditByStatusNeedsItsPermission()
+        {
+            int pk = Nueva("Editar", "P001");
+            Assert.Equal(pk, Ui.Run(() => main.editarRequisicion(pk), f =>
+            {
+                Ui.Text(f, "txtCodigo", "P005");
+                Ui.Click(f, "btnAgregarProducto_Click");
+                Ui.Click(f, "btnAceptar_Click");
+            }));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + pk)));
+
+            // CAPTURA holds no permission: the job is refused and nothing changes.
+            Host.HostProgram captura = db.As("CAPTURA");
+            Assert.False(captura.Flujo.cancelarrequisicion(pk));
+            Assert.False(captura.Flujo.validarPermiso(uiFlujoDocumentos.cLstPermisos.PermitirEliminarDocFlujo));
+            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            captura.Access.disconnect();
+        }
+
+        [Fact]
+        public void FoliosFollowTheBlockAndRefuseATakenOne()
+        {
+            blFlujoDocumentos.cMain bl = db.Host.FlujoBL;
+            FoliosDocumentos f1 = bl.nuevoFolio(70, "REQ");
+            Assert.Equal(1, f1.Folio);
+            Assert.True(bl.fijarFolio(f1, true, true));
+            Assert.Equal(2, bl.nuevoFolio(70, "REQ").Folio);
+            Assert.Null(bl.nuevoFolio(70, "REQ", 1));
+            Assert.Equal("El folio 1 ya existe.", bl.lastErrorDescription);
+            FoliosDocumentos f7 = bl.nuevoFolio(70, "REQ", 7);
+            Assert.True(bl.fijarFolio(f7, false, true));
+            Assert.Equal(8, bl.nuevoFolio(70, "REQ").Folio);
+            Assert.Null(bl.nuevoFolio(70, "NOEXISTE"));
+            Assert.Contains("NOEXISTE", bl.lastErrorDescription);
+        }
+
+        [Fact]
+        public void MovementFilesStockMinimumAndLocalSettings()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "Entrada 15", "P002|4|240", "P005|10|14.5" });
+            Assert.True(Ui.Run(() => main.loadFromMVI(com_belvavo_mvi.mvi_file.Cargar(file)), f => Ui.Click(f, "btnAceptar_Click")), main.lastErrorDescription);
+            Assert.Equal(14.5m, Convert.ToDecimal(db.Scalar("SELECT l.Costo FROM docf_DDocumento l INNER JOIN Producto p ON p.sys_pk = l.IProducto WHERE p.Codigo = 'P005'")));
+            Assert.Equal("Entrada 15", db.Scalar("SELECT Asunto FROM docf_Documento"));
+
+            int p1 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Producto WHERE Codigo = 'P001'"));
+            int gral = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Almacen WHERE Codigo = 'GRAL'"));
+            Assert.Equal(5, main.existenciaAlmacen(p1, gral));
+            Assert.Equal(10, main.obtenerMinimo(p1, gral));
+
+            main.guardarValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", "REQ");
+            Assert.Equal("REQ", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", "x"));
+            Assert.Equal("x", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "NoExiste", "x"));
+        }
+
+        [Fact]
+        public void SeriesAreJoinedToTypesAndGroups()
+        {
+            // dlgBlockXTipo shows the type's series checked.
+            bool marcada = false;
+            Ui.Run(() => { main.organizarBlockXTipo(); return 0; }, f => { marcada = Ui.Get<CheckedListBox>(f, "clsBlock").GetItemChecked(0); f.Close(); });
+            Assert.True(marcada);
+            int series = -1;
+            Ui.Run(() => { main.BlockXGrupoUsuarios(); return 0; }, f => { series = Ui.Get<CheckedListBox>(f, "clbBlock").CheckedItems.Count; f.Close(); });
+            Assert.Equal(1, series);
+        }
+    }
+}

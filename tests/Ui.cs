@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace tests
+{
+    /// <summary>
+    /// Drives the modal windows a job opens: each step gets the next window shown and acts on it
+    /// through its own controls and handlers; a window left without a step is cancelled (test helper).
+    /// </summary>
+    public static class Ui
+    {
+        public static T Run<T>(Func<T> job, params Action<Form>[] steps)
+        {
+            Queue<Action<Form>> pending = new Queue<Action<Form>>(steps);
+            HashSet<Form> seen = new HashSet<Form>();
+            Exception failure = null;
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.Count == 0) return;
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (!top.Visible || seen.Contains(top)) return;
+                seen.Add(top);
+                try
+                {
+                    if (pending.Count > 0) pending.Dequeue()(top);
+                    else top.DialogResult = DialogResult.Cancel;
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    top.DialogResult = DialogResult.Cancel;
+                    top.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                T result = job();
+                if (failure != null) throw new Exception("Error en la ventana", failure);
+                return result;
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        public static TControl Get<TControl>(Form f, string name) where TControl : Control
+        {
+            return (TControl)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        public static void Click(Form f, string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+        }
+
+        public static void Text(Form f, string name, string value)
+        {
+            Get<Control>(f, name).Text = value;
+        }
+    }
+}
