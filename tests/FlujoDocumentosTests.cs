@@ -175,5 +175,115 @@ namespace tests
             Ui.Run(() => { main.BlockXGrupoUsuarios(); return 0; }, f => { series = Ui.Get<CheckedListBox>(f, "clbBlock").CheckedItems.Count; f.Close(); });
             Assert.Equal(1, series);
         }
+
+        private decimal Cantidad(object pkDocumento, string codigo)
+        {
+            return Convert.ToDecimal(db.Scalar("SELECT SUM(l.Cantidad) FROM docf_DDocumento l INNER JOIN Producto p ON p.sys_pk = l.IProducto WHERE l.IDocumento = " + pkDocumento + " AND p.Codigo = '" + codigo + "'"));
+        }
+
+        private object Ultimo() { return db.Scalar("SELECT MAX(sys_pk) FROM docf_Documento"); }
+
+        private static void Aceptar(Form f) { Ui.Click(f, "btnAceptar_Click"); }
+
+        [Fact]
+        public void BelowMinimumProductsMakeARequisitionUpToTheirMinimum()
+        {
+            int filas = -1;
+            int gral = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Almacen WHERE Codigo = 'GRAL'"));
+            Ui.Run(() => { main.ShowProductoDBM(gral); return 0; }, f => { filas = Ui.Get<DataGridView>(f, "dgvProductos").Rows.Count; f.Close(); });
+            Assert.Equal(2, filas);
+
+            Assert.True(Ui.Run(() => main.genReqDebMinimo(), Aceptar, Aceptar), main.lastErrorDescription);
+            object pk = Ultimo();
+            Assert.Equal(5m, Cantidad(pk, "P001"));
+            Assert.Equal(8m, Cantidad(pk, "P004"));
+            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+        }
+
+        [Fact]
+        public void RecipesGiveARequisitionOfTheirIngredients()
+        {
+            int sinReceta = Nueva("Sin receta", "P001");
+            Assert.False(main.producirRequisicion(sinReceta));
+            Assert.Equal("No se encontraron recetas o ensambles en el documento actual.", main.lastErrorDescription);
+
+            int pk = Ui.Run(() => main.nuevaRequisicion(), f =>
+            {
+                Ui.Text(f, "txtCodigo", "P003");
+                Ui.Click(f, "btnAgregarProducto_Click");
+                Ui.Get<DataGridView>(f, "dgvDetalle").Rows[0].Cells["Cantidad"].Value = 4m;
+                Aceptar(f);
+            });
+            Assert.True(main.producirRequisicion(pk));
+            Assert.True(Ui.Run(() => main.docApartirdeIngredientes(pk), Aceptar), main.lastErrorDescription);
+            object nueva = Ultimo();
+            Assert.Equal(2m, Cantidad(nueva, "P004"));
+            Assert.Equal(1.2m, Cantidad(nueva, "P005"));
+        }
+
+        [Fact]
+        public void MissingQuantitiesAndPendingOrdersMakeRequisitions()
+        {
+            int pk = Nueva("Surtida en parte", "P001", "P002");
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 6, Ejercido = 2 WHERE IDocumento = " + pk);
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 105) WHERE sys_pk = " + pk);
+            int faltantes = Ui.Run(() => main.requisicionXFaltantes(), Aceptar, Aceptar);
+            Assert.True(faltantes > pk);
+            Assert.Equal(4m, Cantidad(faltantes, "P001"));
+
+            Assert.True(Ui.Run(() => main.requisicionPedido(), Aceptar, Aceptar), main.lastErrorDescription);
+            object pedido = Ultimo();
+            Assert.Equal(3m, Cantidad(pedido, "P001"));
+            Assert.Equal(1m, Cantidad(pedido, "P002"));
+        }
+
+        [Fact]
+        public void MergingSumsLinesAndSplittingMovesThem()
+        {
+            int a = Nueva("A", "P001");
+            int b = Nueva("B", "P001", "P002");
+            Assert.True(Ui.Run(() => main.unirRequisiciones(), f =>
+            {
+                CheckedListBox l = Ui.Get<CheckedListBox>(f, "clbRequisiciones");
+                for (int i = 0; i < l.Items.Count; i++) l.SetItemChecked(i, true);
+                Aceptar(f);
+            }));
+            object unida = Ultimo();
+            Assert.Equal(2m, Cantidad(unida, "P001"));
+            Assert.Equal(1m, Cantidad(unida, "P002"));
+            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + a)));
+
+            int tipo = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM docf_Tipo WHERE ID = 1"));
+            Ui.Run(() => { main.dividirDocumentos(b, tipo); return 0; }, f => { Ui.Get<CheckedListBox>(f, "clbLineas").SetItemChecked(0, true); Aceptar(f); });
+            object nueva = Ultimo();
+            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + nueva)));
+            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + b)));
+        }
+
+        [Fact]
+        public void TypesPermissionsByStatusAndLocalDefaultsAreKept()
+        {
+            Ui.Run(() => { main.addTipo(); return 0; }, f =>
+            {
+                Ui.Click(f, "btnNuevo_Click");
+                DataTable t = (DataTable)Ui.Get<DataGridView>(f, "dgvTipos").DataSource;
+                t.Rows[t.Rows.Count - 1]["Descripcion"] = "Requisición de servicios";
+                Aceptar(f);
+                f.Close();
+            });
+            Assert.Equal("Requisición de servicios", db.Scalar("SELECT Descripcion FROM docf_Tipo WHERE ID = 2"));
+
+            Ui.Run(() => { main.PermisosXEstatus(); return 0; }, f =>
+            {
+                CheckedListBox st = Ui.Get<CheckedListBox>(f, "clbStatus");
+                st.SetItemChecked(1, true);
+                Aceptar(f);
+            });
+            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Permiso p INNER JOIN docf_Status s ON s.sys_pk = p.IStatus INNER JOIN usergroup g ON g.sys_pk = p.IUserGroup WHERE g.groupid = 'ADMIN'")));
+
+            Assert.True(Ui.Run(() => main.configuracionLocal(), Aceptar));
+            Assert.Equal("REQ", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", ""));
+            Assert.Equal(Convert.ToString(db.Scalar("SELECT sys_pk FROM Almacen WHERE Codigo = 'GRAL'")), main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Almacen", ""));
+        }
     }
 }

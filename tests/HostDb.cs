@@ -31,7 +31,7 @@ namespace tests
         {
             object n;
             ADODB.Recordset r = Host.Cnn.Execute(sql, out n, -1);
-            return r.EOF ? null : r.Fields[0].Value;
+            return r.State == 0 || r.EOF ? null : r.Fields[0].Value;
         }
 
         public void Dispose()

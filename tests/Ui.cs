@@ -36,6 +36,12 @@ namespace tests
                 }
             };
             timer.Start();
+            // A window the steps can't reach (a message box) would wait forever: the run stops.
+            System.Threading.Timer watchdog = new System.Threading.Timer(_ =>
+            {
+                Console.WriteLine("Una ventana quedó sin respuesta; se detienen las pruebas.");
+                Environment.Exit(3);
+            }, null, 120000, System.Threading.Timeout.Infinite);
             try
             {
                 T result = job();
@@ -44,6 +50,7 @@ namespace tests
             }
             finally
             {
+                watchdog.Dispose();
                 timer.Stop();
                 timer.Dispose();
             }

@@ -71,7 +71,7 @@ namespace uiFlujoDocumentos
                     else
                     {
                         docf_Tipo primero = (docf_Tipo)main.driver.GetEntityObject("docf_Tipo");
-                        if (!main.driver.Manipulation.load(primero, "ID > 0")) throw new Exception("No hay un tipo del que tomar la divisa.");
+                        if (!main.driver.Manipulation.load(primero, "ID >= 1")) throw new Exception("No hay un tipo del que tomar la divisa.");
                         tipo = (docf_Tipo)primero.clone();
                     }
                     tipo.ID = Convert.ToInt32(r["ID"]);
