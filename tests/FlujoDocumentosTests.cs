@@ -285,5 +285,58 @@ namespace tests
             Assert.Equal("REQ", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", ""));
             Assert.Equal(Convert.ToString(db.Scalar("SELECT sys_pk FROM Almacen WHERE Codigo = 'GRAL'")), main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Almacen", ""));
         }
+
+        [Fact]
+        public void AnAuthorizedRequisitionBecomesOnePurchasePerSupplier()
+        {
+            int noAutorizada = Nueva("Sin autorizar", "P001");
+            Assert.False(main.compararcostos(noAutorizada));
+            Assert.Equal("El documento debe tener status Autorizado. Imposible proceder.", main.lastErrorDescription);
+
+            int pk = Nueva("Compras", "P001", "P002", "P005");
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = " + pk);
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 2 WHERE IDocumento = " + pk);
+            int prov1 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV1'"));
+            int prov2 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV2'"));
+            Assert.True(Ui.Run(() => main.compararcostos(pk), f =>
+            {
+                DataGridView g = Ui.Get<DataGridView>(f, "dgvLineas");
+                Ui.Get<DateTimePicker>(f, "dtpFecha").Value = new DateTime(2026, 3, 10);
+                g.Rows[0].Cells["Proveedor"].Value = prov1; g.Rows[0].Cells["Precio"].Value = "100";
+                g.Rows[1].Cells["Proveedor"].Value = prov2; g.Rows[1].Cells["Precio"].Value = "300";
+                g.Rows[2].Cells["Proveedor"].Value = prov1; g.Rows[2].Cells["Precio"].Value = "15";
+                Aceptar(f);
+            }), main.lastErrorDescription);
+
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra")));
+            Assert.Equal(230m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE IProveedor = " + prov1)));
+            Assert.Equal(36.8m, Convert.ToDecimal(db.Scalar("SELECT Impuesto3 FROM Compra WHERE IProveedor = " + prov1)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM DCompra l INNER JOIN Compra c ON c.sys_pk = l.FK_Compra_Detalle WHERE c.IProveedor = " + prov1)));
+            Assert.Equal(600m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE IProveedor = " + prov2)));
+            Assert.Equal(new DateTime(2026, 3, 15), Convert.ToDateTime(db.Scalar("SELECT Vencimiento FROM Compra WHERE IProveedor = " + prov2)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_bitcompra WHERE IDocumento = " + pk)));
+            Assert.Equal(103, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            Assert.True(Convert.ToBoolean(db.Scalar("SELECT Pedido FROM docf_Documento WHERE sys_pk = " + pk)));
+        }
+
+        [Fact]
+        public void AFailureOnTheSecondSupplierUndoesTheFirstPurchase()
+        {
+            int pk = Nueva("Compras", "P001", "P002");
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = " + pk);
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 0 WHERE IDocumento = " + pk + " AND IProducto = (SELECT sys_pk FROM Producto WHERE Codigo = 'P002')");
+            object prov1 = db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV1'");
+            object prov2 = db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV2'");
+            Assert.False(Ui.Run(() => main.compararcostos(pk), f =>
+            {
+                DataGridView g = Ui.Get<DataGridView>(f, "dgvLineas");
+                g.Rows[0].Cells["Proveedor"].Value = Convert.ToInt32(prov1); g.Rows[0].Cells["Precio"].Value = "100";
+                g.Rows[1].Cells["Proveedor"].Value = Convert.ToInt32(prov2); g.Rows[1].Cells["Precio"].Value = "300";
+                Aceptar(f);
+            }));
+            Assert.False(main.driver.Manipulation.TransactionInProgress());
+            Assert.Equal(0L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra")));
+            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+        }
     }
 }

@@ -411,8 +411,8 @@ namespace ProcesosCompras
             }
             catch (Exception ex)
             {
-                // Any unexpected exception is reported through the full exception text and false,
-                // without an explicit rollback here.
+                // An unexpected exception undoes the orders already built in the open transaction.
+                if (driver.Manipulation.TransactionInProgress()) driver.Manipulation.rollback();
                 this.setLastError(ex.ToString());
                 return false;
             }

@@ -94,6 +94,10 @@ namespace Host
                 Run = (h, a) => { h.Flujo.PermisosXEstatus(); return R(null, h.Flujo.lastErrorDescription); } } },
             { "configuracionLocal", new Job { Args = "", Description = "Valores predeterminados de esta estación (dlgValoresPredeterminados)",
                 Run = (h, a) => R(h.Flujo.configuracionLocal(), h.Flujo.lastErrorDescription) } },
+            { "compararcostos", new Job { Args = "PK", Description = "Compras a partir de una requisición autorizada; la marca pedida (020)",
+                Run = (h, a) => R(h.Flujo.compararcostos(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
+            { "procesos-compras", new Job { Args = "PK", Description = "Compras a partir de una requisición autorizada (015 compararCostos)",
+                Run = (h, a) => R(h.Compras.compararCostos(int.Parse(a[0]), h.Compras.user), h.Compras.lastErrorDescription) } },
         };
 
         private static object[] R(object result, string error) { return new object[] { result, error }; }

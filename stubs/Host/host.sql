@@ -61,6 +61,20 @@ CREATE TABLE IF NOT EXISTS DPedido (
   Surtido DECIMAL(19,4) NOT NULL DEFAULT 0
 );
 
+-- Tax settings: each of the four purchase taxes as "rate%|a|alternate rate%".
+CREATE TABLE IF NOT EXISTS cfgImpuesto (
+  Sys_PK INT NOT NULL PRIMARY KEY,
+  Descripcion VARCHAR(60) NOT NULL,
+  I1Compra VARCHAR(30) NOT NULL,
+  I2Compra VARCHAR(30) NOT NULL,
+  I3Compra VARCHAR(30) NOT NULL,
+  I4Compra VARCHAR(30) NOT NULL
+);
+INSERT IGNORE INTO cfgImpuesto VALUES (1, 'IVA 16%', '0%', '0%', '16%|a|0%', '0%');
+
+-- Days a supplier takes to deliver.
+ALTER TABLE Proveedor ADD COLUMN IF NOT EXISTS DiasEntrega INT NOT NULL DEFAULT 0;
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
@@ -159,3 +173,8 @@ INSERT INTO DPedido (IPedido, IProducto, Cantidad, Surtido)
   SELECT o.sys_pk, p.sys_pk, v.c, v.s FROM Pedido o INNER JOIN (SELECT 'P001' k, 3 c, 0 s UNION ALL SELECT 'P002', 2, 1) v
   INNER JOIN Producto p ON p.Codigo = v.k
   WHERE o.Folio = 1 AND NOT EXISTS (SELECT 1 FROM DPedido x WHERE x.IPedido = o.sys_pk AND x.IProducto = p.sys_pk);
+INSERT INTO Proveedor (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Nombre, RFC, eMail, Tipo, Domicilio1, IDivisa, TasaIVA, DiasEntrega)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.n, v.r, v.m, 1, 0, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 16, v.d FROM (
+    SELECT 'PROV1' c, 'Papelería del Centro' n, 'PCE010101AAA' r, 'ventas@papeleria.example' m, 3 d
+    UNION ALL SELECT 'PROV2', 'Distribuidora del Norte', 'DNO020202BBB', 'pedidos@distnorte.example', 5) v
+  WHERE NOT EXISTS (SELECT 1 FROM Proveedor p WHERE p.Codigo = v.c);
