@@ -23,17 +23,23 @@ namespace tests
                 Form top = Application.OpenForms[Application.OpenForms.Count - 1];
                 if (!top.Visible || seen.Contains(top)) return;
                 seen.Add(top);
-                try
+                Action<Form> step = pending.Count > 0 ? pending.Dequeue() : null;
+                // The step runs from the window's message queue, not inside this tick, so that a
+                // message box it opens is reached by a later tick.
+                top.BeginInvoke((Action)(() =>
                 {
-                    if (pending.Count > 0) pending.Dequeue()(top);
-                    else top.DialogResult = DialogResult.Cancel;
-                }
-                catch (Exception ex)
-                {
-                    failure = failure ?? ex;
-                    top.DialogResult = DialogResult.Cancel;
-                    top.Close();
-                }
+                    try
+                    {
+                        if (step != null) step(top);
+                        else top.DialogResult = DialogResult.Cancel;
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        top.DialogResult = DialogResult.Cancel;
+                        top.Close();
+                    }
+                }));
             };
             timer.Start();
             // A window the steps can't reach (a message box) would wait forever: the run stops.
@@ -58,7 +64,7 @@ namespace tests
 
         public static TControl Get<TControl>(Form f, string name) where TControl : Control
         {
-            return (TControl)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return (TControl)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(f);
         }
 
         public static void Click(Form f, string handler)

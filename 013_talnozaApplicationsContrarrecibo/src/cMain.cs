@@ -599,7 +599,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                 LastError = "";
                 dlgConfig dlg = new dlgConfig();
                 dlg.SetObjects(this);
-                dlg.ShowDialog();
+                if (dlg.ShowDialog() == DialogResult.OK) SetDBObjects();
                 return true; 
             }
             catch (Exception ex)

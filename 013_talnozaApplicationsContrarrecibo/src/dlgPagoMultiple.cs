@@ -305,6 +305,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
             try 
             {
                 talnoza.Data.DataAccess.Parameters prms = new talnoza.Data.DataAccess.Parameters();
+                prms.add("cuenta", 0);
                 siguienteNoCheque = (System.Data.DataTable)driver.Query.datatable("qryCargarUltimoChequePorChequera", prms);
             }
             catch (Exception ex) 

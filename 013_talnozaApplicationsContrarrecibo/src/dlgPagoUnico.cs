@@ -133,7 +133,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
             else
             {
                 lbl_Referencia.Text = "Referencia:";
-                geLBN.lbnFunctions functions = (geLBN.lbnFunctions)System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("BC441D8F-5EC5-4828-A4A9-ACA0FD964270")));
+                geLBN.lbnFunctions functions = new geLBN.lbnFunctions();
                 txt_NoCheque.Text = functions.ReferenciaAleatoria();
             }
         }

@@ -32,6 +32,7 @@ namespace Host
         public blFlujoDocumentos.cMain FlujoBL;
         public ProcesosCompras.cMain Compras;
         public uiFlujoDocumentos.cMain Flujo;
+        public talnoza.Applications.Contrarrecibos.UInterface.cMain Recibos;
 
         public HostProgram(string database) { Database = database; }
 
@@ -147,6 +148,10 @@ namespace Host
                 Flujo = new uiFlujoDocumentos.cMain();
                 Flujo.setObjects(FlujoDriver, FlujoBL, Compras);
                 if (!Flujo.setCOMobjects(UM)) return fail(Flujo.lastErrorDescription);
+                Recibos = new talnoza.Applications.Contrarrecibos.UInterface.cMain();
+                Recibos.SetObjects(UM);
+                if (!Recibos.createDriver(Access)) return fail(Recibos.LastError);
+                Recibos.createSchema();
                 return true;
             }
             catch (Exception ex)

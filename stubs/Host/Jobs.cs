@@ -98,7 +98,39 @@ namespace Host
                 Run = (h, a) => R(h.Flujo.compararcostos(int.Parse(a[0])), h.Flujo.lastErrorDescription) } },
             { "procesos-compras", new Job { Args = "PK", Description = "Compras a partir de una requisición autorizada (015 compararCostos)",
                 Run = (h, a) => R(h.Compras.compararCostos(int.Parse(a[0]), h.Compras.user), h.Compras.lastErrorDescription) } },
+            { "AgregarContrarrecibo", new Job { Args = "", Description = "Nuevo contra recibo de un proveedor (013 frmcRecibo); da su clave",
+                Run = (h, a) => R(h.Recibos.AgregarContrarrecibo(), h.Recibos.LastError) } },
+            { "EditarContrarrecibo", new Job { Args = "PK", Description = "Edita un contra recibo abierto",
+                Run = (h, a) => R(h.Recibos.EditarContrarrecibo(int.Parse(a[0])), h.Recibos.LastError) } },
+            { "CancelarContrarrecibo", new Job { Args = "PK", Description = "Cancela un contra recibo (status 99)",
+                Run = (h, a) => R(h.Recibos.CancelarContrarrecibo(int.Parse(a[0])), h.Recibos.LastError) } },
+            { "ValidaStatus", new Job { Args = "PK", Description = "2 si el contra recibo está abierto y se decide pagarlo",
+                Run = (h, a) => R(h.Recibos.ValidaStatus(int.Parse(a[0])), h.Recibos.LastError) } },
+            { "PagarContrarreciboPK", new Job { Args = "PK", Description = "Pago de un contra recibo (dlgPagoUnico); da el movimiento bancario",
+                Run = (h, a) => R(Movimiento(h.Recibos.PagarContrarreciboPK(int.Parse(a[0]))), h.Recibos.LastError) } },
+            { "PagarVariosContrarrecibos", new Job { Args = "", Description = "Pago de varios contra recibos (dlgPagoMultiple); da sus movimientos",
+                Run = (h, a) =>
+                {
+                    int n = h.Recibos.PagarVariosContrarrecibos();
+                    string movimientos = "";
+                    for (int i = 0; i < n; i++) movimientos += "\n" + Movimiento(h.Recibos.getMovCuentaInfo(i));
+                    return R(n + " movimiento(s)" + movimientos, h.Recibos.LastError);
+                } } },
+            { "Configurar", new Job { Args = "", Description = "Serie, categoría y cuenta de los contra recibos (013 dlgConfig)",
+                Run = (h, a) => R(h.Recibos.Configurar(), h.Recibos.LastError) } },
+            { "nuevoFolio", new Job { Args = "DOCUMENTO SERIE [FOLIO]", Description = "El siguiente folio (o el dado, si está libre) sin reservarlo (013)",
+                Run = (h, a) => { var f = h.Recibos.nuevoFolio(int.Parse(a[0]), a[1], a.Length > 2 ? int.Parse(a[2]) : 0); return R(f == null ? null : (object)f.Folio, h.Recibos.LastError); } } },
+            { "fijarFolio", new Job { Args = "DOCUMENTO SERIE [FOLIO]", Description = "Reserva el siguiente folio (o el dado) del block (013)",
+                Run = (h, a) => { var f = h.Recibos.nuevoFolio(int.Parse(a[0]), a[1], a.Length > 2 ? int.Parse(a[2]) : 0); return R(f != null && h.Recibos.fijarFolio(f) ? (object)f.Folio : null, h.Recibos.LastError); } } },
+            { "ultimoFolio", new Job { Args = "DOCUMENTO SERIE", Description = "El último folio usado del block (013)",
+                Run = (h, a) => R(h.Recibos.ultimoFolio(int.Parse(a[0]), a[1]), h.Recibos.LastError) } },
         };
+
+        private static string Movimiento(talnoza.Applications.Contrarrecibos.UInterface.MovCuentaInfo m)
+        {
+            return m == null ? null : "contra recibo " + m.Sys_PK + ", chequera " + m.Chequera + ", categoría " + m.ICategoria + ", " + m.Beneficiario
+                + ", referencia " + m.Referencia + ", importe " + m.Importe + ", tipo " + m.TipoDocumentoEgreso + ", fecha " + m.Fecha.ToShortDateString();
+        }
 
         private static object[] R(object result, string error) { return new object[] { result, error }; }
 

@@ -12,8 +12,8 @@ CREATE TABLE IF NOT EXISTS ut_DBAccessInfo (
 );
 
 -- Sample users: ADMIN (created with the database) in group ADMIN, which holds the permissions
--- the parts check; CAPTURA, with no password, in group CAPTURA, which holds none, so a denied
--- permission can be tried with ENT_USER=CAPTURA.
+-- the parts check; CAPTURA, with no password, in group CAPTURA, which may only pay supplier
+-- receipts, so a denied permission can be tried with ENT_USER=CAPTURA.
 INSERT INTO usergroup (sys_timestamp, sys_guid, sys_dtcreated, description, groupid)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 'Administradores', 'ADMIN' FROM DUAL
   WHERE NOT EXISTS (SELECT 1 FROM usergroup WHERE groupid = 'ADMIN');
@@ -75,6 +75,24 @@ INSERT IGNORE INTO cfgImpuesto VALUES (1, 'IVA 16%', '0%', '0%', '16%|a|0%', '0%
 -- Days a supplier takes to deliver.
 ALTER TABLE Proveedor ADD COLUMN IF NOT EXISTS DiasEntrega INT NOT NULL DEFAULT 0;
 
+-- The host's settings store (name and value).
+CREATE TABLE IF NOT EXISTS ut_Variables (
+  Nombre VARCHAR(60) NOT NULL PRIMARY KEY,
+  Valor VARCHAR(255) NULL
+);
+
+-- Bank accounts and the last cheque written on each.
+CREATE TABLE IF NOT EXISTS Chequera (
+  Sys_PK INT NOT NULL PRIMARY KEY,
+  Nombre VARCHAR(80) NOT NULL,
+  UltimoCheque INT NOT NULL DEFAULT 0
+);
+INSERT IGNORE INTO Chequera VALUES (1, 'Banco Nacional 0123', 1000), (2, 'Banco del Norte 0456', 500);
+
+-- What is charged and paid of each payable document.
+ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS Cargo DECIMAL(19,4) NOT NULL DEFAULT 0;
+ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS Abono DECIMAL(19,4) NOT NULL DEFAULT 0;
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
@@ -126,6 +144,13 @@ INSERT INTO docf_BlockXGrupoUsuarios (sys_timestamp, sys_guid, sys_dtcreated, sy
 -- Permissions the parts check (sitem.itemid); group ADMIN holds them all.
 CREATE TEMPORARY TABLE host_items (itemid VARCHAR(32) NOT NULL, description VARCHAR(250) NOT NULL);
 INSERT INTO host_items VALUES
+  ('MCR-00-00-001', 'Contrarrecibos.Agregar'),
+  ('MCR-00-00-002', 'Contrarrecibos.Editar'),
+  ('MCR-00-00-003', 'Contrarrecibos.Cancelar'),
+  ('MCR-00-00-004', 'Contrarrecibos.Pagar'),
+  ('MCR-00-00-005', 'Contrarrecibos.Explorar'),
+  ('MCR-00-00-006', 'Contrarrecibos.Configurar'),
+  ('FX1-72-12-000', 'Contrarrecibos.MovimientoFueraDePeriodo'),
   ('FX1-20-40-001', 'PermitirAccederDocFlujo'),
   ('FX1-20-40-101', 'PermitirAgregarDocFlujo'),
   ('FX1-20-40-102', 'PermitirModificarDocFlujo'),
@@ -163,6 +188,10 @@ INSERT INTO sitem (sys_timestamp, sys_guid, sys_dtcreated, itemid, description)
 INSERT INTO profile (sys_timestamp, sys_guid, sys_dtcreated, item, usergroup)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), s.sys_pk, g.sys_pk FROM sitem s, usergroup g
   WHERE g.groupid = 'ADMIN' AND NOT EXISTS (SELECT 1 FROM profile p WHERE p.item = s.sys_pk AND p.usergroup = g.sys_pk);
+-- CAPTURA may pay receipts, and nothing else.
+INSERT INTO profile (sys_timestamp, sys_guid, sys_dtcreated, item, usergroup)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), s.sys_pk, g.sys_pk FROM sitem s, usergroup g
+  WHERE g.groupid = 'CAPTURA' AND s.itemid = 'MCR-00-00-004' AND NOT EXISTS (SELECT 1 FROM profile p WHERE p.item = s.sys_pk AND p.usergroup = g.sys_pk);
 DROP TEMPORARY TABLE host_items;
 INSERT INTO Receta (IProducto, IIngrediente, Cantidad)
   SELECT p.sys_pk, i.sys_pk, v.c FROM Producto p INNER JOIN (SELECT 'P003' r, 'P004' g, 0.5 c UNION ALL SELECT 'P003', 'P005', 0.3) v ON v.r = p.Codigo
@@ -178,3 +207,22 @@ INSERT INTO Proveedor (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codig
     SELECT 'PROV1' c, 'Papelería del Centro' n, 'PCE010101AAA' r, 'ventas@papeleria.example' m, 3 d
     UNION ALL SELECT 'PROV2', 'Distribuidora del Norte', 'DNO020202BBB', 'pedidos@distnorte.example', 5) v
   WHERE NOT EXISTS (SELECT 1 FROM Proveedor p WHERE p.Codigo = v.c);
+INSERT INTO ut_cStatusContrarrecibo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, CONST)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.i, v.c FROM (SELECT 1 i, 'ABIERTO' c UNION ALL SELECT 2, 'PAGADO' UNION ALL SELECT 99, 'CANCELADO') v
+  WHERE NOT EXISTS (SELECT 1 FROM ut_cStatusContrarrecibo s WHERE s.ID = v.i);
+INSERT INTO BlockDocumentos (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Serie, Documento, Activo, Fiscal, FInicial, FUltimo)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'CR', 80, 1, 0, 1, 0 FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM BlockDocumentos WHERE Serie = 'CR' AND Documento = 80);
+INSERT INTO Categoria (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.d FROM (SELECT 'PROV' c, 'Pago a proveedores' d UNION ALL SELECT 'GAST', 'Gastos generales') v
+  WHERE NOT EXISTS (SELECT 1 FROM Categoria x WHERE x.Codigo = v.c);
+INSERT INTO ut_Variables (Nombre, Valor)
+  SELECT 'CReciboBlock', sys_pk FROM BlockDocumentos WHERE Serie = 'CR' AND Documento = 80 AND NOT EXISTS (SELECT 1 FROM ut_Variables WHERE Nombre = 'CReciboBlock');
+INSERT INTO ut_Variables (Nombre, Valor)
+  SELECT 'CReciboCategoria', sys_pk FROM Categoria WHERE Codigo = 'PROV' AND NOT EXISTS (SELECT 1 FROM ut_Variables WHERE Nombre = 'CReciboCategoria');
+INSERT IGNORE INTO ut_Variables (Nombre, Valor) VALUES ('CReciboCuenta', '1');
+INSERT INTO DCxP (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Aplicacion, Documento, Fecha, Referencia, TipoCambio, IProveedor, Cargo, Abono)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.f, 2, v.f, v.r, 1, p.sys_pk, v.c, v.a FROM Proveedor p INNER JOIN (
+    SELECT 'PROV1' k, 'F-101' r, '2026-11-03' f, 1500 c, 0 a UNION ALL SELECT 'PROV1', 'F-102', '2026-11-10', 2300.5, 0
+    UNION ALL SELECT 'PROV1', 'F-103', '2026-11-20', 800, 300 UNION ALL SELECT 'PROV2', 'F-201', '2026-11-15', 1200, 0) v ON v.k = p.Codigo
+  WHERE NOT EXISTS (SELECT 1 FROM DCxP x WHERE x.Referencia = v.r AND x.IProveedor = p.sys_pk);
