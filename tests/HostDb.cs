@@ -36,6 +36,8 @@ namespace tests
 
         public void Dispose()
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             object n;
             Host.Access.disconnect();
             Host.Cnn.Execute("DROP DATABASE `" + Host.Database + "`", out n, -1);

@@ -73,6 +73,7 @@ namespace tests
                 ((TextBox)typeof(dbAccessInfo.dlgAccessInfo).GetField(f[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text = f[1];
             typeof(dbAccessInfo.dlgAccessInfo).GetMethod("btnAceptar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            dlg.Dispose();
 
             dbAccessInfo.cDBAccessInfo back = new dbAccessInfo.cDBAccessInfo();
             Assert.True(back.load("OTRA", cnn));

@@ -59,6 +59,8 @@ namespace tests
                 watchdog.Dispose();
                 timer.Stop();
                 timer.Dispose();
+                // Closed dialogs are disposed here rather than by the finalizer, which runs too late.
+                foreach (Form f in seen) f.Dispose();
             }
         }
 
