@@ -329,6 +329,8 @@ public class ComboboxItem
         return Text;
     }
 
+    public ComboboxItem() { }
+
     public ComboboxItem(string Text, object Value)
     {
         this.Text = Text;

@@ -6,6 +6,7 @@ using talnoza.Data.DataAccess; //acceso a los datos
 using talnoza.Application.UserIntefaces.util;
 using Db = talnoza.Application.CCGestionPoliza.Data;
 using edoconta = EDOConta;
+using cCCGestionPoliza = talnoza.Application.UserIntefaces.uiCCgestionPoliza;
 
 using talnoza.Data;
 
@@ -55,16 +56,16 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
             oDriver.Manipulation.begin();
             try
             {
-                definicion = oDriver.Access.getDataDefinition();
+                definicion = (talnoza.Data.DataAccess.Definition)oDriver.Access.getDataDefinition();
 
                 bool resultado;
                 resultado = definicion.create_sys_catalog();
                 if (!resultado)
                     error = "\r" + error + oDriver.Access.LastException.Exception.ToString();
-                resultado = definicion.create_sys_lockinfo();
+                resultado = definicion.create_sys_session();
                 if (!resultado)
                     error = "\r" + error + oDriver.Access.LastException.Exception.ToString();
-                resultado = definicion.create_sys_session();
+                resultado = definicion.create_sys_lockinfo();
                 if (!resultado)
                     error = "\r" + error + oDriver.Access.LastException.Exception.ToString();
                 resultado = definicion.create_sys_tuser();
@@ -196,7 +197,7 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
         /// Returns null unless the dialog ends with OK, in which case the entry taken from the
         /// dialog is returned.
         /// </summary>
-        private edoconta.CPoliza oProrrateoEnPolizaManual(edoconta.CPoliza Poliza)
+        public edoconta.CPoliza oProrrateoEnPolizaManual(edoconta.CPoliza Poliza)
         {
             edoconta.CPoliza retPoliza = null;
             cCCGestionPoliza.dlgProrrateoPolizaManual oDialog = new cCCGestionPoliza.dlgProrrateoPolizaManual();

@@ -343,7 +343,7 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
                 if (dGrid.Rows.Count > 0) { try { dc = Convert.ToDecimal(dGrid.Rows[e.RowIndex].Cells["Porcentaje"].Value); } catch (Exception) { dGrid.Rows[e.RowIndex].Cells["Porcentaje"].Value = 0; } }
                 
                 decimal dtotal = 0;
-                foreach (DProrrateo o in lst) { if ((Convert.ToInt32(dGrid.Rows[e.RowIndex].Cells["ICuenta"].Value) == o.ICuenta.sys_pk) && (Convert.ToInt32(dGrid.Rows[e.RowIndex].Cells["IDepartamento"].Value) == o.IDepartamento.sys_pk)) { o.Porcentaje = dc; dGrid.Rows[e.RowIndex].Cells["Porcentaje"].Value = dc; break; } }
+                foreach (DProrrateo o in lst) { if ((Convert.ToInt32(dGrid.Rows[e.RowIndex].Cells["ICuenta"].Value) == o.ICuenta.sys_pk) && (Convert.ToInt32(dGrid.Rows[e.RowIndex].Cells["IDepartamento"].Value) == o.IDepartamento.sys_pk)) { o.Porcentaje = dc; if (!dc.Equals(dGrid.Rows[e.RowIndex].Cells["Porcentaje"].Value)) dGrid.Rows[e.RowIndex].Cells["Porcentaje"].Value = dc; break; } }
                 // Sums the grid, which holds only the selected account's departments. The total
                 // shows yellow below 100, green at exactly 100 and red above.
                 foreach (DataGridViewRow d in dGrid.Rows) { dtotal = dtotal + (d.Cells["Porcentaje"].Value.ToString() == "" ? 0 : Convert.ToDecimal(d.Cells["Porcentaje"].Value)); }

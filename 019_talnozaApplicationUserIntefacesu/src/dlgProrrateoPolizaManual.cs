@@ -252,6 +252,39 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
             }
         }
 
+        /// <summary>
+        /// Con importes que suman el monto, agrega a la póliza una línea por departamento en la
+        /// cuenta departamental, del lado elegido, y cierra con OK.
+        /// </summary>
+        private void btn_aceptar_Click(object sender, EventArgs e)
+        {
+            if (cuenta == null || dgv_Departamentos.Rows.Count == 0)
+            {
+                main.Error("Seleccione una cuenta departamental.");
+                return;
+            }
+            comprobarTotal();
+            if (Decimal.Round(Total, 2) != Decimal.Round(monto, 2))
+            {
+                main.Error("Los importes de los departamentos suman " + Decimal.Round(Total, 2) + " y deben sumar " + Decimal.Round(monto, 2) + ".");
+                return;
+            }
+            bool debe = (eAplicarAl)cmb_aplicarA.SelectedItem == eAplicarAl.Debe;
+            foreach (DataGridViewRow row in dgv_Departamentos.Rows)
+            {
+                decimal monto_depto = row.Cells[importe.Name].Value == null ? 0 : Convert.ToDecimal(row.Cells[importe.Name].Value);
+                if (monto_depto == 0) continue;
+                var linea = new EDOConta.CDPoliza();
+                linea.ICuenta.Sys_PK = cuenta.sys_pk;
+                linea.IDepto = Convert.ToInt32(row.Tag);
+                linea.Concepto = cuenta.Descripcion + " / " + row.Cells[0].Value;
+                linea.Debe = debe ? monto_depto : 0;
+                linea.Haber = debe ? 0 : monto_depto;
+                Poliza.Detalle.Add(linea);
+            }
+            this.DialogResult = DialogResult.OK;
+        }
+
         private void btn_cancelar_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;

@@ -33,6 +33,7 @@ namespace Host
         public ProcesosCompras.cMain Compras;
         public uiFlujoDocumentos.cMain Flujo;
         public talnoza.Applications.Contrarrecibos.UInterface.cMain Recibos;
+        public talnoza.Application.UserIntefaces.uiCCgestionPoliza.cMain Polizas;
 
         public HostProgram(string database) { Database = database; }
 
@@ -152,6 +153,9 @@ namespace Host
                 Recibos.SetObjects(UM);
                 if (!Recibos.createDriver(Access)) return fail(Recibos.LastError);
                 Recibos.createSchema();
+                Polizas = new talnoza.Application.UserIntefaces.uiCCgestionPoliza.cMain();
+                Polizas.setObject(Access);
+                Polizas.createSchema();
                 return true;
             }
             catch (Exception ex)

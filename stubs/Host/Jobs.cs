@@ -124,7 +124,40 @@ namespace Host
                 Run = (h, a) => { var f = h.Recibos.nuevoFolio(int.Parse(a[0]), a[1], a.Length > 2 ? int.Parse(a[2]) : 0); return R(f != null && h.Recibos.fijarFolio(f) ? (object)f.Folio : null, h.Recibos.LastError); } } },
             { "ultimoFolio", new Job { Args = "DOCUMENTO SERIE", Description = "El último folio usado del block (013)",
                 Run = (h, a) => R(h.Recibos.ultimoFolio(int.Parse(a[0]), a[1]), h.Recibos.LastError) } },
+            { "DefinirPolizasConocidas", new Job { Args = "", Description = "Códigos de pólizas conocidas y su cuenta (019 dlgCuentasConocidas)",
+                Run = (h, a) => { h.Polizas.DefinirPolizasConocidas(); return R(null, h.Polizas.lastErrorDescription); } } },
+            { "obtenerCuentaConocida", new Job { Args = "CODIGO", Description = "La cuenta de un código conocido (0 si no lo hay)",
+                Run = (h, a) => R(h.Polizas.obtenerCuentaConocida(a[0]), h.Polizas.lastErrorDescription) } },
+            { "CCPolizaIngresoVentas", new Job { Args = "", Description = "Cuentas de ingresos por ventas por centro de consumo (019 dlgCCPIV)",
+                Run = (h, a) => { h.Polizas.CCPolizaIngresoVentas(); return R(null, h.Polizas.lastErrorDescription); } } },
+            { "AsignacionAutomaticaDeProductos", new Job { Args = "", Description = "Productos a grupos por su tasa de IVA (019 dlgGPTaza)",
+                Run = (h, a) => { h.Polizas.AsignacionAutomaticaDeProductos(); return R(null, h.Polizas.lastErrorDescription); } } },
+            { "ConfigurarProrrateoCCDepartamental", new Job { Args = "", Description = "Nueva configuración de prorrateo departamental",
+                Run = (h, a) => R(h.Polizas.ConfigurarProrrateoCCDepartamental(), h.Polizas.lastErrorDescription) } },
+            { "EditarConfiguracionProrrateo", new Job { Args = "PK", Description = "Edita una configuración de prorrateo",
+                Run = (h, a) => R(h.Polizas.EditarConfiguracionProrrateo(int.Parse(a[0])), h.Polizas.lastErrorDescription) } },
+            { "MostrarListaConfigProrrateo", new Job { Args = "", Description = "Lista de configuraciones de prorrateo (019 dlgConfiguraciones)",
+                Run = (h, a) => R(h.Polizas.MostrarListaConfigProrrateo(), h.Polizas.lastErrorDescription) } },
+            { "oProrrateoEnPolizaManual", new Job { Args = "MONTO", Description = "Prorratea a departamentos una póliza de ejemplo por MONTO (dlgProrrateoPolizaManual)",
+                Run = (h, a) =>
+                {
+                    EDOConta.CPoliza p = new EDOConta.CPoliza { Periodo = DateTime.Today.Month };
+                    decimal monto = decimal.Parse(a[0], System.Globalization.CultureInfo.InvariantCulture);
+                    p.Detalle.Add(new EDOConta.CDPoliza { ICuenta = new EDOConta.CCuenta { Sys_PK = Cuenta(h, "1101") }, Debe = monto });
+                    p.Detalle.Add(new EDOConta.CDPoliza { ICuenta = new EDOConta.CCuenta { Sys_PK = Cuenta(h, "4101") }, Haber = monto });
+                    EDOConta.CPoliza r = h.Polizas.oProrrateoEnPolizaManual(p);
+                    string lineas = "";
+                    if (r != null) foreach (EDOConta.CDPoliza l in r.Detalle.Elements) lineas += "\ncuenta " + l.ICuenta.Sys_PK + " depto " + l.IDepto + " debe " + l.Debe + " haber " + l.Haber;
+                    return R(r == null ? null : "debe " + r.Debe + ", haber " + r.Haber + lineas, h.Polizas.lastErrorDescription);
+                } } },
         };
+
+        private static int Cuenta(HostProgram h, string codigo)
+        {
+            object n;
+            ADODB.Recordset r = h.Cnn.Execute("SELECT sys_pk FROM ccontable WHERE Codigo = " + int.Parse(codigo), out n, -1);
+            return Convert.ToInt32(r.Fields[0].Value);
+        }
 
         private static string Movimiento(talnoza.Applications.Contrarrecibos.UInterface.MovCuentaInfo m)
         {

@@ -226,3 +226,24 @@ INSERT INTO DCxP (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Aplicacion
     SELECT 'PROV1' k, 'F-101' r, '2026-11-03' f, 1500 c, 0 a UNION ALL SELECT 'PROV1', 'F-102', '2026-11-10', 2300.5, 0
     UNION ALL SELECT 'PROV1', 'F-103', '2026-11-20', 800, 300 UNION ALL SELECT 'PROV2', 'F-201', '2026-11-15', 1200, 0) v ON v.k = p.Codigo
   WHERE NOT EXISTS (SELECT 1 FROM DCxP x WHERE x.Referencia = v.r AND x.IProveedor = p.sys_pk);
+INSERT INTO cdepartamento (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.d FROM (SELECT 'D1' c, 'Ventas' d UNION ALL SELECT 'D2', 'Administración' UNION ALL SELECT 'D3', 'Almacén') v
+  WHERE NOT EXISTS (SELECT 1 FROM cdepartamento x WHERE x.Codigo = v.c);
+INSERT INTO ccontable (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, Tipo, Detalle, Departamental, IDivisa, SFinal)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.d, v.t, 1, v.dep, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), v.s FROM (
+    SELECT 1101 c, 'Caja' d, 0 t, 0 dep, 0 s UNION ALL SELECT 4101, 'Ventas', 1, 0, 0
+    UNION ALL SELECT 5101, 'Gastos de operación', 0, 1, 0 UNION ALL SELECT 6101, 'Nómina de ventas', 0, 0, 600
+    UNION ALL SELECT 6102, 'Nómina de administración', 0, 0, 300 UNION ALL SELECT 6103, 'Nómina de almacén', 0, 0, 100) v
+  WHERE NOT EXISTS (SELECT 1 FROM ccontable x WHERE x.Codigo = v.c);
+INSERT INTO ctadepto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ICuenta, FK_CDepartamento_Cuentas)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, c.sys_pk, d.sys_pk FROM ccontable c, cdepartamento d
+  WHERE c.Codigo = 5101 AND NOT EXISTS (SELECT 1 FROM ctadepto x WHERE x.ICuenta = c.sys_pk AND x.FK_CDepartamento_Cuentas = d.sys_pk);
+INSERT INTO Grupoproductos (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Nombre, Tasa_iva)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.n, v.t FROM (SELECT 'Gravados al 16%' n, 16 t UNION ALL SELECT 'Tasa cero', 0) v
+  WHERE NOT EXISTS (SELECT 1 FROM Grupoproductos x WHERE x.Nombre = v.n);
+INSERT INTO CConsumo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, IAlmacen)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'CC1', 'Tienda centro', a.sys_pk FROM Almacen a
+  WHERE a.Codigo = 'GRAL' AND NOT EXISTS (SELECT 1 FROM CConsumo x WHERE x.Codigo = 'CC1');
+INSERT INTO ut_PolizaAutomaticaInfo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, codigo, descripcion, FK_CContable)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'VENTAS', 'Ingresos por ventas', c.sys_pk FROM ccontable c
+  WHERE c.Codigo = 4101 AND NOT EXISTS (SELECT 1 FROM ut_PolizaAutomaticaInfo x WHERE x.codigo = 'VENTAS');

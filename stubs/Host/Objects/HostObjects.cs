@@ -124,3 +124,54 @@ namespace com_belvavo_mvi
         }
     }
 }
+
+namespace EDOConta
+{
+    public class CCuenta
+    {
+        public int Sys_PK;
+    }
+
+    /// <summary>
+    /// A line of an accounting entry: an account (and its department, if any), debit and credit.
+    /// </summary>
+    public class CDPoliza
+    {
+        public CCuenta ICuenta = new CCuenta();
+        public int IDepto;
+        public string Concepto = "";
+        public decimal Debe;
+        public decimal Haber;
+    }
+
+    public class CDetallePoliza
+    {
+        private readonly CPoliza poliza;
+        public System.Collections.Generic.List<CDPoliza> Elements = new System.Collections.Generic.List<CDPoliza>();
+
+        internal CDetallePoliza(CPoliza poliza) { this.poliza = poliza; }
+
+        /// <summary>
+        /// Adds the line and its amounts to the entry's totals.
+        /// </summary>
+        public void Add(CDPoliza linea)
+        {
+            Elements.Add(linea);
+            poliza.Debe += linea.Debe;
+            poliza.Haber += linea.Haber;
+        }
+    }
+
+    /// <summary>
+    /// The host's accounting entry being captured: its period, totals and lines.
+    /// </summary>
+    public class CPoliza
+    {
+        public int Periodo;
+        public decimal Debe;
+        public decimal Haber;
+        public CDetallePoliza Detalle;
+
+        public CPoliza() { Detalle = new CDetallePoliza(this); }
+    }
+}
