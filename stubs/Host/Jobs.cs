@@ -150,6 +150,13 @@ namespace Host
                     if (r != null) foreach (EDOConta.CDPoliza l in r.Detalle.Elements) lineas += "\ncuenta " + l.ICuenta.Sys_PK + " depto " + l.IDepto + " debe " + l.Debe + " haber " + l.Haber;
                     return R(r == null ? null : "debe " + r.Debe + ", haber " + r.Haber + lineas, h.Polizas.lastErrorDescription);
                 } } },
+            { "diot", new Job { Args = "AÑO MES ARCHIVO", Description = "DIOT del mes (1-12): operaciones pagadas a proveedores (009)",
+                Run = (h, a) =>
+                {
+                    GenerateDIOT.cMain d = new GenerateDIOT.cMain();
+                    bool ok = d.setCOMobjects(h.UM, h.EDO) && d.generarDIOT(int.Parse(a[0]), int.Parse(a[1]) - 1) && d.guardarDIOT(a[2]);
+                    return R(ok ? File.ReadAllText(a[2]) : "False", d.lastErrorDescription);
+                } } },
         };
 
         private static int Cuenta(HostProgram h, string codigo)

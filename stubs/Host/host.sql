@@ -70,7 +70,7 @@ CREATE TABLE IF NOT EXISTS cfgImpuesto (
   I3Compra VARCHAR(30) NOT NULL,
   I4Compra VARCHAR(30) NOT NULL
 );
-INSERT IGNORE INTO cfgImpuesto VALUES (1, 'IVA 16%', '0%', '0%', '16%|a|0%', '0%');
+INSERT IGNORE INTO cfgImpuesto VALUES (1, 'IVA 16%', '0%', '0%', '16%|a|0%', '0%'), (2, 'Tasa cero', '0%', '0%', '0%|a|0%', '0%');
 
 -- Days a supplier takes to deliver.
 ALTER TABLE Proveedor ADD COLUMN IF NOT EXISTS DiasEntrega INT NOT NULL DEFAULT 0;
@@ -92,6 +92,35 @@ INSERT IGNORE INTO Chequera VALUES (1, 'Banco Nacional 0123', 1000), (2, 'Banco 
 -- What is charged and paid of each payable document.
 ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS Cargo DECIMAL(19,4) NOT NULL DEFAULT 0;
 ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS Abono DECIMAL(19,4) NOT NULL DEFAULT 0;
+
+-- Expenses, cash movements, bank movements and applications of payables, as the DIOT reads them.
+CREATE TABLE IF NOT EXISTS ut_Gasto (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  IProveedor INT NOT NULL,
+  Fecha DATETIME NOT NULL,
+  Total DECIMAL(19,4) NOT NULL,
+  IMovCaja INT NULL,
+  IMovChequera INT NULL,
+  StatusAdministrativo INT NOT NULL DEFAULT 1
+);
+CREATE TABLE IF NOT EXISTS MovCaja (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Fecha DATETIME NOT NULL,
+  Efectivo DECIMAL(19,4) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS AplCxP (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Fecha DATETIME NOT NULL,
+  AplicadoA INT NOT NULL,
+  FK_DCxP_AplicadoA INT NOT NULL,
+  Importe DECIMAL(19,4) NOT NULL
+);
+ALTER TABLE MovCuenta ADD COLUMN IF NOT EXISTS Aplicacion DATETIME NULL;
+ALTER TABLE MovCuenta ADD COLUMN IF NOT EXISTS Egreso DECIMAL(19,4) NOT NULL DEFAULT 0;
+ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS uf_IGasto INT NULL;
+ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS ICompra INT NULL;
+ALTER TABLE Compra ADD COLUMN IF NOT EXISTS IMovCaja INT NULL;
+ALTER TABLE Compra ADD COLUMN IF NOT EXISTS IMovChequera INT NULL;
 
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
@@ -203,9 +232,9 @@ INSERT INTO DPedido (IPedido, IProducto, Cantidad, Surtido)
   INNER JOIN Producto p ON p.Codigo = v.k
   WHERE o.Folio = 1 AND NOT EXISTS (SELECT 1 FROM DPedido x WHERE x.IPedido = o.sys_pk AND x.IProducto = p.sys_pk);
 INSERT INTO Proveedor (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Nombre, RFC, eMail, Tipo, Domicilio1, IDivisa, TasaIVA, DiasEntrega)
-  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.n, v.r, v.m, 1, 0, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), 16, v.d FROM (
-    SELECT 'PROV1' c, 'Papelería del Centro' n, 'PCE010101AAA' r, 'ventas@papeleria.example' m, 3 d
-    UNION ALL SELECT 'PROV2', 'Distribuidora del Norte', 'DNO020202BBB', 'pedidos@distnorte.example', 5) v
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.n, v.r, v.m, 1, 0, (SELECT sys_pk FROM Divisa WHERE Codigo = 'MXN'), v.t, v.d FROM (
+    SELECT 'PROV1' c, 'Papelería del Centro' n, 'PCE010101AAA' r, 'ventas@papeleria.example' m, 3 d, 1 t
+    UNION ALL SELECT 'PROV2', 'Distribuidora del Norte', 'DNO020202BBB', 'pedidos@distnorte.example', 5, 2) v
   WHERE NOT EXISTS (SELECT 1 FROM Proveedor p WHERE p.Codigo = v.c);
 INSERT INTO ut_cStatusContrarrecibo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ID, CONST)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.i, v.c FROM (SELECT 1 i, 'ABIERTO' c UNION ALL SELECT 2, 'PAGADO' UNION ALL SELECT 99, 'CANCELADO') v
@@ -247,3 +276,28 @@ INSERT INTO CConsumo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo
 INSERT INTO ut_PolizaAutomaticaInfo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, codigo, descripcion, FK_CContable)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'VENTAS', 'Ingresos por ventas', c.sys_pk FROM ccontable c
   WHERE c.Codigo = 4101 AND NOT EXISTS (SELECT 1 FROM ut_PolizaAutomaticaInfo x WHERE x.codigo = 'VENTAS');
+-- November 2026 for the DIOT: a cash expense of PROV1, a bank-paid purchase of PROV2 and a payable
+-- of PROV1 paid through an application.
+INSERT INTO MovCaja (Sys_PK, Fecha, Efectivo) SELECT 1, '2026-11-05', 1160 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM MovCaja WHERE Sys_PK = 1);
+INSERT INTO ut_Gasto (Sys_PK, IProveedor, Fecha, Total, IMovCaja) SELECT 1, p.sys_pk, '2026-11-05', 1160, 1 FROM Proveedor p
+  WHERE p.Codigo = 'PROV1' AND NOT EXISTS (SELECT 1 FROM ut_Gasto WHERE Sys_PK = 1);
+INSERT INTO MovCuenta (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Tipo, Referencia, Notas, ICuenta, ICategoria, Aplicacion, Egreso)
+  SELECT NOW(), 'DIOT00000000000000000000000000M1', NOW(), 0, 2, '1001/CHQ1', 'Pago de compra', 1, 1, '2026-11-12', 500 FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM MovCuenta WHERE sys_guid = 'DIOT00000000000000000000000000M1');
+INSERT INTO Compra (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Referencia, IProveedor, Documento, FormaPago, IAlmacen, IDivisa, TipoCambio,
+    StatusAdministrativo, StatusEntrega, StatusFacturacion, StatusFinanciero, Subtotal, Impuesto1, Impuesto2, Impuesto3, Impuesto4, Descuento1, Descuento2, Fecha, IMovChequera)
+  SELECT NOW(), 'DIOT00000000000000000000000000C1', NOW(), 0, 'DIOT-C1', p.sys_pk, 2, 0, a.sys_pk, p.IDivisa, 1, 2, 1, 0, 0, 500, 0, 0, 0, 0, 0, 0, '2026-11-12',
+    (SELECT sys_pk FROM MovCuenta WHERE sys_guid = 'DIOT00000000000000000000000000M1')
+  FROM Proveedor p, Almacen a WHERE p.Codigo = 'PROV2' AND a.Codigo = 'GRAL' AND NOT EXISTS (SELECT 1 FROM Compra WHERE sys_guid = 'DIOT00000000000000000000000000C1');
+INSERT INTO Compra (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Referencia, IProveedor, Documento, FormaPago, IAlmacen, IDivisa, TipoCambio,
+    StatusAdministrativo, StatusEntrega, StatusFacturacion, StatusFinanciero, Subtotal, Impuesto1, Impuesto2, Impuesto3, Impuesto4, Descuento1, Descuento2, Fecha)
+  SELECT NOW(), 'DIOT00000000000000000000000000C2', NOW(), 0, 'DIOT-C2', p.sys_pk, 2, 1, a.sys_pk, p.IDivisa, 1, 2, 1, 0, 0, 2000, 0, 0, 320, 0, 0, 0, '2026-11-02'
+  FROM Proveedor p, Almacen a WHERE p.Codigo = 'PROV1' AND a.Codigo = 'GRAL' AND NOT EXISTS (SELECT 1 FROM Compra WHERE sys_guid = 'DIOT00000000000000000000000000C2');
+INSERT INTO DCxP (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Aplicacion, Documento, Fecha, Referencia, TipoCambio, IProveedor, Cargo, Abono, ICompra)
+  SELECT NOW(), v.g, NOW(), 0, v.f, v.d, v.f, v.r, 1, p.sys_pk, v.c, v.a, (SELECT sys_pk FROM Compra WHERE sys_guid = 'DIOT00000000000000000000000000C2' AND v.d = 2)
+  FROM Proveedor p, (SELECT 'DIOT0000000000000000000000000D1' g, '2026-11-02' f, 2 d, 'DIOT-C2' r, 2320 c, 2320 a UNION ALL
+                     SELECT 'DIOT0000000000000000000000000D2', '2026-11-20', 18, 'PAGO-C2', 0, 0) v
+  WHERE p.Codigo = 'PROV1' AND NOT EXISTS (SELECT 1 FROM DCxP x WHERE x.sys_guid = v.g);
+INSERT INTO AplCxP (Fecha, AplicadoA, FK_DCxP_AplicadoA, Importe)
+  SELECT '2026-11-20', a.sys_pk, b.sys_pk, 2320 FROM DCxP a, DCxP b
+  WHERE a.sys_guid = 'DIOT0000000000000000000000000D1' AND b.sys_guid = 'DIOT0000000000000000000000000D2' AND NOT EXISTS (SELECT 1 FROM AplCxP);
