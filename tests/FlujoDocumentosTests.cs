@@ -286,6 +286,11 @@ namespace tests
             Assert.Equal(Convert.ToString(db.Scalar("SELECT sys_pk FROM Almacen WHERE Codigo = 'GRAL'")), main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Almacen", ""));
         }
 
+        /// <summary>
+        /// The purchases made from requisitions, not the host's sample ones.
+        /// </summary>
+        private const string nuevas = "Referencia NOT LIKE 'DIOT-%'";
+
         [Fact]
         public void AnAuthorizedRequisitionBecomesOnePurchasePerSupplier()
         {
@@ -308,12 +313,12 @@ namespace tests
                 Aceptar(f);
             }), main.lastErrorDescription);
 
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra")));
-            Assert.Equal(230m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE IProveedor = " + prov1)));
-            Assert.Equal(36.8m, Convert.ToDecimal(db.Scalar("SELECT Impuesto3 FROM Compra WHERE IProveedor = " + prov1)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra WHERE " + nuevas)));
+            Assert.Equal(230m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov1)));
+            Assert.Equal(36.8m, Convert.ToDecimal(db.Scalar("SELECT Impuesto3 FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov1)));
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM DCompra l INNER JOIN Compra c ON c.sys_pk = l.FK_Compra_Detalle WHERE c.IProveedor = " + prov1)));
-            Assert.Equal(600m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE IProveedor = " + prov2)));
-            Assert.Equal(new DateTime(2026, 3, 15), Convert.ToDateTime(db.Scalar("SELECT Vencimiento FROM Compra WHERE IProveedor = " + prov2)));
+            Assert.Equal(600m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov2)));
+            Assert.Equal(new DateTime(2026, 3, 15), Convert.ToDateTime(db.Scalar("SELECT Vencimiento FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov2)));
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_bitcompra WHERE IDocumento = " + pk)));
             Assert.Equal(103, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
             Assert.True(Convert.ToBoolean(db.Scalar("SELECT Pedido FROM docf_Documento WHERE sys_pk = " + pk)));
@@ -335,7 +340,7 @@ namespace tests
                 Aceptar(f);
             }));
             Assert.False(main.driver.Manipulation.TransactionInProgress());
-            Assert.Equal(0L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra")));
+            Assert.Equal(0L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra WHERE " + nuevas)));
             Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
         }
     }
