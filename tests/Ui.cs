@@ -69,9 +69,9 @@ namespace tests
             return (TControl)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(f);
         }
 
-        public static void Click(Form f, string handler)
+        public static void Click(Form f, string handler, EventArgs e = null)
         {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
         }
 
         public static void Text(Form f, string name, string value)

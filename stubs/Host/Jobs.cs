@@ -157,6 +157,8 @@ namespace Host
                     bool ok = d.setCOMobjects(h.UM, h.EDO) && d.generarDIOT(int.Parse(a[0]), int.Parse(a[1]) - 1) && d.guardarDIOT(a[2]);
                     return R(ok ? File.ReadAllText(a[2]) : "False", d.lastErrorDescription);
                 } } },
+            { "ventas-bi", new Job { Args = "", Description = "Comparativa de ventas por punto de venta (004 ComparativaVentas)",
+                Run = (h, a) => { ComVentasBI.cMain c = new ComVentasBI.cMain(); c.setObjects(h.FlujoDriver); return R(c.desplegarBI(), c.lastexception); } } },
         };
 
         private static int Cuenta(HostProgram h, string codigo)

@@ -122,6 +122,25 @@ ALTER TABLE DCxP ADD COLUMN IF NOT EXISTS ICompra INT NULL;
 ALTER TABLE Compra ADD COLUMN IF NOT EXISTS IMovCaja INT NULL;
 ALTER TABLE Compra ADD COLUMN IF NOT EXISTS IMovChequera INT NULL;
 
+-- Product lines, and the sales lines of each point of sale by day (ND_Fecha as yyyymmdd).
+CREATE TABLE IF NOT EXISTS Linea (
+  Sys_PK INT NOT NULL PRIMARY KEY,
+  Descripcion VARCHAR(80) NOT NULL
+);
+INSERT IGNORE INTO Linea VALUES (1, 'Papelería'), (2, 'Alimentos');
+CREATE TABLE IF NOT EXISTS VentasZ (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ND_Fecha INT NOT NULL,
+  ICConsumo INT NOT NULL,
+  IProducto INT NOT NULL,
+  Codigo VARCHAR(30) NOT NULL,
+  Descripcion VARCHAR(120) NOT NULL,
+  Unidad VARCHAR(10) NOT NULL,
+  Cantidad DECIMAL(19,4) NOT NULL,
+  Importe DECIMAL(19,4) NOT NULL
+);
+ALTER TABLE CConsumo ADD COLUMN IF NOT EXISTS porcentaje_esperado DECIMAL(9,4) NULL;
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
@@ -270,9 +289,9 @@ INSERT INTO ctadepto (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, ICuent
 INSERT INTO Grupoproductos (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Nombre, Tasa_iva)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.n, v.t FROM (SELECT 'Gravados al 16%' n, 16 t UNION ALL SELECT 'Tasa cero', 0) v
   WHERE NOT EXISTS (SELECT 1 FROM Grupoproductos x WHERE x.Nombre = v.n);
-INSERT INTO CConsumo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, IAlmacen)
-  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'CC1', 'Tienda centro', a.sys_pk FROM Almacen a
-  WHERE a.Codigo = 'GRAL' AND NOT EXISTS (SELECT 1 FROM CConsumo x WHERE x.Codigo = 'CC1');
+INSERT INTO CConsumo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, IAlmacen, porcentaje_esperado)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.d, a.sys_pk, v.p FROM Almacen a, (SELECT 'CC1' c, 'Tienda centro' d, 12 p UNION ALL SELECT 'CC2', 'Tienda norte', 24) v
+  WHERE a.Codigo = 'GRAL' AND NOT EXISTS (SELECT 1 FROM CConsumo x WHERE x.Codigo = v.c);
 INSERT INTO ut_PolizaAutomaticaInfo (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, codigo, descripcion, FK_CContable)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'VENTAS', 'Ingresos por ventas', c.sys_pk FROM ccontable c
   WHERE c.Codigo = 4101 AND NOT EXISTS (SELECT 1 FROM ut_PolizaAutomaticaInfo x WHERE x.codigo = 'VENTAS');
@@ -301,3 +320,14 @@ INSERT INTO DCxP (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Aplicacion
 INSERT INTO AplCxP (Fecha, AplicadoA, FK_DCxP_AplicadoA, Importe)
   SELECT '2026-11-20', a.sys_pk, b.sys_pk, 2320 FROM DCxP a, DCxP b
   WHERE a.sys_guid = 'DIOT0000000000000000000000000D1' AND b.sys_guid = 'DIOT0000000000000000000000000D2' AND NOT EXISTS (SELECT 1 FROM AplCxP);
+UPDATE Producto SET ILinea = 2 WHERE Codigo IN ('P003', 'P004', 'P005') AND ILinea = 1;
+-- Sales on the 15th of every month of 2025 and 2026: Tienda centro sells 2 more of each product
+-- each year, Tienda norte a fixed quantity.
+INSERT INTO VentasZ (ND_Fecha, ICConsumo, IProducto, Codigo, Descripcion, Unidad, Cantidad, Importe)
+  SELECT v.anio * 10000 + m.mes * 100 + 15, c.sys_pk, p.sys_pk, p.Codigo, p.Descripcion, p.Unidad, v.cant, v.cant * p.Precio1
+  FROM (SELECT 1 mes UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL
+        SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9 UNION ALL SELECT 10 UNION ALL SELECT 11 UNION ALL SELECT 12) m
+  INNER JOIN (SELECT 2025 anio, 'CC1' cc, 4 cant UNION ALL SELECT 2026, 'CC1', 6 UNION ALL SELECT 2025, 'CC2', 3 UNION ALL SELECT 2026, 'CC2', 3) v
+  INNER JOIN CConsumo c ON c.Codigo = v.cc
+  INNER JOIN Producto p ON p.Codigo IN ('P001', 'P002', 'P003')
+  WHERE NOT EXISTS (SELECT 1 FROM VentasZ);

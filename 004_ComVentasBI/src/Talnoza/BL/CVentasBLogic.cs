@@ -175,10 +175,9 @@ namespace ComVentasBI.Talnoza.BL
                 stQueryOrderBy = "ORDER BY Z.ICConsumo ";
 
                 inYear = FechaActual.Year - FechaAnterior.Year;
-                // Month distance across years. For example, Nov 2022 against Feb 2023 gives |2−11|
-                // = 9, plus 12 for the year, which is 21.
+                // Month distance across years. For example, Nov 2022 against Feb 2023 gives 2 − 11
+                // = −9, plus 12 for the year, which is 3.
                 inDiferenciaTiempo = FechaActual.Month - FechaAnterior.Month;
-                if (inDiferenciaTiempo < 0) inDiferenciaTiempo *= -1;
                 inDiferenciaTiempo = inDiferenciaTiempo + (inYear * 12);
 
                 // The range runs from the first day of the month up to, but not including, the
