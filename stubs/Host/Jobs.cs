@@ -159,7 +159,24 @@ namespace Host
                 } } },
             { "ventas-bi", new Job { Args = "", Description = "Comparativa de ventas por punto de venta (004 ComparativaVentas)",
                 Run = (h, a) => { ComVentasBI.cMain c = new ComVentasBI.cMain(); c.setObjects(h.FlujoDriver); return R(c.desplegarBI(), c.lastexception); } } },
+            { "acuerdos", new Job { Args = "CLIENTE", Description = "Acuerdos de pago de un cliente; nuevo y cumplido con un recibo (016 brwAcuerdoPago)",
+                Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); object pk = v.executeScalar("SELECT Sys_PK FROM Cliente WHERE Codigo = ?", "Sys_PK", a[0]);
+                    return pk == null ? R(null, "No existe el cliente " + a[0] + ".") : R(v.acuerdosPago(Convert.ToInt32(pk)), v.LastError); } } },
+            { "captura-prospectador", new Job { Args = "", Description = "Productividad de hoy de los prospectadores y sus facturas (016 dlgCapturaProd)",
+                Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.capturaProspectador(), v.LastError); } } },
+            { "captura-promotor", new Job { Args = "", Description = "Afiliados de hoy de los promotores (016 dlgPromotor)",
+                Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.capturaPromotor(), v.LastError); } } },
+            { "estimacion-ingresos", new Job { Args = "", Description = "Estimación de ingresos de una semana, exportable a Excel (016 dlgResults)",
+                Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.estimacionIngresos(), v.LastError); } } },
         };
+
+        private static ReportesVentas.rptVentas Ventas(HostProgram h)
+        {
+            ReportesVentas.rptVentas v = new ReportesVentas.rptVentas();
+            v.setADODBConnection(h.Cnn);
+            v.setCOMobjects(h.UM);
+            return v;
+        }
 
         private static int Cuenta(HostProgram h, string codigo)
         {

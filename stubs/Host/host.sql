@@ -141,6 +141,110 @@ CREATE TABLE IF NOT EXISTS VentasZ (
 );
 ALTER TABLE CConsumo ADD COLUMN IF NOT EXISTS porcentaje_esperado DECIMAL(9,4) NULL;
 
+-- Customer accounts (DCxC: Documento 19 is a receipt, its amount in Haber), sales agents with
+-- their commission type (1 prospector, 2 promoter), payment agreements and the receipts that
+-- fulfil them, customer notes, the marketing captures, and the customer balances view.
+ALTER TABLE Venta ADD COLUMN IF NOT EXISTS ICliente INT NULL;
+ALTER TABLE Venta ADD COLUMN IF NOT EXISTS IAgente INT NULL;
+CREATE TABLE IF NOT EXISTS DCxC (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Sys_TimeStamp DATETIME NULL,
+  Sys_GUID VARCHAR(32) NOT NULL UNIQUE,
+  Sys_DTCreated DATETIME NULL,
+  Documento INT NOT NULL,
+  Referencia VARCHAR(25) NOT NULL,
+  Fecha DATETIME NOT NULL,
+  Vencimiento DATETIME NOT NULL,
+  ICliente INT NOT NULL,
+  IVenta INT NULL,
+  Debe DECIMAL(19,4) NOT NULL DEFAULT 0,
+  Haber DECIMAL(19,4) NOT NULL DEFAULT 0,
+  IntMoratorios DECIMAL(19,4) NOT NULL DEFAULT 0,
+  Pagos DECIMAL(19,4) NOT NULL DEFAULT 0,
+  Bonificaciones DECIMAL(19,4) NOT NULL DEFAULT 0,
+  AcuerdoDePago INT NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS Agente (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Codigo VARCHAR(20) NOT NULL UNIQUE,
+  Nombre VARCHAR(120) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS CfgTComisionAgente (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  IAgente INT NOT NULL,
+  TipoComision INT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS ut_CRM_Acuerdos (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Sys_TimeStamp DATETIME NULL,
+  Sys_GUID VARCHAR(32) NOT NULL UNIQUE,
+  Sys_DTCreated DATETIME NULL,
+  Referencia VARCHAR(50) NOT NULL,
+  IVenta INT NULL,
+  IPagare INT NOT NULL,
+  IUsuario INT NOT NULL,
+  ResponsableAcuerdo VARCHAR(120) NULL,
+  ImporteAcordado DECIMAL(19,4) NOT NULL,
+  FPagoAcordada DATETIME NOT NULL,
+  FechaCumplimiento DATETIME NULL,
+  Cumplido TINYINT(1) NOT NULL DEFAULT 0,
+  IRecibo INT NULL
+);
+CREATE TABLE IF NOT EXISTS ut_CRM_Acuerdos_Recibos_ (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Sys_TimeStamp DATETIME NULL,
+  Sys_GUID VARCHAR(32) NOT NULL UNIQUE,
+  Sys_DTCreated DATETIME NULL,
+  Sys_DTExported DATETIME NULL,
+  Fecha DATETIME NOT NULL,
+  IAcuerdo INT NOT NULL,
+  IRecibo INT NOT NULL,
+  IUsuario INT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS ut_CRMNotaCliente (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Sys_TimeStamp DATETIME NULL,
+  Sys_GUID VARCHAR(32) NOT NULL UNIQUE,
+  Sys_DTCreated DATETIME NULL,
+  fk_Cliente INT NOT NULL,
+  Notas TEXT NOT NULL,
+  Usuario VARCHAR(20) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS tmktProdProspectador (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  FechaCaptura DATETIME NOT NULL,
+  IProspectador INT NOT NULL,
+  DatosNuevos INT NOT NULL,
+  Canalizados INT NOT NULL,
+  Afiliados INT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS tmktFactProsp (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  IProspectador INT NOT NULL,
+  IPromotor INT NOT NULL,
+  IVenta INT NOT NULL,
+  FechaCaptura DATETIME NOT NULL
+);
+CREATE TABLE IF NOT EXISTS tmktProdPromotor (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  FechaCaptura DATETIME NOT NULL,
+  IPromotor INT NOT NULL,
+  Afiliados INT NOT NULL
+);
+-- The open balance of each customer document but receipts, with its due date and, when the
+-- document has a current payment agreement, the agreed date (both also as yyyymmdd numbers).
+CREATE OR REPLACE VIEW qryCRMSaldoClientes AS
+  SELECT D.Sys_PK, C.Codigo AS CCodigo, C.Nombre AS CNombre, A.Nombre AS ANombre, D.Referencia, D.Vencimiento,
+    AP.FPagoAcordada AS VencimientoAcuerdo,
+    YEAR(D.Vencimiento) * 10000 + MONTH(D.Vencimiento) * 100 + DAY(D.Vencimiento) AS NDFecha,
+    COALESCE(YEAR(AP.FPagoAcordada) * 10000 + MONTH(AP.FPagoAcordada) * 100 + DAY(AP.FPagoAcordada), 0) AS NDFechaAcuerdo,
+    (D.Debe + D.IntMoratorios) - (D.Pagos + D.Bonificaciones) AS Saldo,
+    D.AcuerdoDePago AS AcuerdoPago
+  FROM DCxC D INNER JOIN Cliente C ON D.ICliente = C.Sys_PK
+    LEFT JOIN Venta V ON D.IVenta = V.Sys_PK LEFT JOIN Agente A ON V.IAgente = A.Sys_PK
+    LEFT JOIN ut_CRM_Acuerdos AP ON D.AcuerdoDePago = AP.Sys_PK
+  WHERE D.Documento <> 19 AND (D.Debe + D.IntMoratorios) - (D.Pagos + D.Bonificaciones) > 0;
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
@@ -331,3 +435,30 @@ INSERT INTO VentasZ (ND_Fecha, ICConsumo, IProducto, Codigo, Descripcion, Unidad
   INNER JOIN CConsumo c ON c.Codigo = v.cc
   INNER JOIN Producto p ON p.Codigo IN ('P001', 'P002', 'P003')
   WHERE NOT EXISTS (SELECT 1 FROM VentasZ);
+-- Customers, agents, sales (two of them today, by promoters), their documents, a receipt of
+-- 1500 and a payment agreement on PAG-1002 for Thursday 2026-12-17.
+INSERT INTO Cliente (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Nombre, Tipo, IDivisa, Domicilio1)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, v.c, v.n, 1, d.sys_pk, 0 FROM Divisa d, (SELECT 'C001' c, 'Abarrotes Don José' n UNION ALL SELECT 'C002', 'Papelería Lupita') v
+  WHERE d.Codigo = 'MXN' AND NOT EXISTS (SELECT 1 FROM Cliente x WHERE x.Codigo = v.c);
+INSERT IGNORE INTO Agente (Codigo, Nombre) VALUES ('A1', 'Laura Méndez'), ('A2', 'Pedro Ruiz'), ('A3', 'Mario Sosa'), ('A4', 'Ana Torres');
+INSERT INTO CfgTComisionAgente (IAgente, TipoComision)
+  SELECT a.Sys_PK, IF(a.Codigo IN ('A1', 'A2'), 1, 2) FROM Agente a WHERE NOT EXISTS (SELECT 1 FROM CfgTComisionAgente);
+INSERT INTO Venta (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Documento, Fecha, Referencia, Subtotal, Impuestos1, Impuestos2, Impuestos3, Impuestos4, StatusAdministrativo, FormaPago, ICliente, IAgente)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 4, v.f, v.r, v.t, 0, 0, 0, 0, 1, 1, c.Sys_PK, a.Sys_PK
+  FROM (SELECT 'V-1001' r, DATE('2026-11-10') f, 1000 t, 'C001' c, 'A3' a UNION ALL SELECT 'V-1002', '2026-11-20', 500, 'C001', 'A4'
+        UNION ALL SELECT 'V-1003', '2026-11-25', 300, 'C002', 'A3' UNION ALL SELECT 'V-2001', CURDATE(), 250, 'C002', 'A3'
+        UNION ALL SELECT 'V-2002', CURDATE(), 180, 'C001', 'A4') v
+  INNER JOIN Cliente c ON c.Codigo = v.c INNER JOIN Agente a ON a.Codigo = v.a
+  WHERE NOT EXISTS (SELECT 1 FROM Venta x WHERE x.Referencia = v.r);
+INSERT INTO DCxC (Sys_TimeStamp, Sys_GUID, Sys_DTCreated, Documento, Referencia, Fecha, Vencimiento, ICliente, IVenta, Debe, Haber)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), v.d, v.r, v.f, v.ven, c.Sys_PK, (SELECT Sys_PK FROM Venta WHERE Referencia = v.vta), v.debe, v.haber
+  FROM (SELECT 1 d, 'PAG-1001' r, '2026-11-10' f, '2026-12-15' ven, 'C001' c, 'V-1001' vta, 1000 debe, 0 haber
+        UNION ALL SELECT 1, 'PAG-1002', '2026-11-20', '2026-12-10', 'C001', 'V-1002', 500, 0
+        UNION ALL SELECT 1, 'PAG-1003', '2026-11-25', '2026-12-19', 'C002', 'V-1003', 300, 0
+        UNION ALL SELECT 19, 'REC-0001', '2026-12-12', '2026-12-12', 'C001', NULL, 0, 1500) v
+  INNER JOIN Cliente c ON c.Codigo = v.c
+  WHERE NOT EXISTS (SELECT 1 FROM DCxC);
+INSERT INTO ut_CRM_Acuerdos (Sys_TimeStamp, Sys_GUID, Sys_DTCreated, Referencia, IVenta, IPagare, IUsuario, ResponsableAcuerdo, ImporteAcordado, FPagoAcordada, Cumplido)
+  SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 'AC-0001', d.IVenta, d.Sys_PK, u.sys_pk, 'José Pérez', 500, '2026-12-17', 0
+  FROM DCxC d, tuser u WHERE d.Referencia = 'PAG-1002' AND u.userid = 'ADMIN' AND NOT EXISTS (SELECT 1 FROM ut_CRM_Acuerdos);
+UPDATE DCxC d INNER JOIN ut_CRM_Acuerdos a ON a.IPagare = d.Sys_PK SET d.AcuerdoDePago = a.Sys_PK WHERE a.Referencia = 'AC-0001' AND d.AcuerdoDePago = 0;
