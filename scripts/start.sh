@@ -6,11 +6,15 @@ need=""
 command -v mono >/dev/null || need="$need mono-complete"
 command -v xvfb-run >/dev/null || need="$need xvfb"
 [ -x /usr/sbin/mariadbd ] || need="$need mariadb-server"
+command -v fop >/dev/null || need="$need fop"
+command -v xdg-open >/dev/null || need="$need xdg-utils"
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null || exit 1
 fi
 source scripts/mariadb.sh || { echo "MariaDB no inició"; exit 1; }
 [ -f stubs/Host/bin/Debug/Host.exe ] || dotnet build Enterprise.sln -nologo -v q >/dev/null || exit 1
 export MONO_IOMAP=all
+# The FO-to-PDF renderer that 021 runs: its stand-in over fop.
+export ENT_FO_TO_PDF="${ENT_FO_TO_PDF:-$PWD/stubs/fo_to_pdf/fo_to_pdf}"
 if [ -z "$DISPLAY" ] && [ $# -gt 0 ]; then exec xvfb-run -a mono stubs/Host/bin/Debug/Host.exe "$@"; fi
 exec mono stubs/Host/bin/Debug/Host.exe "$@"

@@ -16,8 +16,8 @@ namespace xml_to_pdf
         adminfilefo.AdminFile oAdmin = new adminfilefo.AdminFile();
 
         //*****************************************
-        //* Archivo .exe generador de PDF's.
-        private string ExePath = @"C:\Renders\pdf\fo_to_pdf.exe";
+        //* Archivo .exe generador de PDF's; la variable de entorno ENT_FO_TO_PDF lo cambia.
+        private string ExePath = Environment.GetEnvironmentVariable("ENT_FO_TO_PDF") ?? @"C:\Renders\pdf\fo_to_pdf.exe";
 
         public XML_To_PDF() { }
 

@@ -162,6 +162,20 @@ namespace Host
             { "acuerdos", new Job { Args = "CLIENTE", Description = "Acuerdos de pago de un cliente; nuevo y cumplido con un recibo (016 brwAcuerdoPago)",
                 Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); object pk = v.executeScalar("SELECT Sys_PK FROM Cliente WHERE Codigo = ?", "Sys_PK", a[0]);
                     return pk == null ? R(null, "No existe el cliente " + a[0] + ".") : R(v.acuerdosPago(Convert.ToInt32(pk)), v.LastError); } } },
+            { "sesiones-ventas", new Job { Args = "", Description = "Reporte de sesiones de venta por turno, a PDF o a Excel (017 uiOptions)",
+                Run = (h, a) => { rptSesionesYVentas.cRpt r = new rptSesionesYVentas.cRpt(); string d = AppDomain.CurrentDomain.BaseDirectory;
+                    if (r.crearDriver(h.Access, h.Database, Path.Combine(d, "rptSesionesPDF.xsl"), Path.Combine(d, "rptSesionesExcel.xsl"), h.UM.CurrentUser.UserID, false)) r.ShowOptions();
+                    return R(null, r.ultimoError); } } },
+            { "xml-pdf", new Job { Args = "XML XSLT PDF", Description = "PDF de un XML con su hoja XSL-FO (021 GeneratePDF)",
+                Run = (h, a) => { new xml_to_pdf.XML_To_PDF().GeneratePDF(a[0], a[1], a[2]); return R(a[2], null); } } },
+            { "fo", new Job { Args = "XML XSLT FO", Description = "Archivo XSL-FO de un XML, con logo e importe con letra en un CFDI (003 CreateFileToFo)",
+                Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.CreateFileToFo(a[0], a[1], a[2]), f.LastError); } } },
+            { "zip", new Job { Args = "DIR ZIP", Description = "Comprime los archivos de una carpeta (003 Comprimir)",
+                Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.Comprimir(a[0], a[1]), f.LastError); } } },
+            { "unzip", new Job { Args = "ZIP DIR/", Description = "Descomprime un zip en una carpeta y da sus archivos (003 Descomprimir)",
+                Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); List<string> l = f.Descomprimir(a[0], a[1]); return R(l == null ? null : string.Join(", ", l), f.LastError); } } },
+            { "analizar", new Job { Args = "TEXTO", Description = "Dice si un texto es XML, XSLT o una URL descargable (003 AnalizeString)",
+                Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.AnalizeString(a[0]), f.LastError); } } },
             { "captura-prospectador", new Job { Args = "", Description = "Productividad de hoy de los prospectadores y sus facturas (016 dlgCapturaProd)",
                 Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.capturaProspectador(), v.LastError); } } },
             { "captura-promotor", new Job { Args = "", Description = "Afiliados de hoy de los promotores (016 dlgPromotor)",

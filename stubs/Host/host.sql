@@ -245,6 +245,50 @@ CREATE OR REPLACE VIEW qryCRMSaldoClientes AS
     LEFT JOIN ut_CRM_Acuerdos AP ON D.AcuerdoDePago = AP.Sys_PK
   WHERE D.Documento <> 19 AND (D.Debe + D.IntMoratorios) - (D.Pagos + D.Bonificaciones) > 0;
 
+-- Cash registers, cashiers and their sales sessions (Corte): opened at a date and time, closed or
+-- still open, with the cash counted at the close and their sales by kind (1 own sales, 2 parking,
+-- 3 airtime, 4 phone cards); the shift report's views give each session's opening as yyyymmdd
+-- (FNum) and seconds after midnight (HA), and one amount per view.
+CREATE TABLE IF NOT EXISTS Caja (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Codigo VARCHAR(20) NOT NULL UNIQUE,
+  Descripcion VARCHAR(80) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS Cajero (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Codigo VARCHAR(20) NOT NULL UNIQUE,
+  Nombre VARCHAR(120) NOT NULL
+);
+CREATE TABLE IF NOT EXISTS Corte (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ICaja INT NOT NULL,
+  ICajero INT NOT NULL,
+  Apertura DATETIME NOT NULL,
+  Cierre DATETIME NULL,
+  Efectivo DECIMAL(19,4) NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS VentaCorte (
+  Sys_PK INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ICorte INT NOT NULL,
+  Tipo INT NOT NULL,
+  Importe DECIMAL(19,4) NOT NULL
+);
+CREATE OR REPLACE VIEW qryReporte AS
+  SELECT C.Sys_PK AS Corte, K.Descripcion AS Caja, J.Nombre AS Cajero, C.ICaja, C.ICajero, C.Apertura, C.Cierre,
+    YEAR(C.Apertura) * 10000 + MONTH(C.Apertura) * 100 + DAY(C.Apertura) AS FNum, TIME_TO_SEC(C.Apertura) AS HA, IF(C.Cierre IS NULL, 1, 0) AS Abierta
+  FROM Corte C INNER JOIN Caja K ON C.ICaja = K.Sys_PK INNER JOIN Cajero J ON C.ICajero = J.Sys_PK;
+CREATE OR REPLACE VIEW qryVtaPropiaReport AS SELECT ICorte AS Corte, SUM(Importe) AS VentaPropia FROM VentaCorte WHERE Tipo = 1 GROUP BY ICorte;
+CREATE OR REPLACE VIEW qryEstacionamientoReport AS SELECT ICorte AS Corte, SUM(Importe) AS Estacionamiento FROM VentaCorte WHERE Tipo = 2 GROUP BY ICorte;
+CREATE OR REPLACE VIEW qryTiempoAireReport AS SELECT ICorte AS Corte, SUM(Importe) AS TA FROM VentaCorte WHERE Tipo = 3 GROUP BY ICorte;
+CREATE OR REPLACE VIEW qryTarjetasReport AS SELECT ICorte AS Corte, SUM(Importe) AS Recargas FROM VentaCorte WHERE Tipo = 4 GROUP BY ICorte;
+CREATE OR REPLACE VIEW qryEfectivoReport AS SELECT Sys_PK AS Corte, Efectivo FROM Corte WHERE Cierre IS NOT NULL;
+CREATE OR REPLACE VIEW qrySobranteReport AS
+  SELECT C.Sys_PK AS Corte, C.Efectivo - V.Total AS sobrante FROM Corte C INNER JOIN (SELECT ICorte, SUM(Importe) AS Total FROM VentaCorte GROUP BY ICorte) V ON V.ICorte = C.Sys_PK
+  WHERE C.Cierre IS NOT NULL AND C.Efectivo > V.Total;
+CREATE OR REPLACE VIEW qryFaltanteReport AS
+  SELECT C.Sys_PK AS Corte, V.Total - C.Efectivo AS Faltante FROM Corte C INNER JOIN (SELECT ICorte, SUM(Importe) AS Total FROM VentaCorte GROUP BY ICorte) V ON V.ICorte = C.Sys_PK
+  WHERE C.Cierre IS NOT NULL AND C.Efectivo < V.Total;
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
@@ -462,3 +506,19 @@ INSERT INTO ut_CRM_Acuerdos (Sys_TimeStamp, Sys_GUID, Sys_DTCreated, Referencia,
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 'AC-0001', d.IVenta, d.Sys_PK, u.sys_pk, 'José Pérez', 500, '2026-12-17', 0
   FROM DCxC d, tuser u WHERE d.Referencia = 'PAG-1002' AND u.userid = 'ADMIN' AND NOT EXISTS (SELECT 1 FROM ut_CRM_Acuerdos);
 UPDATE DCxC d INNER JOIN ut_CRM_Acuerdos a ON a.IPagare = d.Sys_PK SET d.AcuerdoDePago = a.Sys_PK WHERE a.Referencia = 'AC-0001' AND d.AcuerdoDePago = 0;
+-- Sales sessions of 2026-12-10: two in the first shift (one with 50 over, one 50 short), one
+-- still open in the second and one closed in the third.
+INSERT IGNORE INTO Caja (Codigo, Descripcion) VALUES ('C1', 'Caja 1'), ('C2', 'Caja 2');
+INSERT IGNORE INTO Cajero (Codigo, Nombre) VALUES ('K1', 'Luis Gómez'), ('K2', 'Marta Ríos');
+INSERT INTO Corte (ICaja, ICajero, Apertura, Cierre, Efectivo)
+  SELECT k.Sys_PK, j.Sys_PK, v.a, v.c, v.e
+  FROM (SELECT 'C1' k, 'K1' j, '2026-12-10 07:00' a, '2026-12-10 14:00' c, 2150 e UNION ALL SELECT 'C2', 'K2', '2026-12-10 08:30', '2026-12-10 15:00', 900
+        UNION ALL SELECT 'C1', 'K2', '2026-12-10 15:00', NULL, 0 UNION ALL SELECT 'C2', 'K1', '2026-12-10 23:00', '2026-12-11 06:00', 400) v
+  INNER JOIN Caja k ON k.Codigo = v.k INNER JOIN Cajero j ON j.Codigo = v.j
+  WHERE NOT EXISTS (SELECT 1 FROM Corte);
+INSERT INTO VentaCorte (ICorte, Tipo, Importe)
+  SELECT c.Sys_PK, v.t, v.i FROM Corte c INNER JOIN
+    (SELECT '2026-12-10 07:00' a, 1 t, 1500 i UNION ALL SELECT '2026-12-10 07:00', 2, 200 UNION ALL SELECT '2026-12-10 07:00', 3, 300 UNION ALL SELECT '2026-12-10 07:00', 4, 100
+     UNION ALL SELECT '2026-12-10 08:30', 1, 800 UNION ALL SELECT '2026-12-10 08:30', 3, 150 UNION ALL SELECT '2026-12-10 15:00', 1, 600 UNION ALL SELECT '2026-12-10 23:00', 1, 400) v
+    ON c.Apertura = v.a
+  WHERE NOT EXISTS (SELECT 1 FROM VentaCorte);
