@@ -176,6 +176,21 @@ namespace Host
                 Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); List<string> l = f.Descomprimir(a[0], a[1]); return R(l == null ? null : string.Join(", ", l), f.LastError); } } },
             { "analizar", new Job { Args = "TEXTO", Description = "Dice si un texto es XML, XSLT o una URL descargable (003 AnalizeString)",
                 Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.AnalizeString(a[0]), f.LastError); } } },
+            { "tae-productos", new Job { Args = "", Description = "Productos de tiempo aire de los dos servicios (011 ObtenerSKU)",
+                Run = (h, a) => { BelvaVo.pos.sa.EM.cMain c = new BelvaVo.pos.sa.EM.cMain(Tae(h)); System.Data.DataSet d = c.ObtenerSKU(); List<string> l = new List<string>();
+                    if (d != null) foreach (System.Data.DataRow r in d.Tables[0].Rows) l.Add(r["ID"] + " " + r["NAME"] + " $" + r["PRICE"]);
+                    return R(d == null ? null : string.Join(Environment.NewLine, l), c.ultimoError); } } },
+            { "tae-comprar", new Job { Args = "SKU CELULAR", Description = "Vende tiempo aire y espera la venta en proceso (011 Comprar, isTransactionCompleted)",
+                Run = (h, a) => Comprar(h, a[0], a[1]) } },
+            { "tae-configurar", new Job { Args = "[telcel]", Description = "Cuenta y dirección de un servicio de tiempo aire, con su contraseña (011 Configurar)",
+                Run = (h, a) => { BelvaVo.pos.sa.EM.UserData d = Tae(h); new BelvaVo.pos.sa.EM.cMain(d).Configurar(a.Length > 0 && a[0] == "telcel");
+                    foreach (string[] s in new[] { new[] { "RA", d.POSID, d.POSPWD, d.urlWSRA }, new[] { "PT", d.POSID_T, d.POSPWD_T, d.urlWSPT } })
+                    {
+                        ADODB.Command cmd = new ADODB.Command { ActiveConnection = h.Cnn, CommandText = "UPDATE ut_TAEConfig SET POSID = ?, POSPWD = ?, Url = ? WHERE Servicio = ?" };
+                        object n, p = new object[] { s[1], s[2], s[3], s[0] };
+                        cmd.Execute(out n, ref p, -1);
+                    }
+                    return R("servicio 1: " + d.POSID + " en " + d.urlWSRA + "; Telcel: " + d.POSID_T + " en " + d.urlWSPT, null); } } },
             { "captura-prospectador", new Job { Args = "", Description = "Productividad de hoy de los prospectadores y sus facturas (016 dlgCapturaProd)",
                 Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.capturaProspectador(), v.LastError); } } },
             { "captura-promotor", new Job { Args = "", Description = "Afiliados de hoy de los promotores (016 dlgPromotor)",
@@ -183,6 +198,44 @@ namespace Host
             { "estimacion-ingresos", new Job { Args = "", Description = "Estimación de ingresos de una semana, exportable a Excel (016 dlgResults)",
                 Run = (h, a) => { ReportesVentas.rptVentas v = Ventas(h); return R(v.estimacionIngresos(), v.LastError); } } },
         };
+
+        /// <summary>
+        /// The point of sale's top-up accounts, from the host's ut_TAEConfig.
+        /// </summary>
+        private static BelvaVo.pos.sa.EM.UserData Tae(HostProgram h)
+        {
+            string url = HostProgram.Env("ENT_TAE_URL", "http://127.0.0.1:" + HostProgram.Env("ENT_TAE_PORT", "8090"));
+            BelvaVo.pos.sa.EM.UserData d = new BelvaVo.pos.sa.EM.UserData();
+            object n;
+            for (ADODB.Recordset r = h.Cnn.Execute("SELECT Servicio, POSID, POSPWD, Url FROM ut_TAEConfig", out n, -1); !r.EOF; r.MoveNext())
+            {
+                string u = r.Fields["Url"].Value as string;
+                if (r.Fields["Servicio"].Value.ToString() == "PT")
+                {
+                    d.POSID_T = r.Fields["POSID"].Value.ToString(); d.POSPWD_T = r.Fields["POSPWD"].Value.ToString(); d.urlWSPT = string.IsNullOrEmpty(u) ? url + "/telcel" : u;
+                }
+                else
+                {
+                    d.POSID = r.Fields["POSID"].Value.ToString(); d.POSPWD = r.Fields["POSPWD"].Value.ToString(); d.urlWSRA = string.IsNullOrEmpty(u) ? url + "/recargaqui" : u;
+                }
+            }
+            return d;
+        }
+
+        private static object[] Comprar(HostProgram h, string sku, string celular)
+        {
+            BelvaVo.pos.sa.EM.cMain c = new BelvaVo.pos.sa.EM.cMain(Tae(h));
+            System.Data.DataSet d = c.ObtenerSKU();
+            if (d == null) return R(null, c.ultimoError);
+            System.Data.DataRow[] r = d.Tables[0].Select("ID = '" + sku.Replace("'", "''") + "'");
+            if (r.Length == 0) return R(null, "No existe el producto " + sku + ".");
+            BelvaVo.pos.sa.EM.Producto p = new BelvaVo.pos.sa.EM.Producto { id = sku, descripcion = r[0]["NAME"].ToString(), precio = Convert.ToDecimal(r[0]["PRICE"], System.Globalization.CultureInfo.InvariantCulture), info = r[0]["INFO"].ToString() };
+            bool ok = c.Comprar(p, celular);
+            if (ok && c.Transaction.PendingTransaction)
+                while (!c.isTransactionCompleted()) System.Threading.Thread.Sleep(1000);
+            ok = ok && !c.Transaction.Error;
+            return R(ok ? "folio " + c.ultimoFolio + ", autorización " + c.ultimoNumAutorizacion + ": " + c.ultimoMensaje : null, c.ultimoError);
+        }
 
         private static ReportesVentas.rptVentas Ventas(HostProgram h)
         {

@@ -289,6 +289,16 @@ CREATE OR REPLACE VIEW qryFaltanteReport AS
   SELECT C.Sys_PK AS Corte, V.Total - C.Efectivo AS Faltante FROM Corte C INNER JOIN (SELECT ICorte, SUM(Importe) AS Total FROM VentaCorte GROUP BY ICorte) V ON V.ICorte = C.Sys_PK
   WHERE C.Cierre IS NOT NULL AND C.Efectivo < V.Total;
 
+-- The point of sale's accounts at the top-up web services (RA: other carriers, PT: Telcel); an
+-- empty Url takes ENT_TAE_URL's.
+CREATE TABLE IF NOT EXISTS ut_TAEConfig (
+  Servicio VARCHAR(2) NOT NULL PRIMARY KEY,
+  POSID VARCHAR(40) NOT NULL,
+  POSPWD VARCHAR(40) NOT NULL,
+  Url VARCHAR(255) NULL
+);
+INSERT IGNORE INTO ut_TAEConfig (Servicio, POSID, POSPWD) VALUES ('RA', 'RA-1001', 'ra-clave'), ('PT', 'PT-2001', 'pt-clave');
+
 -- Catalogs and sample data for a first run.
 INSERT INTO Divisa (sys_timestamp, sys_guid, sys_dtcreated, sys_recver, Codigo, Descripcion, TCambio)
   SELECT NOW(), REPLACE(UUID(), '-', ''), NOW(), 0, 'MXN', 'Peso mexicano', 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Divisa WHERE Codigo = 'MXN');
