@@ -13,6 +13,14 @@ namespace tests
 
         public void Dispose() { db.Dispose(); }
 
+        private static void Por(Form f, int tipo, DateTime anterior, DateTime actual)
+        {
+            Ui.Get<ComboBox>(f, "cmbTipo").SelectedIndex = tipo;
+            Ui.Get<DateTimePicker>(f, "dtpAnterior").Value = anterior;
+            Ui.Get<DateTimePicker>(f, "dtpActual").Value = actual;
+            Ui.Click(f, "btnComparar_Click");
+        }
+
         private void Comparar(Action<Form> step)
         {
             ComVentasBI.cMain c = new ComVentasBI.cMain();
@@ -20,10 +28,7 @@ namespace tests
             Assert.True(Ui.Run(() => c.desplegarBI(), f =>
             {
                 // November 2025 against February 2026: three months apart.
-                Ui.Get<ComboBox>(f, "cmbTipo").SelectedIndex = 2;
-                Ui.Get<DateTimePicker>(f, "dtpAnterior").Value = new DateTime(2025, 11, 15);
-                Ui.Get<DateTimePicker>(f, "dtpActual").Value = new DateTime(2026, 2, 15);
-                Ui.Click(f, "btnComparar_Click");
+                Por(f, 2, new DateTime(2025, 11, 15), new DateTime(2026, 2, 15));
                 step(f);
                 f.Close();
             }), c.lastexception);
@@ -62,6 +67,31 @@ namespace tests
                 DataGridView productos = Ui.Get<DataGridView>(f, "dgvProductos");
                 Assert.Equal(new object[] { "Pastel de chocolate", "1600.0000" }, Fila(productos.Rows[0], "Producto", "Importe anterior"));
                 Assert.Equal(1, productos.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void ItemsSoldOnlyInTheCurrentPeriodAreAddedWhenBothPeriodsHaveAsManyRows()
+        {
+            // A cake at Tienda centro on 2026-12-31, one at Tienda norte on 2027-01-01, and 5 kg of
+            // flour instead at Tienda norte on 2027-01-02.
+            db.Scalar("INSERT INTO VentasZ (ND_Fecha, ICConsumo, IProducto, Codigo, Descripcion, Unidad, Cantidad, Importe) "
+                + "SELECT v.f, c.sys_pk, p.sys_pk, p.Codigo, p.Descripcion, p.Unidad, v.q, v.q * p.Precio1 FROM (SELECT 20261231 f, 'CC1' cc, 'P003' pr, 1 q "
+                + "UNION ALL SELECT 20270101, 'CC2', 'P003', 1 UNION ALL SELECT 20270102, 'CC2', 'P004', 5) v "
+                + "INNER JOIN CConsumo c ON c.Codigo = v.cc INNER JOIN Producto p ON p.Codigo = v.pr");
+            Comparar(f =>
+            {
+                Por(f, 0, new DateTime(2026, 12, 31), new DateTime(2027, 1, 1));
+                DataGridView g = Ui.Get<DataGridView>(f, "dgvPuntosVenta");
+                Assert.Equal(2, g.Rows.Count);
+                Assert.Equal(new object[] { "Tienda norte", "0", "400.0000" }, Fila(g.Rows[1], "Punto de venta", "Importe anterior", "Importe actual"));
+
+                Por(f, 0, new DateTime(2027, 1, 1), new DateTime(2027, 1, 2));
+                Ui.Click(f, "dgvPuntosVenta_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                Ui.Click(f, "dgvLineas_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                DataGridView productos = Ui.Get<DataGridView>(f, "dgvProductos");
+                Assert.Equal(2, productos.Rows.Count);
+                Assert.Equal(new object[] { "Harina de trigo", "0", "150.0000" }, Fila(productos.Rows[1], "Producto", "Importe anterior", "Importe actual"));
             });
         }
 

@@ -93,6 +93,7 @@ namespace tests
             doc.LoadXml(xml.Substring(xml.IndexOf('<')));
 
             Assert.Equal(7m, N(doc, "/reporte/version"));
+            Assert.Equal("31/01/2024", doc.SelectSingleNode("/reporte/fecha").InnerText);
             Assert.Equal(2m, N(doc, "/reporte/conteo"));
             XmlNodeList documentos = doc.SelectNodes("/reporte/documentos/documento");
             Assert.Equal(2, documentos.Count);
@@ -100,6 +101,7 @@ namespace tests
             Assert.Equal("revisado", documentos[0].SelectSingleNode("Campo3").InnerText);
             Assert.Equal(2m, N(documentos[0], "partidas"));
             Assert.Equal(23.2m, N(documentos[0], "lineas/linea[Codigo='A']/importe"));
+            Assert.Equal("B", documentos[0].SelectSingleNode("lineas/linea[Codigo='B']/clave").InnerText);
             Assert.Equal(1m, N(documentos[1], "partidas"));
 
             Assert.Equal(12m, N(doc, "//cantidadTotal"));

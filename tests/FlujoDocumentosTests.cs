@@ -219,6 +219,8 @@ namespace tests
             object nueva = Ultimo();
             Assert.Equal(2m, Cantidad(nueva, "P004"));
             Assert.Equal(1.2m, Cantidad(nueva, "P005"));
+            // Each line shows the stock of the requisition's warehouse.
+            Assert.Equal(40m, Convert.ToDecimal(db.Scalar("SELECT l.Exist_Almacen FROM docf_DDocumento l INNER JOIN Producto p ON p.sys_pk = l.IProducto WHERE p.Codigo = 'P005' AND l.IDocumento = ?", nueva)));
         }
 
         [Fact]

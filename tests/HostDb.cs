@@ -27,10 +27,13 @@ namespace tests
             return other;
         }
 
-        public object Scalar(string sql)
+        /// <summary>
+        /// The first value of the SQL's first row, or null; its ? marks take the values in order.
+        /// </summary>
+        public object Scalar(string sql, params object[] values)
         {
-            object n;
-            ADODB.Recordset r = Host.Cnn.Execute(sql, out n, -1);
+            object n, p = values;
+            ADODB.Recordset r = new ADODB.Command { ActiveConnection = Host.Cnn, CommandText = sql }.Execute(out n, ref p, -1);
             return r.State == 0 || r.EOF ? null : r.Fields[0].Value;
         }
 

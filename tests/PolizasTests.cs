@@ -100,35 +100,52 @@ namespace tests
             Assert.Equal(333.4m, p.Detalle.Elements[4].Debe);
         }
 
-        [Fact]
-        public void ABalanceWeightedConfigurationSplitsByTheRelatedBalances()
+        /// <summary>
+        /// Saves a configuration whose details are { account, department Dn, type (1 percent,
+        /// 2 balance), percent, related account or 0, side (1 debit, 2 credit) }.
+        /// </summary>
+        private Cc.Prorrateo Configuracion(string descripcion, params int[][] detalles)
         {
-            // A configuration weighted by the final balance of a related account per department.
             Cc.AccessDriver.Driver drv = main.oDriver;
             Cc.Prorrateo pro = (Cc.Prorrateo)drv.GetEntityObject("Prorrateo");
-            pro.Descripcion = "Gastos por nómina";
+            pro.Descripcion = descripcion;
             pro.ICategoria = (Cc.Categoria)drv.GetEntityObject("Categoria");
             Assert.True(drv.Manipulation.load(pro.ICategoria, "Codigo = 'GAST'"));
-            int depto = 0;
-            foreach (int relacionada in new[] { 6101, 6102, 6103 })
+            foreach (int[] x in detalles)
             {
                 Cc.DProrrateo d = (Cc.DProrrateo)pro.Detalle.NewItem();
                 d.ICuenta = (Cc.ccontable)drv.GetEntityObject("ccontable");
                 d.IDepartamento = (Cc.cdepartamento)drv.GetEntityObject("cdepartamento");
-                d.ICuentaRelacionada = (Cc.ccontable)drv.GetEntityObject("ccontable");
-                Assert.True(drv.Manipulation.load(d.ICuenta, Cuenta(5101)) && drv.Manipulation.load(d.IDepartamento, "Codigo = 'D" + ++depto + "'")
-                    && drv.Manipulation.load(d.ICuentaRelacionada, Cuenta(relacionada)));
-                d.Porcentaje = 0; d.Tipo = 2; d.AplicadoA = 1;
+                Assert.True(drv.Manipulation.load(d.ICuenta, Cuenta(x[0])) && drv.Manipulation.load(d.IDepartamento, "Codigo = 'D" + x[1] + "'"));
+                if (x[4] != 0)
+                {
+                    d.ICuentaRelacionada = (Cc.ccontable)drv.GetEntityObject("ccontable");
+                    Assert.True(drv.Manipulation.load(d.ICuentaRelacionada, Cuenta(x[4])));
+                }
+                d.Tipo = x[2]; d.Porcentaje = x[3]; d.AplicadoA = x[5];
                 pro.Detalle.add(d);
             }
             Assert.True(drv.Manipulation.save(pro), "" + drv.Access.LastException.Exception);
+            return pro;
+        }
 
-            EDOConta.CPoliza p = Ui.Run(() => main.oProrrateoEnPolizaManual(Poliza(500)), f =>
+        private EDOConta.CPoliza Prorratear(decimal monto, Cc.Prorrateo pro)
+        {
+            return Ui.Run(() => main.oProrrateoEnPolizaManual(Poliza(monto)), f =>
             {
                 Ui.Click(f, "btn_buscarCC_Click");
                 Ui.Get<ComboBox>(f, "cmb_configuracion").SelectedValue = pro.sys_pk;
                 Ui.Click(f, "btn_aceptar_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
             }, Elegir(5101));
+        }
+
+        [Fact]
+        public void ABalanceWeightedConfigurationSplitsByTheRelatedBalances()
+        {
+            // A configuration weighted by the final balance of a related account per department.
+            Cc.Prorrateo pro = Configuracion("Gastos por nómina", new[] { 5101, 1, 2, 0, 6101, 1 }, new[] { 5101, 2, 2, 0, 6102, 1 }, new[] { 5101, 3, 2, 0, 6103, 1 });
+            EDOConta.CPoliza p = Prorratear(500, pro);
             Assert.Equal(new[] { 300m, 150m, 50m }, new[] { p.Detalle.Elements[2].Debe, p.Detalle.Elements[3].Debe, p.Detalle.Elements[4].Debe });
 
             // The list of configurations offers it for editing.
@@ -140,6 +157,16 @@ namespace tests
             int filas = -1;
             Assert.True(Ui.Run(() => main.MostrarListaConfigProrrateo(), f => { filas = Ui.Get<DataGridView>(f, "dgvConfiguraciones").Rows.Count; Ui.Click(f, "btnAceptar_Click"); }));
             Assert.Equal(1, filas);
+        }
+
+        [Fact]
+        public void OnlyTheChosenAccountsDetailsOfAConfigurationApply()
+        {
+            // 5101 at 60/20/20 on the debit side, between details of 6101 by balance on the credit side.
+            Cc.Prorrateo pro = Configuracion("Gastos y nómina", new[] { 6101, 1, 2, 0, 6101, 2 },
+                new[] { 5101, 1, 1, 60, 0, 1 }, new[] { 5101, 2, 1, 20, 0, 1 }, new[] { 5101, 3, 1, 20, 0, 1 }, new[] { 6101, 2, 2, 0, 6102, 2 });
+            EDOConta.CPoliza p = Prorratear(1500, pro);
+            Assert.Equal(new[] { 900m, 300m, 300m }, new[] { p.Detalle.Elements[2].Debe, p.Detalle.Elements[3].Debe, p.Detalle.Elements[4].Debe });
         }
 
         [Fact]

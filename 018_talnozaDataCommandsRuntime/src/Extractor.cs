@@ -109,7 +109,7 @@ namespace talnoza.Data.Commands.Runtime
                                     cell.SetValue((System.Convert.ToInt16(softvalue)));
                                     break;
                                 case fieldTypes.Varchar:
-                                    cell = new DecimalCell();
+                                    cell = new StringCell();
                                     cell.SetValue(softvalue.ToString());
                                     break;
                                 case fieldTypes.Time:
@@ -622,7 +622,7 @@ namespace talnoza.Data.Commands.Runtime
                                 cell.SetValue((System.Convert.ToInt16(softvalue)));
                                 break;
                             case fieldTypes.Varchar:
-                                cell = new DecimalCell();
+                                cell = new StringCell();
                                 cell.SetValue(softvalue.ToString());
                                 break;
                             case fieldTypes.Time:

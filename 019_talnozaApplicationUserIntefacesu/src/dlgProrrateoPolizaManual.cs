@@ -405,17 +405,20 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
             }
             try
             {
-                // The first detail decides the debit or credit side and the origin type for the
-                // whole configuration. An empty Detalle throws here and is reported by the catch.
-                cmb_aplicarA.SelectedItem = ((DProrrateo) prorrateo.Detalle[0]).AplicadoA == 1
+                // Only the chosen account's details apply; the first of them decides the debit or
+                // credit side and the origin type. No detail throws here and is reported by the catch.
+                var detalles = new List<DProrrateo>();
+                foreach (DProrrateo d in prorrateo.Detalle)
+                    if (d.ICuenta.sys_pk == cuenta.sys_pk) detalles.Add(d);
+                cmb_aplicarA.SelectedItem = detalles[0].AplicadoA == 1
                     ? eAplicarAl.Debe
                     : eAplicarAl.Haber;
-                this.Tipo = (eTipoOrigen) ((DProrrateo) prorrateo.Detalle[0]).Tipo.Value;
+                this.Tipo = (eTipoOrigen) detalles[0].Tipo.Value;
 
                 // The first pass only totals the balances so the second pass can divide by them.
                 // Negative balances count as zero, so they neither add to the total nor take a
                 // share.
-                foreach (DProrrateo dsaldo in prorrateo.Detalle)
+                foreach (DProrrateo dsaldo in detalles)
                 {
                     if (dsaldo.Tipo == 2)
                     {
@@ -441,7 +444,7 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
                 // Detached while filling the rows. It is reattached in finally so that an
                 // exception midway does not leave the grid without the handler.
                 this.dgv_Departamentos.CellValueChanged -= this.dgv_Departamentos_CellValueChanged;
-                foreach (DProrrateo dsaldo in prorrateo.Detalle)
+                foreach (DProrrateo dsaldo in detalles)
                 {
                     foreach (DataGridViewRow departamento in dgv_Departamentos.Rows)
                     {

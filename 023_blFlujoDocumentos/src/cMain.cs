@@ -225,7 +225,12 @@ namespace blFlujoDocumentos
                                                     cargar<docf_Tipo>("docf_Tipo", inTipo), StatusNuevo);
                 doc.Asunto = "Ingredientes de la requisición " + origen.IFolio.Block.Serie + "-" + origen.IFolio.Folio;
                 foreach (KeyValuePair<int, decimal> i in ingredientes)
-                    agregarLinea(doc, i.Key, i.Value, 0);
+                {
+                    Parameters p = new Parameters();
+                    p.add("PKProducto", i.Key);
+                    p.add("PKAlmacen", doc.IAlmacen == null ? 0 : doc.IAlmacen.sys_pk);
+                    agregarLinea(doc, i.Key, i.Value, Convert.ToDecimal(driver.Query.scalar("qryDocFlujo_ExistenciaProducto", p)));
+                }
                 return guardar(doc, folio) ? doc : null;
             }
             catch (Exception ex)

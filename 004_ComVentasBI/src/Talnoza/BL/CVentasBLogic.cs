@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using talnoza.Applications.acFlujoDocumentos.Data.AccessDriver;
@@ -522,9 +522,7 @@ namespace ComVentasBI.Talnoza.BL
                         }
                     }
 
-                    // New items are only looked for when the row counts differ. Equal counts with
-                    // different members skip this step.
-                    if (dtTemp.Rows.Count != dtRegistrosVenta.Rows.Count)
+                    // The current period's items that the earlier one lacks are added.
                     {
                         foreach (DataRow nuevoRow in dtRegistrosVenta.Rows)
                         {
