@@ -57,6 +57,18 @@ namespace tests
         }
 
         [Fact]
+        public void ATakenFolioIsSkippedWhenTheBlocksCounterIsBehind()
+        {
+            Assert.True(main.fijarFolio(main.nuevoFolio(80, "CR")), main.LastError);
+            db.Scalar("UPDATE BlockDocumentos SET FUltimo = 0 WHERE Documento = 80 AND Serie = 'CR'");
+            var folio = main.nuevoFolio(80, "CR");
+            Assert.Equal(1, folio.Folio);
+            Assert.True(main.fijarFolio(folio), main.LastError);
+            Assert.Equal(2, folio.Folio);
+            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM FoliosDocumentos WHERE Folio = 1 AND Block = ?", folio.Block.sys_pk)));
+        }
+
+        [Fact]
         public void PaidAndCancelledReceiptsAreRefused()
         {
             int pagado = Nuevo("PROV1", "F-101");

@@ -307,11 +307,8 @@ namespace tests
             int prov2 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV2'"));
             Assert.True(Ui.Run(() => main.compararcostos(pk), f =>
             {
-                DataGridView g = Ui.Get<DataGridView>(f, "dgvLineas");
                 Ui.Get<DateTimePicker>(f, "dtpFecha").Value = new DateTime(2026, 3, 10);
-                g.Rows[0].Cells["Proveedor"].Value = prov1; g.Rows[0].Cells["Precio"].Value = "100";
-                g.Rows[1].Cells["Proveedor"].Value = prov2; g.Rows[1].Cells["Precio"].Value = "300";
-                g.Rows[2].Cells["Proveedor"].Value = prov1; g.Rows[2].Cells["Precio"].Value = "15";
+                Lineas(f, "Papelería del Centro", "100", "Distribuidora del Norte", "300", "Papelería del Centro", "15");
                 Aceptar(f);
             }), main.lastErrorDescription);
 
@@ -324,6 +321,31 @@ namespace tests
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_bitcompra WHERE IDocumento = " + pk)));
             Assert.Equal(103, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
             Assert.True(Convert.ToBoolean(db.Scalar("SELECT Pedido FROM docf_Documento WHERE sys_pk = " + pk)));
+
+            // A later requisition is offered, by name, the supplier with the lowest last price.
+            int otra = Nueva("Más papel", "P001");
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = ?", otra);
+            object propuesto = null;
+            Ui.Run(() => main.compararcostos(otra), f =>
+            {
+                Ui.Click(f, "btnComparar_Click");
+                propuesto = Ui.Get<DataGridView>(f, "dgvLineas").Rows[0].Cells["Proveedor"].FormattedValue;
+                f.Close();
+            });
+            Assert.Equal("Papelería del Centro", propuesto);
+        }
+
+        /// <summary>
+        /// Picks each line's supplier in the grid's list and types its price.
+        /// </summary>
+        private static void Lineas(Form f, params string[] proveedorPrecio)
+        {
+            DataGridView g = Ui.Get<DataGridView>(f, "dgvLineas");
+            for (int i = 0; i < proveedorPrecio.Length / 2; i++)
+            {
+                Ui.Celda(g, i, "Proveedor", proveedorPrecio[2 * i]);
+                Ui.Celda(g, i, "Precio", proveedorPrecio[2 * i + 1]);
+            }
         }
 
         [Fact]
@@ -332,13 +354,9 @@ namespace tests
             int pk = Nueva("Compras", "P001", "P002");
             db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = " + pk);
             db.Scalar("UPDATE docf_DDocumento SET Cantidad = 0 WHERE IDocumento = " + pk + " AND IProducto = (SELECT sys_pk FROM Producto WHERE Codigo = 'P002')");
-            object prov1 = db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV1'");
-            object prov2 = db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV2'");
             Assert.False(Ui.Run(() => main.compararcostos(pk), f =>
             {
-                DataGridView g = Ui.Get<DataGridView>(f, "dgvLineas");
-                g.Rows[0].Cells["Proveedor"].Value = Convert.ToInt32(prov1); g.Rows[0].Cells["Precio"].Value = "100";
-                g.Rows[1].Cells["Proveedor"].Value = Convert.ToInt32(prov2); g.Rows[1].Cells["Precio"].Value = "300";
+                Lineas(f, "Papelería del Centro", "100", "Distribuidora del Norte", "300");
                 Aceptar(f);
             }));
             Assert.False(main.driver.Manipulation.TransactionInProgress());

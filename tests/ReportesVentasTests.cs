@@ -76,14 +76,15 @@ namespace tests
             int laura = Pk("Agente", "Codigo", "A1");
             Assert.True(Ui.Run(() => v.capturaProspectador(), f =>
             {
+                // Pedro Ruiz on the first row, Laura Méndez and her invoices on the second.
                 DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
-                int i = g.Rows.Add();
-                g.Rows[i].Cells["PKProspectador"].Value = laura;
-                g.Rows[i].Cells["Prospectador"].Value = laura;
-                g.Rows[i].Cells["DatosNuevos"].Value = 5;
-                g.Rows[i].Cells["ContactosCanalizados"].Value = 3;
-                g.Rows[i].Cells["ContactosAfiliados"].Value = 2;
-                Ui.Click(f, "dataProductividad_CellContentClick", new DataGridViewCellEventArgs(g.Columns["DetFacturas"].Index, i));
+                g.Rows.Add(); g.Rows.Add();
+                Ui.Celda(g, 0, "Prospectador", "Pedro Ruiz");
+                Ui.Celda(g, 1, "Prospectador", "Laura Méndez");
+                Ui.Celda(g, 1, "DatosNuevos", "5");
+                Ui.Celda(g, 1, "ContactosCanalizados", "3");
+                Ui.Celda(g, 1, "ContactosAfiliados", "2");
+                Ui.Click(f, "dataProductividad_CellContentClick", new DataGridViewCellEventArgs(g.Columns["DetFacturas"].Index, 1));
                 Ui.Click(f, "button1_Click");
             }, f =>
             {
@@ -94,33 +95,36 @@ namespace tests
                 Ui.Click(f, "button1_Click");
             }, Ok), v.LastError);
             Assert.Equal("5 3 2", db.Scalar("SELECT CONCAT(DatosNuevos, ' ', Canalizados, ' ', Afiliados) FROM tmktProdProspectador WHERE IProspectador = " + laura + " AND DATE(FechaCaptura) = CURDATE()"));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM tmktProdProspectador")));
             Assert.Equal(Pk("Venta", "Referencia", "V-2001"), Convert.ToInt32(db.Scalar("SELECT IVenta FROM tmktFactProsp WHERE IProspectador = " + laura + " AND IPromotor = " + Pk("Agente", "Codigo", "A3"))));
             Ui.Run(() => v.capturaProspectador(), f =>
             {
                 DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
-                Assert.Equal(laura, Convert.ToInt32(g.Rows[0].Cells["Prospectador"].Value));
-                Assert.Equal(5, Convert.ToInt32(g.Rows[0].Cells["DatosNuevos"].Value));
+                Assert.Equal(laura, Convert.ToInt32(g.Rows[1].Cells["Prospectador"].Value));
+                Assert.Equal(5, Convert.ToInt32(g.Rows[1].Cells["DatosNuevos"].Value));
                 f.Close();
             });
         }
 
         [Fact]
-        public void ASecondPromoterCaptureOfTheDayReplacesTheFirst()
+        public void EachRowKeepsItsPromoterAndASecondCaptureOfTheDayReplacesTheFirst()
         {
-            int mario = Pk("Agente", "Codigo", "A3");
-            foreach (int afiliados in new[] { 7, 9 })
+            foreach (bool primera in new[] { true, false })
                 Assert.True(Ui.Run(() => v.capturaPromotor(), f =>
                 {
+                    // The first capture chooses two promoters; the second is saved as it loads.
                     DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
-                    // The first capture adds the promoter; the second finds it loaded.
-                    int i = afiliados == 9 ? 0 : g.Rows.Add();
-                    if (afiliados == 9) Assert.Equal(7, Convert.ToInt32(g.Rows[i].Cells["Afiliados"].Value));
-                    g.Rows[i].Cells["PKPromotor"].Value = mario;
-                    g.Rows[i].Cells["Promotor"].Value = mario;
-                    g.Rows[i].Cells["Afiliados"].Value = afiliados;
+                    if (primera)
+                    {
+                        g.Rows.Add(); g.Rows.Add();
+                        Ui.Celda(g, 0, "Promotor", "Ana Torres");
+                        Ui.Celda(g, 0, "Afiliados", "5");
+                        Ui.Celda(g, 1, "Promotor", "Mario Sosa");
+                        Ui.Celda(g, 1, "Afiliados", "8");
+                    }
                     Ui.Click(f, "button1_Click");
                 }, Ok), v.LastError);
-            Assert.Equal("9", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(Afiliados) FROM tmktProdPromotor WHERE IPromotor = " + mario + " AND DATE(FechaCaptura) = CURDATE()")));
+            Assert.Equal("A3 8,A4 5", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.Afiliados) ORDER BY a.Codigo) FROM tmktProdPromotor p INNER JOIN Agente a ON a.Sys_PK = p.IPromotor WHERE DATE(p.FechaCaptura) = CURDATE()")));
         }
 
         [Fact]

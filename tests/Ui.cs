@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace tests
 {
@@ -72,6 +73,27 @@ namespace tests
         public static void Click(Form f, string handler, EventArgs e = null)
         {
             f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Edits a grid's cell as the user does: makes it current, opens its editor, picks the item
+        /// with the text in a list or types the text, and ends the edit.
+        /// </summary>
+        public static void Celda(DataGridView g, int row, string column, string text)
+        {
+            g.Focus();
+            g.CurrentCell = g.Rows[row].Cells[column];
+            // Under Mono the first list editor of a form is dropped while the form makes its
+            // bindings; as for the user, a second try opens it.
+            if (!g.BeginEdit(true) || g.EditingControl == null) g.BeginEdit(true);
+            ComboBox list = g.EditingControl as ComboBox;
+            if (list != null)
+            {
+                list.SelectedIndex = list.FindStringExact(text);
+                Assert.True(list.SelectedIndex >= 0, "No está en la lista: " + text);
+            }
+            else g.EditingControl.Text = text;
+            g.EndEdit();
         }
 
         public static void Text(Form f, string name, string value)

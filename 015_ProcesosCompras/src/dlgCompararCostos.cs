@@ -19,6 +19,10 @@ namespace ProcesosCompras
         public int inpkDocumento = 0;
         public List<string[]> lst = new List<string[]>();
         public DateTime fecha = DateTime.Today;
+        /// <summary>
+        /// La clave de cada proveedor por su nombre: la celda Proveedor tiene el nombre.
+        /// </summary>
+        private readonly Dictionary<string, int> proveedores = new Dictionary<string, int>();
 
         public dlgCompararCostos()
         {
@@ -51,9 +55,12 @@ namespace ProcesosCompras
                 proveedor.Name = "Proveedor";
                 proveedor.HeaderText = "Proveedor";
                 proveedor.Width = 200;
-                proveedor.DisplayMember = "Nombre";
-                proveedor.ValueMember = "sys_pk";
-                proveedor.DataSource = consulta("qryPCProveedores", null, null);
+                foreach (DataRow r in consulta("qryPCProveedores", null, null).Rows)
+                    if (!proveedores.ContainsKey(r["Nombre"].ToString()))
+                    {
+                        proveedores[r["Nombre"].ToString()] = Convert.ToInt32(r["sys_pk"]);
+                        proveedor.Items.Add(r["Nombre"].ToString());
+                    }
                 dgvLineas.Columns.Add(proveedor);
                 dgvLineas.Columns.Add("Precio", "Precio");
                 foreach (DataGridViewColumn c in dgvLineas.Columns)
@@ -93,9 +100,12 @@ namespace ProcesosCompras
                     int mejor = 0;
                     foreach (KeyValuePair<int, decimal> p in ultimo)
                         if (mejor == 0 || p.Value < ultimo[mejor]) mejor = p.Key;
-                    if (mejor == 0) continue;
-                    row.Cells["Proveedor"].Value = mejor;
-                    row.Cells["Precio"].Value = ultimo[mejor].ToString(CultureInfo.InvariantCulture);
+                    foreach (KeyValuePair<string, int> p in proveedores)
+                        if (p.Value == mejor)
+                        {
+                            row.Cells["Proveedor"].Value = p.Key;
+                            row.Cells["Precio"].Value = ultimo[mejor].ToString(CultureInfo.InvariantCulture);
+                        }
                 }
             }
             catch (Exception ex)
@@ -119,7 +129,7 @@ namespace ProcesosCompras
                     return;
                 }
                 lst.Add(new string[] { Convert.ToString(row.Cells["IProducto"].Value), Convert.ToString(row.Cells["Cantidad"].Value),
-                    Convert.ToString(row.Cells["Unidad"].Value), Convert.ToString(row.Cells["Proveedor"].Value), stPrecio });
+                    Convert.ToString(row.Cells["Unidad"].Value), Convert.ToString(proveedores[Convert.ToString(row.Cells["Proveedor"].Value)]), stPrecio });
             }
             if (lst.Count == 0)
             {

@@ -380,7 +380,7 @@ namespace rptSesionesYVentas
                 oPDF.GeneratePDF_From_String(Result, main.PathXSLTPDF, fileName, true);
                 // Strips ".pdf" to get back the path that GetTempFileName created.
                 CleanFile(fileName.Replace(".pdf", ""));
-                System.Diagnostics.Process.Start(fileName);
+                xml_to_pdf.XML_To_PDF.AbrirDocumento(fileName);
             }
             catch (Exception ex)
             {
@@ -427,11 +427,12 @@ namespace rptSesionesYVentas
 
                 //Save to File
                 string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".xls");
-                // The transformed text is saved with an .xls extension, so Process.Start opens it
-                // with whatever application is registered for that extension.
-                System.IO.File.WriteAllText(fileName, SalidaTransformada.ToString());
+                // The transformed text is saved with an .xls extension, in the UTF-16 that its
+                // declaration names, and opened with whatever application is registered for that
+                // extension.
+                System.IO.File.WriteAllText(fileName, SalidaTransformada.ToString(), System.Text.Encoding.Unicode);
 
-                System.Diagnostics.Process.Start(fileName);
+                xml_to_pdf.XML_To_PDF.AbrirDocumento(fileName);
             }
             catch (Exception ex)
             {

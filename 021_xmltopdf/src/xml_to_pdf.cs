@@ -71,9 +71,9 @@ namespace xml_to_pdf
                     if (System.IO.File.Exists(PDFPath) == false)
                         throw new Exception(System.IO.File.ReadAllText(LogPath));
                     
-                    // Process.Start on a .pdf path opens it with whatever program the shell has
-                    // associated with PDFs, and it does not wait for that program.
-                    if (ShowResult) System.Diagnostics.Process.Start(PDFPath);
+                    // AbrirDocumento opens the PDF with whatever program the system has associated
+                    // with PDFs, and it does not wait for that program.
+                    if (ShowResult) AbrirDocumento(PDFPath);
                 }
                 else
                     throw new Exception(oAdmin.LastError);
@@ -125,7 +125,7 @@ namespace xml_to_pdf
                 if (System.IO.File.Exists(PDFPath) == false)
                     throw new Exception(System.IO.File.ReadAllText(LogPath));
 
-                if (ShowResult) System.Diagnostics.Process.Start(PDFPath);
+                if (ShowResult) AbrirDocumento(PDFPath);
             }
             catch (Exception ex)
             {
@@ -178,7 +178,7 @@ namespace xml_to_pdf
                     if (System.IO.File.Exists(PDFPath) == false) 
                         throw new Exception(System.IO.File.ReadAllText(LogPath));
                     
-                    if (ShowResult) System.Diagnostics.Process.Start(PDFPath);
+                    if (ShowResult) AbrirDocumento(PDFPath);
                 }
                 else
                     throw new Exception(oAdmin.LastError);
@@ -228,12 +228,22 @@ namespace xml_to_pdf
                 if (System.IO.File.Exists(PDFPath) == false) 
                     throw new Exception(System.IO.File.ReadAllText(LogPath));
                 
-                if (ShowResult) System.Diagnostics.Process.Start(PDFPath);
+                if (ShowResult) AbrirDocumento(PDFPath);
             }
             catch (Exception ex)
             {
                 throw new Exception(ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// Abre un documento con el programa que el sistema le asocia; fuera de Windows se lo da
+        /// al abridor del escritorio (xdg-open).
+        /// </summary>
+        public static void AbrirDocumento(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) System.Diagnostics.Process.Start(path);
+            else System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
         }
 
         private void ExecProcess(string Argumentos)

@@ -75,6 +75,9 @@ INSERT IGNORE INTO cfgImpuesto VALUES (1, 'IVA 16%', '0%', '0%', '16%|a|0%', '0%
 -- Days a supplier takes to deliver.
 ALTER TABLE Proveedor ADD COLUMN IF NOT EXISTS DiasEntrega INT NOT NULL DEFAULT 0;
 
+-- A folio is used once in its block: saving a taken one fails, and fijarFolio goes on to the next.
+ALTER TABLE FoliosDocumentos ADD UNIQUE INDEX IF NOT EXISTS UX_FoliosDocumentos_Block_Folio (Block, Folio);
+
 -- The host's settings store (name and value).
 CREATE TABLE IF NOT EXISTS ut_Variables (
   Nombre VARCHAR(60) NOT NULL PRIMARY KEY,

@@ -159,6 +159,10 @@ namespace ReportesVentas.Marketing
         {
             fechaCaptura.Value = DateTime.Now;
             Loaded = true;
+            // Under Mono the grid begins editing its first cell when its handle is made, before
+            // Load: the editor already shown gets its handlers here.
+            if (dataProductividad.EditingControl != null)
+                dataProductividad_EditingControlShowing(dataProductividad, new DataGridViewEditingControlShowingEventArgs(dataProductividad.EditingControl, dataProductividad.DefaultCellStyle));
         }
 
         private void dataProductividad_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -195,7 +199,7 @@ namespace ReportesVentas.Marketing
                 if (cmb.SelectedValue.ToString() != "System.Data.DataRowView")
                 {
                     Int32 Value = Convert.ToInt32(cmb.SelectedValue);
-                    Int32 Fila = ((DataGridViewComboBoxEditingControl)sender).EditingControlRowIndex;
+                    Int32 Fila = dataProductividad.CurrentCell.RowIndex;
                     // A duplicate does not update the hidden PK. The CellValueChanged handler then
                     // removes the row.
                     if (!ApareceEnOtraFila(Value, Fila))

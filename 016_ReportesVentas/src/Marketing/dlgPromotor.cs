@@ -93,6 +93,10 @@ namespace ReportesVentas.Marketing
         private void dlgPromotor_Load(object sender, EventArgs e)
         {
             this.Loaded = true;            
+            // Under Mono the grid begins editing its first cell when its handle is made, before
+            // Load: the editor already shown gets its handlers here.
+            if (this.dataProductividad.EditingControl != null)
+                dataProductividad_EditingControlShowing(this.dataProductividad, new DataGridViewEditingControlShowingEventArgs(this.dataProductividad.EditingControl, this.dataProductividad.DefaultCellStyle));
         }
 
         private void dataProductividad_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -126,7 +130,7 @@ namespace ReportesVentas.Marketing
                 if (cb.SelectedValue.ToString() != "System.Data.DataRowView")
                 {
                     int PKPromotor = Convert.ToInt32(cb.SelectedValue);
-                    int Fila = ((DataGridViewComboBoxEditingControl)sender).EditingControlRowIndex;
+                    int Fila = dataProductividad.CurrentCell.RowIndex;
 
                     // The hidden key is written only when no other row already holds this
                     // promoter.
