@@ -115,5 +115,21 @@ namespace tests
             Assert.Equal(3m, N(a, "promedio"));
             Assert.Equal(6, rows);
         }
+
+        [Fact]
+        public void TheProgramOnTheAccessEngineRunsTheCommandFileAsTheOthers()
+        {
+            using (HostDb h = new HostDb())
+            {
+                Action<System.Windows.Forms.Form> aceptar = f => Ui.Click(f, "btnAceptar_Click");
+                Assert.True(Ui.Run(() => h.Host.Flujo.genReqDebMinimo(), aceptar, aceptar), h.Host.Flujo.lastErrorDescription);
+                Host.HostProgram access = h.As("ADMIN", 3);
+                string[] args = { Path.Combine(Path.GetDirectoryName(Db.DictionaryPath()), "..", "tests", "comando-documentos.xml"), "pAsunto=Productos%" };
+                object[] xml = Host.Jobs.All["comando"].Run(access, args);
+                Assert.Contains("<asunto>Productos debajo del mínimo</asunto>", (string)xml[0]);
+                Assert.Equal(Host.Jobs.All["comando"].Run(h.Host, args)[0], xml[0]);
+                access.Access.disconnect();
+            }
+        }
     }
 }

@@ -45,6 +45,8 @@ namespace tests
             }
             else if (motor == 3)
             {
+                // The Access file, made as Access would make it: the stand-in opens only one that exists.
+                Run("CREATE DATABASE `" + Name + "`");
                 engine = new MSAccessEngine(Dictionary(), 1) { DataSource = @"C:\datos\" + Name + ".accdb" };
                 Access = new MSAccessAccess();
             }
@@ -59,10 +61,15 @@ namespace tests
         public void Dispose()
         {
             Access.disconnect();
+            Run("DROP DATABASE IF EXISTS `" + Name + "`");
+        }
+
+        private static void Run(string sql)
+        {
             using (MySqlConnection c = new MySqlConnection("Server=" + Host + ";Port=" + Port + ";User ID=" + User + ";Password=" + Password + ";SslMode=None;AllowPublicKeyRetrieval=true"))
             {
                 c.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS `" + Name + "`", c).ExecuteNonQuery();
+                new MySqlCommand(sql, c).ExecuteNonQuery();
             }
         }
     }

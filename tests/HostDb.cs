@@ -18,12 +18,12 @@ namespace tests
         }
 
         /// <summary>
-        /// The program started again on the same database for another user.
+        /// The program started again on the same database for another user or motor.
         /// </summary>
-        public HostProgram As(string user)
+        public HostProgram As(string user, int motor = 1)
         {
             HostProgram other = new HostProgram(Host.Database);
-            Assert.True(other.Start(1, user), other.LastError);
+            Assert.True(other.Start(motor, user), other.LastError);
             return other;
         }
 

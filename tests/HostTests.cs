@@ -26,7 +26,6 @@ namespace tests
         {
             object n;
             cnn.Execute("DROP DATABASE `" + host.Database + "`", out n, -1);
-            cnn.Execute("DROP DATABASE IF EXISTS `" + HostProgram.DbUser + "`", out n, -1);
             cnn.Close();
         }
 
@@ -45,12 +44,26 @@ namespace tests
             string error;
             Assert.True(Connect(1, out error), error);
             Assert.True(Connect(2, out error), error);
-            Assert.True(Connect(3, out error), error);
+            // A server record names no Access provider nor file.
+            Assert.False(Connect(3, out error));
+            Assert.StartsWith("Error al conectar con servidor de access.", error);
             Assert.False(Connect(9, out error));
             Assert.StartsWith("Error al conectar con servidor.", error);
 
+            // An Access record opens its file, and only one that exists.
             dbAccessInfo.cDBAccessInfo record = new dbAccessInfo.cDBAccessInfo();
             Assert.True(record.load("GECNX01", cnn));
+            string server = record.Server, user = record.UserID;
+            record.Server = "Microsoft.ACE.OLEDB.12.0";
+            record.UserID = @"C:\datos\" + host.Database + ".accdb";
+            Assert.True(record.save(cnn));
+            Assert.True(Connect(3, out error), error);
+            record.UserID = @"C:\datos\noexiste.accdb";
+            Assert.True(record.save(cnn));
+            Assert.False(Connect(3, out error));
+            Assert.Contains("noexiste.accdb", error);
+            record.Server = server;
+            record.UserID = user;
             record.pwd = dbAccessInfo.cDBAccessInfo.encriptar("otra");
             Assert.True(record.save(cnn));
             Assert.False(Connect(1, out error));

@@ -52,9 +52,9 @@ namespace Host
 
         /// <summary>
         /// Makes the database when it is missing and every table and column the parts' entities
-        /// define, then runs host.sql and writes the connection record GECNX01 when it is missing.
+        /// define, then runs host.sql and writes the connection record GECNX01 for the motor.
         /// </summary>
-        public bool CreateDatabase()
+        public bool CreateDatabase(int motor = 1)
         {
             SQLSvrAccess sa = new SQLSvrAccess();
             SQLSvrEngine engine = new SQLSvrEngine(File.ReadAllText(DictionaryPath), 1) { Host = DbHost + "," + DbPort, userName = DbUser, PWD = DbPassword };
@@ -82,12 +82,12 @@ namespace Host
                     }
                 object n;
                 cnn.Execute(File.ReadAllText(Path.Combine(Root(), "stubs", "Host", "host.sql")), out n, -1);
-                dbAccessInfo.cDBAccessInfo record = new dbAccessInfo.cDBAccessInfo();
-                if (!record.load("GECNX01", cnn))
-                {
-                    record = new dbAccessInfo.cDBAccessInfo { ID = "GECNX01", Server = DbHost + "," + DbPort, Database = Database, UserID = DbUser, pwd = dbAccessInfo.cDBAccessInfo.encriptar(DbPassword) };
-                    if (!record.save(cnn)) return fail(record.lastErrorDescription);
-                }
+                // A server record, or for Access (motor 3) the provider in Server and the data file,
+                // named after the database, in UserID, as 005's Access dialog writes one.
+                dbAccessInfo.cDBAccessInfo record = motor == 3
+                    ? new dbAccessInfo.cDBAccessInfo { ID = "GECNX01", Server = "Microsoft.ACE.OLEDB.12.0", Database = Database, UserID = Path.Combine(Root(), Database + ".accdb"), pwd = dbAccessInfo.cDBAccessInfo.encriptar("") }
+                    : new dbAccessInfo.cDBAccessInfo { ID = "GECNX01", Server = DbHost + "," + DbPort, Database = Database, UserID = DbUser, pwd = dbAccessInfo.cDBAccessInfo.encriptar(DbPassword) };
+                if (!record.save(cnn)) return fail(record.lastErrorDescription);
                 cnn.Close();
                 return true;
             }
@@ -127,7 +127,7 @@ namespace Host
         /// </summary>
         public bool Start(int motor, string user)
         {
-            if (!CreateDatabase()) return false;
+            if (!CreateDatabase(motor)) return false;
             try
             {
                 Cnn = Open();
@@ -172,6 +172,7 @@ namespace Host
         {
             if (Access is SQLSvrAccess) { ((SQLSvrAccess)Access).DBEngine.StringParameters = "Database=" + Database; return ((SQLSvrAccess)Access).DBEngine; }
             if (Access is talnoza.Data.MySqlAdapter.MySqlAccess) { ((talnoza.Data.MySqlAdapter.MySqlAccess)Access).DBEngine.StringParameters = "Database=" + Database; return ((talnoza.Data.MySqlAdapter.MySqlAccess)Access).DBEngine; }
+            if (Access is talnoza.Data.MSAccessAdapter.MSAccessAccess) return ((talnoza.Data.MSAccessAdapter.MSAccessAccess)Access).DBEngine;
             throw new NotSupportedException("El motor de datos no tiene proveedor de comandos.");
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for System.Data.OleDb and the Access database engine: the members that 025 calls,
-// handing on to MariaDB through MySqlConnector (stubs/MariaDb), one database per data-source file,
-// with the Access SQL rewritten into MariaDB's dialect. Compiled into 025 only when not building
-// on Windows, where the real provider is used.
+// handing on to MariaDB through MySqlConnector (stubs/MariaDb), one database per data-source file
+// (a file that does not exist is a database that does not), with the Access SQL rewritten into
+// MariaDB's dialect. Compiled into 025 and 018 only when not building on Windows, where the real
+// provider is used.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,6 +26,7 @@ namespace System.Data.OleDb
                 s = Regex.Replace(s, @"#(\d{4}-\d{2}-\d{2}( \d{2}:\d{2}(:\d{2})?)?)#", "'$1'");
                 s = Regex.Replace(s, @"\bNz\s*\(", "IFNULL(", SqlText.I);
                 s = Regex.Replace(s, @"\bIIf\s*\(", "IF(", SqlText.I);
+                s = Regex.Replace(s, @"\bCCur\s*\(", "(0.0000 + ", SqlText.I);
                 if (!Regex.IsMatch(s, @"^\s*(CREATE|ALTER)\s+TABLE\b", SqlText.I)) return s;
                 s = Regex.Replace(s, @"\bCOUNTER\b", "INT AUTO_INCREMENT", SqlText.I);
                 s = Regex.Replace(s, @"\bCONSTRAINT\s+\w+\s+PRIMARY\s+KEY\b(?!\s*\()", "PRIMARY KEY", SqlText.I);
@@ -49,20 +51,30 @@ namespace System.Data.OleDb
         public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
 
         /// <summary>
-        /// The data-source file names its database, made on first use as the file would be.
+        /// Only the Access engine's providers (ACE, Jet) open, and only a data-source file that
+        /// exists: the database its name gives.
         /// </summary>
         public void Open()
         {
             DbConnectionStringBuilder b = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
-            object source;
+            object provider, source;
+            if (!b.TryGetValue("Provider", out provider) || !Regex.IsMatch(provider.ToString().Trim(), @"^Microsoft\.(ACE|Jet)\.OLEDB\.", SqlText.I))
+                throw new InvalidOperationException("El proveedor '" + provider + "' no está registrado en el equipo local.");
             if (!b.TryGetValue("Data Source", out source) || source.ToString().Trim() == "")
                 throw new InvalidOperationException("No se indicó el archivo de base de datos (Data Source).");
             string file = source.ToString().Replace('\\', '/');
             string database = Regex.Replace(Path.GetFileNameWithoutExtension(file).ToLower(), "[^a-z0-9_]", "_");
             inner.ConnectionString = Server.ConnectionString(null, null, null, null, null);
             inner.Open();
-            new MySqlCommand("CREATE DATABASE IF NOT EXISTS `" + database + "`", inner).ExecuteNonQuery();
-            inner.ChangeDatabase(database);
+            try
+            {
+                inner.ChangeDatabase(database);
+            }
+            catch (MySqlException)
+            {
+                inner.Close();
+                throw new FileNotFoundException("No se encontró el archivo '" + source + "'.", source.ToString());
+            }
         }
 
         public void Close() { inner.Close(); }
