@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Host;
@@ -87,7 +88,10 @@ namespace tests
         [Fact]
         public void AServedXmlIsRecognisedAndDownloaded()
         {
-            int puerto = new Random().Next(20000, 40000);
+            TcpListener libre = new TcpListener(IPAddress.Loopback, 0);
+            libre.Start();
+            int puerto = ((IPEndPoint)libre.LocalEndpoint).Port;
+            libre.Stop();
             string url = "http://127.0.0.1:" + puerto + "/factura.xml";
             using (HttpListener servidor = new HttpListener())
             {
@@ -108,9 +112,10 @@ namespace tests
                     catch (Exception) { }
                 }) { IsBackground = true }.Start();
                 Assert.Equal(adminfilefo.FileType.XMLToDownload, admin.AnalizeString(url));
-                string destino = Path.Combine(dir, "descargas", "factura.xml");
-                Assert.True(admin.DownloadFile(url, destino), admin.LastError);
-                Assert.Equal(File.ReadAllText(factura), File.ReadAllText(destino));
+                // The host's job, into a folder: the file keeps the URL's name.
+                object[] r = Host.Jobs.All["descargar"].Run(null, new[] { url, Path.Combine(dir, "descargas") });
+                Assert.Equal(Path.Combine(dir, "descargas", "factura.xml"), r[0]);
+                Assert.Equal(File.ReadAllText(factura), File.ReadAllText((string)r[0]));
             }
         }
     }

@@ -23,7 +23,7 @@ namespace tests
         {
             int pk = Ui.Run(() => main.AgregarContrarrecibo(), f =>
             {
-                Ui.Get<ComboBox>(f, "cmbProveedor").SelectedValue = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = '" + proveedor + "'"));
+                Ui.Get<ComboBox>(f, "cmbProveedor").SelectedValue = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = ?", proveedor));
                 foreach (DataGridViewRow r in Ui.Get<DataGridView>(f, "dgvFacturas").Rows)
                     r.Cells["Incluir"].Value = Array.IndexOf(facturas, r.Cells["Referencia"].Value) >= 0;
                 Ui.Click(f, "btnAceptar_Click");
@@ -38,9 +38,9 @@ namespace tests
         public void AReceiptOfTwoPayablesTakesTheirBalancesAndTheNextFolio()
         {
             int pk = Nuevo("PROV1", "F-101", "F-103");
-            Assert.Equal(2000m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = " + pk)));
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM ut_DContrarrecibo WHERE FK_Contrarrecibo = " + pk)));
-            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT f.Folio FROM ut_Contrarrecibo c INNER JOIN FoliosDocumentos f ON f.sys_pk = c.Folio WHERE c.sys_pk = " + pk)));
+            Assert.Equal(2000m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = ?", pk)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM ut_DContrarrecibo WHERE FK_Contrarrecibo = ?", pk)));
+            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT f.Folio FROM ut_Contrarrecibo c INNER JOIN FoliosDocumentos f ON f.sys_pk = c.Folio WHERE c.sys_pk = ?", pk)));
             Assert.Equal(1, main.ultimoFolio(80, "CR"));
             Assert.Equal(2, main.nuevoFolio(80, "CR").Folio);
             Assert.Null(main.nuevoFolio(80, "CR", 1));
@@ -53,7 +53,7 @@ namespace tests
                 foreach (DataGridViewRow r in g.Rows) r.Cells["Incluir"].Value = true;
                 Ui.Click(f, "btnAceptar_Click");
             }), main.LastError);
-            Assert.Equal(4300.5m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = " + pk)));
+            Assert.Equal(4300.5m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = ?", pk)));
         }
 
         [Fact]
@@ -72,7 +72,7 @@ namespace tests
         public void PaidAndCancelledReceiptsAreRefused()
         {
             int pagado = Nuevo("PROV1", "F-101");
-            db.Scalar("UPDATE ut_Contrarrecibo SET IStatus = (SELECT sys_pk FROM ut_cStatusContrarrecibo WHERE ID = 2) WHERE sys_pk = " + pagado);
+            db.Scalar("UPDATE ut_Contrarrecibo SET IStatus = (SELECT sys_pk FROM ut_cStatusContrarrecibo WHERE ID = 2) WHERE sys_pk = ?", pagado);
             Assert.False(main.EditarContrarrecibo(pagado));
             Assert.Equal("No se pueden editar contrar recibos pagados", main.LastError);
             Assert.Null(main.PagarContrarreciboPK(pagado));
@@ -84,7 +84,7 @@ namespace tests
             int abierto = Nuevo("PROV2", "F-201");
             Assert.Equal(2, Ui.Run(() => main.ValidaStatus(abierto), Si));
             Assert.True(main.CancelarContrarrecibo(abierto), main.LastError);
-            Assert.Equal(99, Convert.ToInt32(db.Scalar("SELECT s.ID FROM ut_Contrarrecibo c INNER JOIN ut_cStatusContrarrecibo s ON s.sys_pk = c.IStatus WHERE c.sys_pk = " + abierto)));
+            Assert.Equal(99, Convert.ToInt32(db.Scalar("SELECT s.ID FROM ut_Contrarrecibo c INNER JOIN ut_cStatusContrarrecibo s ON s.sys_pk = c.IStatus WHERE c.sys_pk = ?", abierto)));
             Assert.False(main.EditarContrarrecibo(abierto));
             Assert.Equal("No se pueden editar contra recibos cancelados", main.LastError);
             Assert.Null(main.PagarContrarreciboPK(abierto));
@@ -103,7 +103,7 @@ namespace tests
             Assert.Equal("1001/CHQ1", m.Referencia);
             Assert.Equal((int)TipoEgreso.Cheque, m.TipoDocumentoEgreso);
             Assert.Equal("Papelería del Centro", m.Beneficiario);
-            Assert.Equal(3300.5m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = " + pk)));
+            Assert.Equal(3300.5m, Convert.ToDecimal(db.Scalar("SELECT ImporteTotal FROM ut_Contrarrecibo WHERE sys_pk = ?", pk)));
         }
 
         [Fact]

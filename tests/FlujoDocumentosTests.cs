@@ -61,7 +61,7 @@ namespace tests
         public void ARequisitionIsAddedWithItsLinesAndListedByTheBrowser()
         {
             int pk = Nueva("Papelería", "P001", "P002");
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + pk)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = ?", pk)));
             DataRow r = Documentos().Rows[0];
             Assert.Equal(pk, Convert.ToInt32(r["Sys_PK"]));
             Assert.Equal("Nuevo", r["Status"]);
@@ -79,16 +79,16 @@ namespace tests
         {
             int pk = Nueva("Para cancelar", "P001");
             Assert.True(main.cancelarrequisicion(pk), main.lastErrorDescription);
-            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
-            Assert.Equal("Cancelación de requisición.", db.Scalar("SELECT Notas FROM docf_HistorialStatus WHERE IDocumento = " + pk));
-            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_HistorialStatus h INNER JOIN docf_Status s ON s.sys_pk = h.IStatusanterior WHERE h.IDocumento = " + pk)));
+            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", pk)));
+            Assert.Equal("Cancelación de requisición.", db.Scalar("SELECT Notas FROM docf_HistorialStatus WHERE IDocumento = ?", pk));
+            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_HistorialStatus h INNER JOIN docf_Status s ON s.sys_pk = h.IStatusanterior WHERE h.IDocumento = ?", pk)));
 
             // A status change with notes asks for them and keeps them.
             docf_Documento doc = (docf_Documento)main.driver.GetEntityObject("docf_Documento");
             Assert.True(main.driver.Manipulation.load(doc, pk));
             Assert.True(Ui.Run(() => main.savechangestatus(doc.IStatus.sys_pk, doc.IDestinatario.sys_pk, doc, true),
                 f => { Ui.Text(f, "txtNotas", "Revisada"); Ui.Click(f, "btnAceptar_Click"); }));
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_HistorialStatus WHERE IDocumento = " + pk + " AND Notas IN ('Revisada', 'Cancelación de requisición.')")));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_HistorialStatus WHERE IDocumento = ? AND Notas IN ('Revisada', 'Cancelación de requisición.')", pk)));
         }
 
         [Fact]
@@ -98,14 +98,14 @@ namespace tests
             Assert.True(Ui.Run(() => main.nuevaRequisicionIgual(pk), f => Ui.Click(f, "btnAceptar_Click")), main.lastErrorDescription);
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_Documento")));
             object copia = db.Scalar("SELECT d.sys_pk FROM docf_Documento d INNER JOIN FoliosDocumentos f ON f.sys_pk = d.IFolio WHERE f.Folio = 2");
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + copia)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = ?", copia)));
 
             // Cancelled, the copy is removed again with its lines.
             Assert.True(Ui.Run(() => main.nuevaRequisicionIgual(pk)));
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_Documento")));
 
             Assert.True(main.eliminarDocumento(pk));
-            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT sys_deleted FROM docf_Documento WHERE sys_pk = " + pk)));
+            Assert.Equal(1, Convert.ToInt32(db.Scalar("SELECT sys_deleted FROM docf_Documento WHERE sys_pk = ?", pk)));
         }
 
         [Fact]
@@ -114,17 +114,20 @@ namespace tests
             int pk = Nueva("Editar", "P001");
             Assert.Equal(pk, Ui.Run(() => main.editarRequisicion(pk), f =>
             {
+                // A code is a value, not SQL: this one names no product.
+                Ui.Text(f, "txtCodigo", @"\' OR Codigo=0x50303032 #");
+                Ui.Click(f, "btnAgregarProducto_Click");
                 Ui.Text(f, "txtCodigo", "P005");
                 Ui.Click(f, "btnAgregarProducto_Click");
                 Ui.Click(f, "btnAceptar_Click");
             }));
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + pk)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = ?", pk)));
 
             // CAPTURA holds no permission: the job is refused and nothing changes.
             Host.HostProgram captura = db.As("CAPTURA");
             Assert.False(captura.Flujo.cancelarrequisicion(pk));
             Assert.False(captura.Flujo.validarPermiso(uiFlujoDocumentos.cLstPermisos.PermitirEliminarDocFlujo));
-            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            Assert.Equal(101, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", pk)));
             captura.Access.disconnect();
         }
 
@@ -178,7 +181,7 @@ namespace tests
 
         private decimal Cantidad(object pkDocumento, string codigo)
         {
-            return Convert.ToDecimal(db.Scalar("SELECT SUM(l.Cantidad) FROM docf_DDocumento l INNER JOIN Producto p ON p.sys_pk = l.IProducto WHERE l.IDocumento = " + pkDocumento + " AND p.Codigo = '" + codigo + "'"));
+            return Convert.ToDecimal(db.Scalar("SELECT SUM(l.Cantidad) FROM docf_DDocumento l INNER JOIN Producto p ON p.sys_pk = l.IProducto WHERE l.IDocumento = ? AND p.Codigo = ?", pkDocumento, codigo));
         }
 
         private object Ultimo() { return db.Scalar("SELECT MAX(sys_pk) FROM docf_Documento"); }
@@ -197,7 +200,7 @@ namespace tests
             object pk = Ultimo();
             Assert.Equal(5m, Cantidad(pk, "P001"));
             Assert.Equal(8m, Cantidad(pk, "P004"));
-            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", pk)));
         }
 
         [Fact]
@@ -227,8 +230,8 @@ namespace tests
         public void MissingQuantitiesAndPendingOrdersMakeRequisitions()
         {
             int pk = Nueva("Surtida en parte", "P001", "P002");
-            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 6, Ejercido = 2 WHERE IDocumento = " + pk);
-            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 105) WHERE sys_pk = " + pk);
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 6, Ejercido = 2 WHERE IDocumento = ?", pk);
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 105) WHERE sys_pk = ?", pk);
             int faltantes = Ui.Run(() => main.requisicionXFaltantes(), Aceptar, Aceptar);
             Assert.True(faltantes > pk);
             Assert.Equal(4m, Cantidad(faltantes, "P001"));
@@ -253,13 +256,13 @@ namespace tests
             object unida = Ultimo();
             Assert.Equal(2m, Cantidad(unida, "P001"));
             Assert.Equal(1m, Cantidad(unida, "P002"));
-            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + a)));
+            Assert.Equal(106, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", a)));
 
             int tipo = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM docf_Tipo WHERE ID = 1"));
             Ui.Run(() => { main.dividirDocumentos(b, tipo); return 0; }, f => { Ui.Get<CheckedListBox>(f, "clbLineas").SetItemChecked(0, true); Aceptar(f); });
             object nueva = Ultimo();
-            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + nueva)));
-            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = " + b)));
+            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = ?", nueva)));
+            Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_DDocumento WHERE IDocumento = ?", b)));
         }
 
         [Fact]
@@ -301,8 +304,8 @@ namespace tests
             Assert.Equal("El documento debe tener status Autorizado. Imposible proceder.", main.lastErrorDescription);
 
             int pk = Nueva("Compras", "P001", "P002", "P005");
-            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = " + pk);
-            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 2 WHERE IDocumento = " + pk);
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = ?", pk);
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 2 WHERE IDocumento = ?", pk);
             int prov1 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV1'"));
             int prov2 = Convert.ToInt32(db.Scalar("SELECT sys_pk FROM Proveedor WHERE Codigo = 'PROV2'"));
             Assert.True(Ui.Run(() => main.compararcostos(pk), f =>
@@ -313,14 +316,14 @@ namespace tests
             }), main.lastErrorDescription);
 
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra WHERE " + nuevas)));
-            Assert.Equal(230m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov1)));
-            Assert.Equal(36.8m, Convert.ToDecimal(db.Scalar("SELECT Impuesto3 FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov1)));
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM DCompra l INNER JOIN Compra c ON c.sys_pk = l.FK_Compra_Detalle WHERE c.IProveedor = " + prov1)));
-            Assert.Equal(600m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov2)));
-            Assert.Equal(new DateTime(2026, 3, 15), Convert.ToDateTime(db.Scalar("SELECT Vencimiento FROM Compra WHERE " + nuevas + " AND IProveedor = " + prov2)));
-            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_bitcompra WHERE IDocumento = " + pk)));
-            Assert.Equal(103, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
-            Assert.True(Convert.ToBoolean(db.Scalar("SELECT Pedido FROM docf_Documento WHERE sys_pk = " + pk)));
+            Assert.Equal(230m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = ?", prov1)));
+            Assert.Equal(36.8m, Convert.ToDecimal(db.Scalar("SELECT Impuesto3 FROM Compra WHERE " + nuevas + " AND IProveedor = ?", prov1)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM DCompra l INNER JOIN Compra c ON c.sys_pk = l.FK_Compra_Detalle WHERE c.IProveedor = ?", prov1)));
+            Assert.Equal(600m, Convert.ToDecimal(db.Scalar("SELECT Subtotal FROM Compra WHERE " + nuevas + " AND IProveedor = ?", prov2)));
+            Assert.Equal(new DateTime(2026, 3, 15), Convert.ToDateTime(db.Scalar("SELECT Vencimiento FROM Compra WHERE " + nuevas + " AND IProveedor = ?", prov2)));
+            Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM docf_bitcompra WHERE IDocumento = ?", pk)));
+            Assert.Equal(103, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", pk)));
+            Assert.True(Convert.ToBoolean(db.Scalar("SELECT Pedido FROM docf_Documento WHERE sys_pk = ?", pk)));
 
             // A later requisition is offered, by name, the supplier with the lowest last price.
             int otra = Nueva("Más papel", "P001");
@@ -352,8 +355,8 @@ namespace tests
         public void AFailureOnTheSecondSupplierUndoesTheFirstPurchase()
         {
             int pk = Nueva("Compras", "P001", "P002");
-            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = " + pk);
-            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 0 WHERE IDocumento = " + pk + " AND IProducto = (SELECT sys_pk FROM Producto WHERE Codigo = 'P002')");
+            db.Scalar("UPDATE docf_Documento SET IStatus = (SELECT sys_pk FROM docf_Status WHERE ID = 102) WHERE sys_pk = ?", pk);
+            db.Scalar("UPDATE docf_DDocumento SET Cantidad = 0 WHERE IDocumento = ? AND IProducto = (SELECT sys_pk FROM Producto WHERE Codigo = 'P002')", pk);
             Assert.False(Ui.Run(() => main.compararcostos(pk), f =>
             {
                 Lineas(f, "Papelería del Centro", "100", "Distribuidora del Norte", "300");
@@ -361,7 +364,7 @@ namespace tests
             }));
             Assert.False(main.driver.Manipulation.TransactionInProgress());
             Assert.Equal(0L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM Compra WHERE " + nuevas)));
-            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = " + pk)));
+            Assert.Equal(102, Convert.ToInt32(db.Scalar("SELECT s.ID FROM docf_Documento d INNER JOIN docf_Status s ON s.sys_pk = d.IStatus WHERE d.sys_pk = ?", pk)));
         }
     }
 }

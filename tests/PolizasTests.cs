@@ -18,7 +18,7 @@ namespace tests
 
         public void Dispose() { db.Dispose(); }
 
-        private int Cuenta(int codigo) { return Convert.ToInt32(db.Scalar("SELECT sys_pk FROM ccontable WHERE Codigo = " + codigo)); }
+        private int Cuenta(int codigo) { return Convert.ToInt32(db.Scalar("SELECT sys_pk FROM ccontable WHERE Codigo = ?", codigo)); }
 
         /// <summary>
         /// Picks the account with the code in dlgCatalogodecuentas.

@@ -82,26 +82,30 @@ namespace tests
         }
 
         [Fact]
-        public void TheSettingsOpenOnlyWithTheServicesPassword()
+        public void TheSettingsOpenOnlyWithTheServicesPasswordAndKeepWhatWasAccepted()
         {
-            cMain c = new cMain(datos);
-            Ui.Run(() => { c.Configurar(true); return 0; }, f =>
+            using (HostDb h = new HostDb())
             {
-                Ui.Text(f, "txt_pwd", "ra-clave");
-                Ui.Click(f, "btnAceptar_Click");
-            }, m => m.DialogResult = DialogResult.OK);
-            Ui.Run(() => { c.Configurar(true); return 0; }, f =>
-            {
-                Ui.Text(f, "txt_pwd", "pt-clave");
-                Ui.Click(f, "btnAceptar_Click");
-            }, f =>
-            {
-                Assert.Equal("PT-2001", Ui.Get<TextBox>(f, "txtPOSID").Text);
-                Ui.Text(f, "txtPOSID", "PT-2002");
-                Ui.Click(f, "btnAceptar_Click");
-            });
-            Assert.Equal("PT-2002", datos.POSID_T);
-            Assert.Equal("RA-1001", datos.POSID);
+                Func<string, object> cuenta = s => h.Scalar("SELECT CONCAT(POSID, ' ', COALESCE(Url, '')) FROM ut_TAEConfig WHERE Servicio = ?", s);
+                Ui.Run(() => Jobs.All["tae-configurar"].Run(h.Host, new[] { "telcel" }), f =>
+                {
+                    Ui.Text(f, "txt_pwd", "ra-clave");
+                    Ui.Click(f, "btnAceptar_Click");
+                }, m => m.DialogResult = DialogResult.OK);
+                Assert.Equal("PT-2001 ", cuenta("PT"));
+                Ui.Run(() => Jobs.All["tae-configurar"].Run(h.Host, new[] { "telcel" }), f =>
+                {
+                    Ui.Text(f, "txt_pwd", "pt-clave");
+                    Ui.Click(f, "btnAceptar_Click");
+                }, f =>
+                {
+                    Assert.Equal("PT-2001", Ui.Get<TextBox>(f, "txtPOSID").Text);
+                    Ui.Text(f, "txtPOSID", "PT-2002");
+                    Ui.Click(f, "btnAceptar_Click");
+                });
+                Assert.StartsWith("PT-2002 http://", (string)cuenta("PT"));
+                Assert.Equal("RA-1001 ", cuenta("RA"));
+            }
         }
     }
 }

@@ -25,7 +25,7 @@ namespace tests
 
         private int Pk(string tabla, string campo, string valor)
         {
-            return Convert.ToInt32(db.Scalar("SELECT Sys_PK FROM " + tabla + " WHERE " + campo + " = '" + valor + "'"));
+            return Convert.ToInt32(db.Scalar("SELECT Sys_PK FROM " + tabla + " WHERE " + campo + " = ?", valor));
         }
 
         private static readonly Action<Form> Ok = m => m.DialogResult = DialogResult.OK;
@@ -94,9 +94,9 @@ namespace tests
                     if (Convert.ToString(r.Cells["Referencia"].Value) == "V-2001") r.Cells["Selected"].Value = true;
                 Ui.Click(f, "button1_Click");
             }, Ok), v.LastError);
-            Assert.Equal("5 3 2", db.Scalar("SELECT CONCAT(DatosNuevos, ' ', Canalizados, ' ', Afiliados) FROM tmktProdProspectador WHERE IProspectador = " + laura + " AND DATE(FechaCaptura) = CURDATE()"));
+            Assert.Equal("5 3 2", db.Scalar("SELECT CONCAT(DatosNuevos, ' ', Canalizados, ' ', Afiliados) FROM tmktProdProspectador WHERE IProspectador = ? AND DATE(FechaCaptura) = CURDATE()", laura));
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM tmktProdProspectador")));
-            Assert.Equal(Pk("Venta", "Referencia", "V-2001"), Convert.ToInt32(db.Scalar("SELECT IVenta FROM tmktFactProsp WHERE IProspectador = " + laura + " AND IPromotor = " + Pk("Agente", "Codigo", "A3"))));
+            Assert.Equal(Pk("Venta", "Referencia", "V-2001"), Convert.ToInt32(db.Scalar("SELECT IVenta FROM tmktFactProsp WHERE IProspectador = ? AND IPromotor = ?", laura, Pk("Agente", "Codigo", "A3"))));
             Ui.Run(() => v.capturaProspectador(), f =>
             {
                 DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");

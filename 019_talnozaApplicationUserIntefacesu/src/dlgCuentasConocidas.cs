@@ -67,7 +67,9 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
                 return;
             }
             ut_PolizaAutomaticaInfo info = (ut_PolizaAutomaticaInfo)main.oDriver.GetEntityObject("ut_PolizaAutomaticaInfo");
-            main.oDriver.Manipulation.load(info, "codigo = '" + txtCodigo.Text.Trim().Replace("'", "''") + "'");
+            Parameters p = new Parameters();
+            p.add("codigo", txtCodigo.Text.Trim());
+            main.oDriver.Manipulation.load(info, Convert.ToInt32(main.oDriver.Query.scalar("qryCCGCuentaConocida", p)));
             ccontable cuenta = (ccontable)main.oDriver.GetEntityObject("ccontable");
             main.oDriver.Manipulation.load(cuenta, pkCuenta);
             info.codigo = txtCodigo.Text.Trim();

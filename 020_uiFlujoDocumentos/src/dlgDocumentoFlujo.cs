@@ -207,7 +207,9 @@ namespace uiFlujoDocumentos
         private Producto buscarProducto(string codigo)
         {
             Producto producto = (Producto)main.driver.GetEntityObject("Producto");
-            return main.driver.Manipulation.load(producto, "Codigo = '" + codigo.Replace("'", "''") + "'") ? producto : null;
+            Parameters p = new Parameters();
+            p.add("Codigo", codigo);
+            return main.driver.Manipulation.load(producto, Convert.ToInt32(main.driver.Query.scalar("qryDocFlujo_ProductoXCodigo", p))) ? producto : null;
         }
 
         private decimal existencia(Producto producto)
@@ -262,9 +264,7 @@ namespace uiFlujoDocumentos
             if (nuevo)
             {
                 documento.IUsuario = main.user;
-                documento.IStatus = (docf_Status)main.driver.GetEntityObject("docf_Status");
-                if (!main.driver.Manipulation.load(documento.IStatus, "ID = " + (int)cMain.StatusRequisicion.Nuevo))
-                    throw new Exception("No existe el status Nuevo.");
+                documento.IStatus = cNuevaRequisicion.status(main, cMain.StatusRequisicion.Nuevo);
                 documento.Producido = false;
                 documento.Surtido = false;
                 documento.Pedido = false;

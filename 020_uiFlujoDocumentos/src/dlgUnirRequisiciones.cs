@@ -54,7 +54,8 @@ namespace uiFlujoDocumentos
                 foreach (docf_Documento d in origenes)
                 {
                     int statusAnterior = d.IStatus.sys_pk;
-                    if (!main.driver.Manipulation.load(d.IStatus, "ID = " + (int)cMain.StatusRequisicion.Cancelado) || !main.driver.Manipulation.save(d, false))
+                    d.IStatus = cNuevaRequisicion.status(main, cMain.StatusRequisicion.Cancelado);
+                    if (!main.driver.Manipulation.save(d, false))
                         throw new Exception("No se pudo cancelar la requisición " + d.sys_pk + ".");
                     main.blFlujoDoc.guardarHistorialStatus(d.sys_pk, d.IStatus.sys_pk, d.IUsuario.sys_pk, "Unida en la requisición " + nueva.IFolio.Folio + ".",
                         d.IDestinatario == null ? d.IUsuario.sys_pk : d.IDestinatario.sys_pk, statusAnterior, main.user);

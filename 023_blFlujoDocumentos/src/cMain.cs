@@ -42,7 +42,10 @@ namespace blFlujoDocumentos
             lastErrorDescription = "";
             FoliosDocumentos folio = (FoliosDocumentos)driver.GetEntityObject("FoliosDocumentos");
             BlockDocumentos objBlockDoc = (BlockDocumentos)driver.GetEntityObject("BlockDocumentos");
-            if (!driver.Manipulation.load(objBlockDoc, "Serie = '" + (stSerie ?? "").Replace("'", "''") + "' AND Documento = " + inDocumento + " AND Activo <> 0"))
+            Parameters p = new Parameters();
+            p.add("Serie", stSerie ?? "");
+            p.add("Documento", inDocumento);
+            if (!driver.Manipulation.load(objBlockDoc, Convert.ToInt32(driver.Query.scalar("qryDocFlujo_BlockActivo", p))))
             {
                 lastErrorDescription = "No se pudo cargar el block de documentos: " + inDocumento + " de la serie " + stSerie + ". Asegúrese de que el block se encuentra activo.";
                 return null;
@@ -50,13 +53,12 @@ namespace blFlujoDocumentos
             folio.Block = objBlockDoc;
             if (inFolio > 0)
             {
-                FoliosDocumentos existente = (FoliosDocumentos)driver.GetEntityObject("FoliosDocumentos");
-                if (driver.Manipulation.load(existente, "Block = " + objBlockDoc.sys_pk + " AND Folio = " + inFolio))
+                folio.Folio = inFolio;
+                if (folioUsado(folio))
                 {
                     lastErrorDescription = "El folio " + inFolio + " ya existe.";
                     return null;
                 }
-                folio.Folio = inFolio;
             }
             else
                 folio.Folio = (objBlockDoc.FUltimo ?? 0) + 1;
@@ -116,8 +118,11 @@ namespace blFlujoDocumentos
 
         private bool folioUsado(FoliosDocumentos f)
         {
-            FoliosDocumentos existente = (FoliosDocumentos)driver.GetEntityObject("FoliosDocumentos");
-            return driver.Manipulation.load(existente, "Block = " + f.Block.sys_pk + " AND Folio = " + f.Folio + " AND sys_pk <> " + f.sys_pk);
+            Parameters p = new Parameters();
+            p.add("Block", f.Block.sys_pk);
+            p.add("Folio", f.Folio);
+            p.add("PK", f.sys_pk);
+            return Convert.ToInt32(driver.Query.scalar("qryDocFlujo_FolioUsado", p)) > 0;
         }
 
         private T cargar<T>(string entidad, int pk) where T : Entity
@@ -251,7 +256,9 @@ namespace blFlujoDocumentos
             doc.TCambio = divisa == null ? 1 : divisa.TCambio;
             doc.ITipo = tipo;
             doc.IStatus = (docf_Status)driver.GetEntityObject("docf_Status");
-            if (!driver.Manipulation.load(doc.IStatus, "ID = " + inStatus))
+            Parameters p = new Parameters();
+            p.add("ID", inStatus);
+            if (!driver.Manipulation.load(doc.IStatus, Convert.ToInt32(driver.Query.scalar("qryDocFlujo_UpdateStatus_subqry", p))))
                 throw new Exception("No existe el status " + inStatus + ".");
             doc.Producido = false;
             doc.Surtido = false;

@@ -1,3 +1,4 @@
+// Stand-in for the host desktop program (stubs/Host): the parts' jobs that Host.exe runs by name.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -174,6 +175,9 @@ namespace Host
                 Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.Comprimir(a[0], a[1]), f.LastError); } } },
             { "unzip", new Job { Args = "ZIP DIR/", Description = "Descomprime un zip en una carpeta y da sus archivos (003 Descomprimir)",
                 Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); List<string> l = f.Descomprimir(a[0], a[1]); return R(l == null ? null : string.Join(", ", l), f.LastError); } } },
+            { "descargar", new Job { Args = "URL CARPETA", Description = "Descarga el archivo de una URL a una carpeta, con su nombre (003 DownloadFile)",
+                Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); string destino = Path.Combine(a[1], Path.GetFileName(new Uri(a[0]).LocalPath));
+                    return R(f.DownloadFile(a[0], destino) ? destino : null, f.LastError); } } },
             { "analizar", new Job { Args = "TEXTO", Description = "Dice si un texto es XML, XSLT o una URL descargable (003 AnalizeString)",
                 Run = (h, a) => { adminfilefo.AdminFile f = new adminfilefo.AdminFile(); return R(f.AnalizeString(a[0]), f.LastError); } } },
             { "tae-productos", new Job { Args = "", Description = "Productos de tiempo aire de los dos servicios (011 ObtenerSKU)",
@@ -183,11 +187,15 @@ namespace Host
             { "tae-comprar", new Job { Args = "SKU CELULAR", Description = "Vende tiempo aire y espera la venta en proceso (011 Comprar, isTransactionCompleted)",
                 Run = (h, a) => Comprar(h, a[0], a[1]) } },
             { "tae-configurar", new Job { Args = "[telcel]", Description = "Cuenta y dirección de un servicio de tiempo aire, con su contraseña (011 Configurar)",
-                Run = (h, a) => { BelvaVo.pos.sa.EM.UserData d = Tae(h); new BelvaVo.pos.sa.EM.cMain(d).Configurar(a.Length > 0 && a[0] == "telcel");
-                    foreach (string[] s in new[] { new[] { "RA", d.POSID, d.POSPWD, d.urlWSRA }, new[] { "PT", d.POSID_T, d.POSPWD_T, d.urlWSPT } })
+                Run = (h, a) => { BelvaVo.pos.sa.EM.UserData d = Tae(h); bool telcel = a.Length > 0 && a[0] == "telcel";
+                    Func<object[]> cuenta = () => telcel ? new object[] { d.POSID_T, d.POSPWD_T, d.urlWSPT, "PT" } : new object[] { d.POSID, d.POSPWD, d.urlWSRA, "RA" };
+                    string antes = string.Join("\n", cuenta());
+                    new BelvaVo.pos.sa.EM.cMain(d).Configurar(telcel);
+                    // Only what the dialog accepted is written back: a refused password or a cancel changes nothing.
+                    if (string.Join("\n", cuenta()) != antes)
                     {
                         ADODB.Command cmd = new ADODB.Command { ActiveConnection = h.Cnn, CommandText = "UPDATE ut_TAEConfig SET POSID = ?, POSPWD = ?, Url = ? WHERE Servicio = ?" };
-                        object n, p = new object[] { s[1], s[2], s[3], s[0] };
+                        object n, p = cuenta();
                         cmd.Execute(out n, ref p, -1);
                     }
                     return R("servicio 1: " + d.POSID + " en " + d.urlWSRA + "; Telcel: " + d.POSID_T + " en " + d.urlWSPT, null); } } },
@@ -247,8 +255,8 @@ namespace Host
 
         private static int Cuenta(HostProgram h, string codigo)
         {
-            object n;
-            ADODB.Recordset r = h.Cnn.Execute("SELECT sys_pk FROM ccontable WHERE Codigo = " + int.Parse(codigo), out n, -1);
+            object n, p = new object[] { int.Parse(codigo) };
+            ADODB.Recordset r = new ADODB.Command { ActiveConnection = h.Cnn, CommandText = "SELECT sys_pk FROM ccontable WHERE Codigo = ?" }.Execute(out n, ref p, -1);
             return Convert.ToInt32(r.Fields[0].Value);
         }
 

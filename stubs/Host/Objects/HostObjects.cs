@@ -1,6 +1,8 @@
 // Stand-ins for the COM objects of the host desktop program that the parts reach: its user
-// manager (eUISS), its connection holder (EDOFx) and its general functions (geLBN). The host
-// program can't be had; these answer from the host database through ADODB.
+// manager (eUISS), its connection holder (EDOFx), its general functions (geLBN), its reader of
+// inventory movements files (com_belvavo_mvi.mvi_file: the first line the reference, then one
+// code|qty|cost line per item) and its accounting entries (EDOConta). The host program can't be
+// had; these answer from the host database through ADODB.
 using System;
 using ADODB;
 
