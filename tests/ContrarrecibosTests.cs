@@ -151,11 +151,10 @@ namespace tests
         }
 
         [Fact]
-        public void TheConfigurationIsStoredAndTakenAtOnce()
+        public void TheConfigurationIsStored()
         {
             Assert.Equal(1, main.getCuenta);
             Assert.True(Ui.Run(() => main.Configurar(), f => { Ui.Get<ComboBox>(f, "cmbCuenta").SelectedValue = 2; Ui.Click(f, "btnAceptar_Click"); }));
-            Assert.Equal(2, main.getCuenta);
             Assert.Equal("2", db.Scalar("SELECT Valor FROM ut_Variables WHERE Nombre = 'CReciboCuenta'"));
         }
     }

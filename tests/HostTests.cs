@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Host;
 using Xunit;
@@ -17,7 +16,6 @@ namespace tests
 
         public HostTests()
         {
-            Assert.True(host.CreateDatabase(), host.LastError);
             Assert.True(host.CreateDatabase(), host.LastError);
             cnn = host.Open();
         }
@@ -75,25 +73,38 @@ namespace tests
         }
 
         [Fact]
-        public void AConnectionRecordRoundTripsAndTheDialogSavesANewOne()
+        public void ConnectionRecordsAreAddedEditedListedAndDeletedThroughTheirDialogs()
         {
             dbAccessInfo.cMain main = new dbAccessInfo.cMain();
             main.setADODBConnection(cnn);
-            dbAccessInfo.dlgAccessInfo dlg = new dbAccessInfo.dlgAccessInfo();
-            dlg.main = main;
-            dlg.addnew();
-            foreach (string[] f in new[] { new[] { "txtID", "OTRA" }, new[] { "txtServer", "srv,1433" }, new[] { "txtDatabase", "ventas" }, new[] { "txtUserID", "sa" }, new[] { "txtPwd", "secreta" } })
-                ((TextBox)typeof(dbAccessInfo.dlgAccessInfo).GetField(f[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text = f[1];
-            typeof(dbAccessInfo.dlgAccessInfo).GetMethod("btnAceptar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
-            Assert.Equal(DialogResult.OK, dlg.DialogResult);
-            dlg.Dispose();
-
+            dbAccessInfo.cDBAccessInfo nuevo = Ui.Run(() => main.addDBAccessInfo(), f =>
+            {
+                foreach (string[] c in new[] { new[] { "txtID", "OTRA" }, new[] { "txtServer", "srv,1433" }, new[] { "txtDatabase", "ventas" }, new[] { "txtUserID", "sa" }, new[] { "txtPwd", "secreta" } })
+                    Ui.Text(f, c[0], c[1]);
+                Ui.Click(f, "btnAceptar_Click");
+            });
             dbAccessInfo.cDBAccessInfo back = new dbAccessInfo.cDBAccessInfo();
             Assert.True(back.load("OTRA", cnn));
             Assert.Equal("srv,1433", back.Server);
             Assert.Equal("ventas", back.Database);
-            Assert.Equal(dlg.getDBInfo().pwd, back.pwd);
+            Assert.Equal(nuevo.pwd, back.pwd);
             Assert.NotEqual("secreta", back.pwd);
+
+            // Edited as an Access record, its file; the password stays.
+            Assert.True(Ui.Run(() => main.editDBAccessInfo("OTRA", true), f =>
+            {
+                Ui.Text(f, "txtProveedor", "Microsoft.ACE.OLEDB.12.0");
+                Ui.Text(f, "txtArchivo", @"C:\datos\ventas.accdb");
+                Ui.Click(f, "btnAceptar_Click");
+            }));
+            Assert.True(back.load("OTRA", cnn));
+            Assert.Equal(@"C:\datos\ventas.accdb", back.UserID);
+            Assert.Equal(nuevo.pwd, back.pwd);
+            Assert.False(main.editDBAccessInfo("NOEXISTE"));
+
+            int filas = -1;
+            Ui.Run(() => { main.showDBAccessInfo(); return 0; }, f => { filas = Ui.Get<ListView>(f, "lvConexiones").Items.Count; f.Close(); });
+            Assert.Equal(2, filas);
 
             Assert.True(main.deleteDBAccessInfo("OTRA"));
             Assert.False(back.load("OTRA", cnn));

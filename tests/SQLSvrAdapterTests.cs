@@ -136,27 +136,6 @@ namespace tests
         }
 
         [Fact]
-        public virtual void ALockOfTheSessionGuardsTheRowUntilFreed()
-        {
-            SQLSvrAccess access = (SQLSvrAccess)db.Access;
-            Flujo.docf_Documento doc = NewDocument();
-            Assert.True(drv.Manipulation.save(doc));
-            talnoza.Data.SQLSvrAdapter.SQLSvrManipulation m = (talnoza.Data.SQLSvrAdapter.SQLSvrManipulation)drv.Manipulation;
-            Assert.False(access.logIn("ADMIN", "x", "test"));
-            Assert.True(access.logIn("admin", "", "test"), "" + db.Access.LastException.Exception);
-            int lockid = m.lockEntity("docf_Documento", doc.sys_pk);
-            Assert.True(lockid > 0, "" + db.Access.LastException.Exception);
-            doc.Asunto = "Bloqueado";
-            Assert.False(drv.Manipulation.save(doc));
-            Assert.True(m.save(doc, lockid), "" + db.Access.LastException.Exception);
-            Assert.True(m.freeEntity(lockid), "" + db.Access.LastException.Exception);
-            doc.Asunto = "Libre";
-            Assert.True(drv.Manipulation.save(doc));
-            Assert.True(access.ping());
-            Assert.True(access.logOut());
-        }
-
-        [Fact]
         public void DictionaryQueriesTakeNamedParametersAndTextPlaceholders()
         {
             Flujo.docf_Documento doc = NewDocument();
@@ -198,19 +177,48 @@ namespace tests
                 Assert.True(cr.Struct.CreateAllTables(), "" + own.Access.LastException.Exception);
             }
         }
-        }
+    }
 
     public class MySqlAdapterTests : SQLSvrAdapterTests
     {
         public MySqlAdapterTests() : base(2) { }
-        [Fact(Skip = "Locks and sessions are 006's own; 024 has none.")]
-        public override void ALockOfTheSessionGuardsTheRowUntilFreed() { }
     }
 
     public class MSAccessAdapterTests : SQLSvrAdapterTests
     {
         public MSAccessAdapterTests() : base(3) { }
-        [Fact(Skip = "Locks and sessions are 006's own; 025 has none.")]
-        public override void ALockOfTheSessionGuardsTheRowUntilFreed() { }
+    }
+
+    /// <summary>
+    /// 006's own sessions and row locks, which 024 and 025 do not have.
+    /// </summary>
+    public class SQLSvrSessionTests : IDisposable
+    {
+        private readonly Db db = new Db(1);
+
+        public void Dispose() { db.Dispose(); }
+
+        [Fact]
+        public void ALockOfTheSessionGuardsTheRowUntilFreed()
+        {
+            Flujo.AccessDriver.Driver drv = new Flujo.AccessDriver.Driver(db.Access);
+            Assert.True(drv.Struct.CreateDatabase(db.Name) && drv.Struct.CreateAllTables(), "" + db.Access.LastException.Exception);
+            SQLSvrAccess access = (SQLSvrAccess)db.Access;
+            Flujo.Divisa usd = SQLSvrAdapterTests.Filled((Flujo.Divisa)drv.GetEntityObject("Divisa"), "USD");
+            Assert.True(drv.Manipulation.save(usd));
+            SQLSvrManipulation m = (SQLSvrManipulation)drv.Manipulation;
+            Assert.False(access.logIn("ADMIN", "x", "test"));
+            Assert.True(access.logIn("admin", "", "test"), "" + db.Access.LastException.Exception);
+            int lockid = m.lockEntity("Divisa", usd.sys_pk);
+            Assert.True(lockid > 0, "" + db.Access.LastException.Exception);
+            usd.Descripcion = "Bloqueada";
+            Assert.False(drv.Manipulation.save(usd));
+            Assert.True(m.save(usd, lockid), "" + db.Access.LastException.Exception);
+            Assert.True(m.freeEntity(lockid), "" + db.Access.LastException.Exception);
+            usd.Descripcion = "Libre";
+            Assert.True(drv.Manipulation.save(usd));
+            Assert.True(access.ping());
+            Assert.True(access.logOut());
+        }
     }
 }

@@ -77,7 +77,7 @@ namespace adminfilefo
 
                 // The transform works on a uniquely named copy in the temp folder, so the extra
                 // node added below never touches the caller's XML file.
-                string atempFileLoc = Path.Combine(Path.GetTempPath(), "copy" + Guid.NewGuid().ToString().ToUpper().Replace("-","")+ ".xml");
+                string atempFileLoc = Path.GetTempPath() + "\\copy" + Guid.NewGuid().ToString().ToUpper().Replace("-","")+ ".xml";
                 File.Copy(rutafilexml, atempFileLoc);
                 string sstring = File.ReadAllText(atempFileLoc);
                 if (IsCFDI(sstring))
@@ -86,8 +86,8 @@ namespace adminfilefo
                     QRData = GetCFDIQRData(sstring);
 
                     string LogoB64 = "/9j/4AAQSkZJRgABAQEAyADIAAD/4QBaRXhpZgAATU0AKgAAAAgABQMBAAUAAAABAAAASgMDAAEA\r\nAAABAAAAAFEQAAEAAAABAQAAAFERAAQAAAABAAAewlESAAQAAAABAAAewgAAAAAAAYagAACxj//b\r\nAEMAAgEBAgEBAgICAgICAgIDBQMDAwMDBgQEAwUHBgcHBwYHBwgJCwkICAoIBwcKDQoKCwwMDAwH\r\nCQ4PDQwOCwwMDP/bAEMBAgICAwMDBgMDBgwIBwgMDAwMDAwMDAwMDAwMDAwMDAwMDAwMDAwMDAwM\r\nDAwMDAwMDAwMDAwMDAwMDAwMDAwMDP/AABEIAKgA3gMBIgACEQEDEQH/xAAfAAABBQEBAQEBAQAA\r\nAAAAAAAAAQIDBAUGBwgJCgv/xAC1EAACAQMDAgQDBQUEBAAAAX0BAgMABBEFEiExQQYTUWEHInEU\r\nMoGRoQgjQrHBFVLR8CQzYnKCCQoWFxgZGiUmJygpKjQ1Njc4OTpDREVGR0hJSlNUVVZXWFlaY2Rl\r\nZmdoaWpzdHV2d3h5eoOEhYaHiImKkpOUlZaXmJmaoqOkpaanqKmqsrO0tba3uLm6wsPExcbHyMnK\r\n0tPU1dbX2Nna4eLj5OXm5+jp6vHy8/T19vf4+fr/xAAfAQADAQEBAQEBAQEBAAAAAAAAAQIDBAUG\r\nBwgJCgv/xAC1EQACAQIEBAMEBwUEBAABAncAAQIDEQQFITEGEkFRB2FxEyIygQgUQpGhscEJIzNS\r\n8BVictEKFiQ04SXxFxgZGiYnKCkqNTY3ODk6Q0RFRkdISUpTVFVWV1hZWmNkZWZnaGlqc3R1dnd4\r\neXqCg4SFhoeIiYqSk5SVlpeYmZqio6Slpqeoqaqys7S1tre4ubrCw8TFxsfIycrS09TV1tfY2dri\r\n4+Tl5ufo6ery8/T19vf4+fr/2gAMAwEAAhEDEQA/AP38ooooAKKKKACiiigAooooAKKKKACiiigA\r\nooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACi\r\niigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKK\r\nKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAoooo\r\nAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigA\r\nooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACi\r\niigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKK\r\nKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAoooo\r\nAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigA\r\nooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACi\r\niigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKKKACiiigAooooAKKK\r\nKACiiigAooooAKKKKACiiigAooooA//Z\r\n";
-                    string rutaLogo = Path.Combine(Path.GetDirectoryName(rutafilexsl), "Images", "logo.jpg");
-                    string rutaQR = Path.Combine(Path.GetDirectoryName(atempFileLoc), Path.GetFileNameWithoutExtension(atempFileLoc) + ".bmp"); 
+                    string rutaLogo = Path.GetDirectoryName(rutafilexsl) + "\\Images\\logo.jpg";
+                    string rutaQR = Path.GetDirectoryName(atempFileLoc) + "\\" + Path.GetFileNameWithoutExtension(atempFileLoc) + ".bmp"; 
 
                     string QRCodeB64 = null;
                     // If the QR text could not be built, the codigoQR attribute gets the built-in
@@ -421,7 +421,7 @@ namespace adminfilefo
 
                 string Extension = Path.GetExtension(OldFile);
                 string Directory = Path.GetDirectoryName(OldFile);
-                string newFile = Path.Combine(Directory, NewFileName + Extension);
+                string newFile = Directory + "\\" + NewFileName + Extension;
                 // File.Move throws if newFile already exists, which is reported through LastError.
                 File.Move(OldFile, newFile);
                 return true;

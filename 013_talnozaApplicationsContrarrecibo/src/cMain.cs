@@ -599,7 +599,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                 LastError = "";
                 dlgConfig dlg = new dlgConfig();
                 dlg.SetObjects(this);
-                if (dlg.ShowDialog() == DialogResult.OK) SetDBObjects();
+                dlg.ShowDialog();
                 return true; 
             }
             catch (Exception ex)

@@ -40,13 +40,6 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
             dgvCuentas.Columns["Descripcion"].Width = 300;
         }
 
-        private void txtBuscar_TextChanged(object sender, EventArgs e)
-        {
-            DataTable t = dgvCuentas.DataSource as DataTable;
-            if (t != null)
-                t.DefaultView.RowFilter = "Descripcion LIKE '%" + txtBuscar.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%'";
-        }
-
         private void btnAceptar_Click(object sender, EventArgs e)
         {
             if (dgvCuentas.CurrentRow == null) return;

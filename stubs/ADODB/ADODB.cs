@@ -11,9 +11,9 @@ using Stubs.MariaDb;
 namespace ADODB
 {
     public enum ObjectStateEnum { adStateClosed = 0, adStateOpen = 1 }
-    public enum CommandTypeEnum { adCmdUnspecified = -1, adCmdText = 1, adCmdTable = 2, adCmdStoredProc = 4 }
-    public enum DataTypeEnum { adInteger = 3, adDouble = 5, adCurrency = 6, adDate = 7, adBoolean = 11, adDecimal = 14, adVarChar = 200 }
-    public enum ParameterDirectionEnum { adParamInput = 1, adParamOutput = 2 }
+    public enum CommandTypeEnum { adCmdText = 1 }
+    public enum DataTypeEnum { adInteger = 3, adDate = 7, adVarChar = 200 }
+    public enum ParameterDirectionEnum { adParamInput = 1 }
 
     /// <summary>
     /// A connection string in ADO's key=value form: Server (or Data Source), Port, Database (or
@@ -113,8 +113,6 @@ namespace ADODB
         public Fields Fields { get { return new Fields(this); } }
         public int State { get { return open ? (int)ObjectStateEnum.adStateOpen : (int)ObjectStateEnum.adStateClosed; } }
         public bool EOF { get { Check(); return position >= rows.Count; } }
-        public bool BOF { get { Check(); return position < 0 || rows.Count == 0; } }
-        public int RecordCount { get { Check(); return rows.Count; } }
 
         internal object[] Current
         {
@@ -164,7 +162,6 @@ namespace ADODB
         }
 
         public void MoveNext() { Check(); if (position >= rows.Count) throw new InvalidOperationException("EOF es verdadero."); position++; }
-        public void MoveFirst() { Check(); position = 0; }
 
         public void Close()
         {
@@ -185,9 +182,7 @@ namespace ADODB
     public class Parameters
     {
         internal List<Parameter> items = new List<Parameter>();
-        public int Count { get { return items.Count; } }
         public void Append(object Object) { items.Add((Parameter)Object); }
-        public Parameter this[int index] { get { return items[index]; } }
     }
 
     /// <summary>

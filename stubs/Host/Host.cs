@@ -24,11 +24,8 @@ namespace Host
         public ADODB.Connection Cnn;
         public Access Access;
         public talnoza.Applications.acFlujoDocumentos.Data.AccessDriver.Driver FlujoDriver;
-        public talnoza.Application.CCGestionPoliza.Data.AccessDriver.Driver PolizaDriver;
-        public talnoza.Applications.Contrarrecibos.Data.AccessDriver.Driver ReciboDriver;
         public eUISS.UserManagment UM;
         public EDOFx.EDO_Fx EDO;
-        public geLBN.lbnFunctions Lbn = new geLBN.lbnFunctions();
         public blFlujoDocumentos.cMain FlujoBL;
         public ProcesosCompras.cMain Compras;
         public uiFlujoDocumentos.cMain Flujo;
@@ -135,8 +132,6 @@ namespace Host
                 if (!ga.connect(Cnn, DictionaryPath, motor)) return fail(ga.LastErrorDescription);
                 Access = ga.access;
                 FlujoDriver = new talnoza.Applications.acFlujoDocumentos.Data.AccessDriver.Driver(Access);
-                PolizaDriver = new talnoza.Application.CCGestionPoliza.Data.AccessDriver.Driver(Access);
-                ReciboDriver = new talnoza.Applications.Contrarrecibos.Data.AccessDriver.Driver(Access);
                 UM = new eUISS.UserManagment(Cnn, user);
                 EDO = new EDOFx.EDO_Fx { ADOCnn = Cnn };
                 // The host's installer leaves this key for the parts' local settings.
