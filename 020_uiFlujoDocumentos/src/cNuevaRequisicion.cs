@@ -12,19 +12,6 @@ namespace uiFlujoDocumentos
     /// </summary>
     internal static class cNuevaRequisicion
     {
-        /// <summary>
-        /// Un status de las requisiciones, cargado por su clave.
-        /// </summary>
-        public static docf_Status status(cMain main, cMain.StatusRequisicion id)
-        {
-            talnoza.Data.DataAccess.Parameters p = new talnoza.Data.DataAccess.Parameters();
-            p.add("ID", (int)id);
-            docf_Status status = (docf_Status)main.driver.GetEntityObject("docf_Status");
-            if (!main.driver.Manipulation.load(status, Convert.ToInt32(main.driver.Query.scalar("qryDocFlujo_UpdateStatus_subqry", p))))
-                throw new Exception("No existe el status " + id + ".");
-            return status;
-        }
-
         public static docf_Documento crear(cMain main, docf_Documento encabezado, docf_Tipo tipo, string serie, string asunto, IDictionary<int, decimal> lineas)
         {
             docf_Documento doc = (docf_Documento)main.driver.GetEntityObject("docf_Documento");
@@ -39,7 +26,7 @@ namespace uiFlujoDocumentos
             doc.Producido = false;
             doc.Surtido = false;
             doc.Pedido = false;
-            doc.IStatus = status(main, cMain.StatusRequisicion.Nuevo);
+            doc.IStatus = main.blFlujoDoc.cargarStatus((int)cMain.StatusRequisicion.Nuevo);
             foreach (KeyValuePair<int, decimal> l in lineas)
             {
                 if (l.Value <= 0) continue;

@@ -264,7 +264,7 @@ namespace uiFlujoDocumentos
             if (nuevo)
             {
                 documento.IUsuario = main.user;
-                documento.IStatus = cNuevaRequisicion.status(main, cMain.StatusRequisicion.Nuevo);
+                documento.IStatus = main.blFlujoDoc.cargarStatus((int)cMain.StatusRequisicion.Nuevo);
                 documento.Producido = false;
                 documento.Surtido = false;
                 documento.Pedido = false;

@@ -54,7 +54,7 @@ namespace uiFlujoDocumentos
                 foreach (docf_Documento d in origenes)
                 {
                     int statusAnterior = d.IStatus.sys_pk;
-                    d.IStatus = cNuevaRequisicion.status(main, cMain.StatusRequisicion.Cancelado);
+                    d.IStatus = main.blFlujoDoc.cargarStatus((int)cMain.StatusRequisicion.Cancelado);
                     if (!main.driver.Manipulation.save(d, false))
                         throw new Exception("No se pudo cancelar la requisición " + d.sys_pk + ".");
                     main.blFlujoDoc.guardarHistorialStatus(d.sys_pk, d.IStatus.sys_pk, d.IUsuario.sys_pk, "Unida en la requisición " + nueva.IFolio.Folio + ".",

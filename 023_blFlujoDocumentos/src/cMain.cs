@@ -255,15 +255,24 @@ namespace blFlujoDocumentos
             doc.IDivisa = divisa;
             doc.TCambio = divisa == null ? 1 : divisa.TCambio;
             doc.ITipo = tipo;
-            doc.IStatus = (docf_Status)driver.GetEntityObject("docf_Status");
-            Parameters p = new Parameters();
-            p.add("ID", inStatus);
-            if (!driver.Manipulation.load(doc.IStatus, Convert.ToInt32(driver.Query.scalar("qryDocFlujo_UpdateStatus_subqry", p))))
-                throw new Exception("No existe el status " + inStatus + ".");
+            doc.IStatus = cargarStatus(inStatus);
             doc.Producido = false;
             doc.Surtido = false;
             doc.Pedido = false;
             return doc;
+        }
+
+        /// <summary>
+        /// El status de documento con el ID dado (docf_Status.ID), cargado por su clave.
+        /// </summary>
+        public docf_Status cargarStatus(int inStatus)
+        {
+            Parameters p = new Parameters();
+            p.add("ID", inStatus);
+            docf_Status status = (docf_Status)driver.GetEntityObject("docf_Status");
+            if (!driver.Manipulation.load(status, Convert.ToInt32(driver.Query.scalar("qryDocFlujo_UpdateStatus_subqry", p))))
+                throw new Exception("No existe el status " + inStatus + ".");
+            return status;
         }
 
         private void agregarLinea(docf_Documento doc, int inProducto, decimal cantidad, decimal existencia)
