@@ -111,5 +111,23 @@ namespace tests
             Assert.False(main.deleteDBAccessInfo("OTRA"));
             Assert.Contains("OTRA", main.lastErrorDescription);
         }
+
+        [Fact]
+        public void GECNX01EditedWithAWrongPasswordStopsTheNextStart()
+        {
+            dbAccessInfo.cMain main = new dbAccessInfo.cMain();
+            main.setADODBConnection(cnn);
+            Assert.True(Ui.Run(() => main.editDBAccessInfo("GECNX01"), f =>
+            {
+                Ui.Text(f, "txtPwd", "otra");
+                Ui.Click(f, "btnAceptar_Click");
+            }));
+            HostProgram next = new HostProgram(host.Database);
+            bool started = next.Start(1, "ADMIN");
+            if (started) next.Access.disconnect();
+            next.Cnn.Close();
+            Assert.False(started);
+            Assert.StartsWith("Error al conectar con servidor.", next.LastError);
+        }
     }
 }

@@ -49,7 +49,8 @@ namespace Host
 
         /// <summary>
         /// Makes the database when it is missing and every table and column the parts' entities
-        /// define, then runs host.sql and writes the connection record GECNX01 for the motor.
+        /// define, then runs host.sql and writes the connection record GECNX01 for the motor when
+        /// it is missing or of the other kind.
         /// </summary>
         public bool CreateDatabase(int motor = 1)
         {
@@ -79,6 +80,14 @@ namespace Host
                     }
                 object n;
                 cnn.Execute(File.ReadAllText(Path.Combine(Root(), "stubs", "Host", "host.sql")), out n, -1);
+                // GECNX01 is kept as stored unless it is missing or of the other kind than the motor
+                // (an Access record has its OLE DB provider in Server, as 005's list tells them).
+                dbAccessInfo.cDBAccessInfo stored = new dbAccessInfo.cDBAccessInfo();
+                if (stored.load("GECNX01", cnn) && (stored.Server.IndexOf("OLEDB", StringComparison.OrdinalIgnoreCase) >= 0) == (motor == 3))
+                {
+                    cnn.Close();
+                    return true;
+                }
                 // A server record, or for Access (motor 3) the provider in Server and the data file,
                 // named after the database, in UserID, as 005's Access dialog writes one.
                 dbAccessInfo.cDBAccessInfo record = motor == 3
