@@ -30,6 +30,15 @@ namespace tests
 
         private static readonly Action<Form> Ok = m => m.DialogResult = DialogResult.OK;
 
+        /// <summary>
+        /// A further agent with its commission type: 1 prospector, 2 promoter.
+        /// </summary>
+        private void Agente(string codigo, string nombre, int tipo)
+        {
+            db.Scalar("INSERT INTO Agente (Codigo, Nombre) VALUES (?, ?)", codigo, nombre);
+            db.Scalar("INSERT INTO CfgTComisionAgente (IAgente, TipoComision) VALUES (?, ?)", Pk("Agente", "Codigo", codigo), tipo);
+        }
+
         [Fact]
         public void AnAgreementIsRecordedOnADocumentAndFulfilledByAReceipt()
         {
@@ -97,22 +106,31 @@ namespace tests
             Assert.Equal("5 3 2", db.Scalar("SELECT CONCAT(DatosNuevos, ' ', Canalizados, ' ', Afiliados) FROM tmktProdProspectador WHERE IProspectador = ? AND DATE(FechaCaptura) = CURDATE()", laura));
             Assert.Equal(2L, Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM tmktProdProspectador")));
             Assert.Equal(Pk("Venta", "Referencia", "V-2001"), Convert.ToInt32(db.Scalar("SELECT IVenta FROM tmktFactProsp WHERE IProspectador = ? AND IPromotor = ?", laura, Pk("Agente", "Codigo", "A3"))));
-            Ui.Run(() => v.capturaProspectador(), f =>
+            // Reopened the same day: the rows show their prospectors by name, and the first row
+            // takes another prospector and the second another figure.
+            Agente("A5", "Luis Vega", 1);
+            Assert.True(Ui.Run(() => v.capturaProspectador(), f =>
             {
                 DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
-                Assert.Equal(laura, Convert.ToInt32(g.Rows[1].Cells["Prospectador"].Value));
+                Assert.Equal("Laura Méndez", g.Rows[1].Cells["Prospectador"].FormattedValue);
                 Assert.Equal(5, Convert.ToInt32(g.Rows[1].Cells["DatosNuevos"].Value));
-                f.Close();
-            });
+                Ui.Celda(g, 0, "Prospectador", "Luis Vega");
+                Ui.Celda(g, 1, "DatosNuevos", "6");
+                Ui.Click(f, "button1_Click");
+            }, Ok), v.LastError);
+            Assert.Equal("A1 6,A5 0", db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.DatosNuevos) ORDER BY a.Codigo) FROM tmktProdProspectador p INNER JOIN Agente a ON a.Sys_PK = p.IProspectador"));
         }
 
         [Fact]
         public void EachRowKeepsItsPromoterAndASecondCaptureOfTheDayReplacesTheFirst()
         {
+            Agente("A5", "Rosa Vega", 2);
             foreach (bool primera in new[] { true, false })
                 Assert.True(Ui.Run(() => v.capturaPromotor(), f =>
                 {
-                    // The first capture chooses two promoters; the second is saved as it loads.
+                    // The first capture chooses two promoters; the second shows them by name, gives
+                    // the first row another promoter and the second another figure, and refuses a
+                    // row added with a promoter already chosen.
                     DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
                     if (primera)
                     {
@@ -122,9 +140,17 @@ namespace tests
                         Ui.Celda(g, 1, "Promotor", "Mario Sosa");
                         Ui.Celda(g, 1, "Afiliados", "8");
                     }
+                    else
+                    {
+                        Assert.Equal("Ana Torres", g.Rows[0].Cells["Promotor"].FormattedValue);
+                        Ui.Celda(g, 1, "Afiliados", "9");
+                        Ui.Celda(g, 0, "Promotor", "Rosa Vega");
+                        g.Rows.Add();
+                        Ui.Celda(g, 2, "Promotor", "Mario Sosa");
+                    }
                     Ui.Click(f, "button1_Click");
-                }, Ok), v.LastError);
-            Assert.Equal("A3 8,A4 5", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.Afiliados) ORDER BY a.Codigo) FROM tmktProdPromotor p INNER JOIN Agente a ON a.Sys_PK = p.IPromotor WHERE DATE(p.FechaCaptura) = CURDATE()")));
+                }, Ok, Ok), v.LastError);
+            Assert.Equal("A3 9,A5 5", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.Afiliados) ORDER BY a.Codigo) FROM tmktProdPromotor p INNER JOIN Agente a ON a.Sys_PK = p.IPromotor WHERE DATE(p.FechaCaptura) = CURDATE()")));
         }
 
         [Fact]

@@ -356,6 +356,7 @@ namespace ReportesVentas.Marketing
             this.dataProductividad = new DataGridView();
             this.PKProspectador = new DataGridViewTextBoxColumn();
             this.Prospectador = new DataGridViewComboBoxColumn();
+            this.Prospectador.CellTemplate = new CeldaLista();
             this.DatosNuevos = new DataGridViewTextBoxColumn();
             this.ContactosCanalizados = new DataGridViewTextBoxColumn();
             this.ContactosAfiliados = new DataGridViewTextBoxColumn();

@@ -33,6 +33,7 @@ namespace ReportesVentas.Marketing
             this.dataProductividad = new System.Windows.Forms.DataGridView();
             this.PKPromotor = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Promotor = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.Promotor.CellTemplate = new CeldaLista();
             this.Afiliados = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.fechaCaptura = new System.Windows.Forms.DateTimePicker();
             this.button1 = new System.Windows.Forms.Button();
