@@ -109,6 +109,14 @@ namespace dbAccessInfo
         }
 
         /// <summary>
+        /// Un registro de Access guarda como servidor el proveedor OLE DB.
+        /// </summary>
+        public static bool esAccess(string server)
+        {
+            return server.IndexOf("OLEDB", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
         /// Cifra la contraseña como la descifra quien lee el registro (miteTia.getAccess).
         /// </summary>
         public static string encriptar(string clave)

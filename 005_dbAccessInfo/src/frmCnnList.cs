@@ -44,14 +44,6 @@ namespace dbAccessInfo
             }
         }
 
-        /// <summary>
-        /// Un registro de Access guarda como servidor el proveedor OLE DB.
-        /// </summary>
-        private bool esAccess(ListViewItem item)
-        {
-            return item.SubItems[1].Text.IndexOf("OLEDB", StringComparison.OrdinalIgnoreCase) >= 0;
-        }
-
         private void btnAgregar_Click(object sender, EventArgs e)
         {
             if (main.addDBAccessInfo(sender == btnAgregarAccess) != null) cargar();
@@ -61,7 +53,7 @@ namespace dbAccessInfo
         {
             if (lvConexiones.SelectedItems.Count == 0) return;
             ListViewItem item = lvConexiones.SelectedItems[0];
-            if (main.editDBAccessInfo(item.Text, esAccess(item))) cargar();
+            if (main.editDBAccessInfo(item.Text, cDBAccessInfo.esAccess(item.SubItems[1].Text))) cargar();
             else if (main.lastErrorDescription != "")
                 MessageBox.Show(this, main.lastErrorDescription, "Conexiones", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }

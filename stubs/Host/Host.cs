@@ -81,9 +81,9 @@ namespace Host
                 object n;
                 cnn.Execute(File.ReadAllText(Path.Combine(Root(), "stubs", "Host", "host.sql")), out n, -1);
                 // GECNX01 is kept as stored unless it is missing or of the other kind than the motor
-                // (an Access record has its OLE DB provider in Server, as 005's list tells them).
+                // (an Access record has its OLE DB provider in Server).
                 dbAccessInfo.cDBAccessInfo stored = new dbAccessInfo.cDBAccessInfo();
-                if (stored.load("GECNX01", cnn) && (stored.Server.IndexOf("OLEDB", StringComparison.OrdinalIgnoreCase) >= 0) == (motor == 3))
+                if (stored.load("GECNX01", cnn) && dbAccessInfo.cDBAccessInfo.esAccess(stored.Server) == (motor == 3))
                 {
                     cnn.Close();
                     return true;
