@@ -85,17 +85,22 @@ namespace tests
             int laura = Pk("Agente", "Codigo", "A1");
             Assert.True(Ui.Run(() => v.capturaProspectador(), f =>
             {
-                // Pedro Ruiz on the first row, Laura Méndez and her invoices on the second.
+                // The first row's list opened and closed with nothing chosen; Laura Méndez and her
+                // invoices in the new row, refused there a second time; Pedro Ruiz on the first
+                // row, whose figures are entered and left empty.
                 DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
-                g.Rows.Add(); g.Rows.Add();
-                Ui.Celda(g, 0, "Prospectador", "Pedro Ruiz");
-                Ui.Celda(g, 1, "Prospectador", "Laura Méndez");
+                Assert.Equal(g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false).Location, g.EditingControl.Location);
+                Ui.Celda(g, 0, "Prospectador", null);
+                Ui.Celda(g, g.NewRowIndex, "Prospectador", "Laura Méndez");
                 Ui.Celda(g, 1, "DatosNuevos", "5");
                 Ui.Celda(g, 1, "ContactosCanalizados", "3");
                 Ui.Celda(g, 1, "ContactosAfiliados", "2");
+                Ui.Celda(g, g.NewRowIndex, "Prospectador", "Laura Méndez");
+                Ui.Celda(g, 0, "Prospectador", "Pedro Ruiz");
+                Ui.Celda(g, 0, "DatosNuevos", "");
                 Ui.Click(f, "dataProductividad_CellContentClick", new DataGridViewCellEventArgs(g.Columns["DetFacturas"].Index, 1));
                 Ui.Click(f, "button1_Click");
-            }, f =>
+            }, Ok, f =>
             {
                 DataGridView g = Ui.Get<DataGridView>(f, "facturasPromotores");
                 Assert.Equal(2, g.Rows.Count);
@@ -128,29 +133,36 @@ namespace tests
             foreach (bool primera in new[] { true, false })
                 Assert.True(Ui.Run(() => v.capturaPromotor(), f =>
                 {
-                    // The first capture chooses two promoters; the second shows them by name, gives
-                    // the first row another promoter and the second another figure, and refuses a
-                    // row added with a promoter already chosen.
+                    // The editor shown at opening stands on the current cell. The first capture
+                    // chooses Ana Torres in the new row, opens and closes the empty first row's list
+                    // with nothing chosen, then chooses Mario Sosa there; the second shows them by
+                    // name, keeps Mario Sosa through his list opened and closed, then gives his row
+                    // another promoter and Ana Torres's another figure. In both a promoter already
+                    // chosen is refused in the new row.
                     DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
+                    Assert.Equal(g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false).Location, g.EditingControl.Location);
                     if (primera)
                     {
-                        g.Rows.Add(); g.Rows.Add();
-                        Ui.Celda(g, 0, "Promotor", "Ana Torres");
-                        Ui.Celda(g, 0, "Afiliados", "5");
-                        Ui.Celda(g, 1, "Promotor", "Mario Sosa");
-                        Ui.Celda(g, 1, "Afiliados", "8");
+                        Ui.Celda(g, g.NewRowIndex, "Promotor", "Ana Torres");
+                        Ui.Celda(g, 1, "Afiliados", "5");
+                        Ui.Celda(g, 0, "Promotor", null);
+                        Assert.Null(g.Rows[0].Cells["Promotor"].Value);
+                        Ui.Celda(g, 0, "Promotor", "Mario Sosa");
+                        Ui.Celda(g, 0, "Afiliados", "8");
                     }
                     else
                     {
-                        Assert.Equal("Ana Torres", g.Rows[0].Cells["Promotor"].FormattedValue);
+                        Ui.Celda(g, 0, "Promotor", null);
+                        Assert.Equal("Mario Sosa", g.Rows[0].Cells["Promotor"].FormattedValue);
                         Ui.Celda(g, 1, "Afiliados", "9");
                         Ui.Celda(g, 0, "Promotor", "Rosa Vega");
-                        g.Rows.Add();
-                        Ui.Celda(g, 2, "Promotor", "Mario Sosa");
                     }
+                    int filas = g.Rows.Count;
+                    Ui.Celda(g, g.NewRowIndex, "Promotor", primera ? "Mario Sosa" : "Ana Torres");
+                    Assert.Equal(filas, g.Rows.Count);
                     Ui.Click(f, "button1_Click");
                 }, Ok, Ok), v.LastError);
-            Assert.Equal("A3 9,A5 5", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.Afiliados) ORDER BY a.Codigo) FROM tmktProdPromotor p INNER JOIN Agente a ON a.Sys_PK = p.IPromotor WHERE DATE(p.FechaCaptura) = CURDATE()")));
+            Assert.Equal("A4 9,A5 8", Convert.ToString(db.Scalar("SELECT GROUP_CONCAT(CONCAT(a.Codigo, ' ', p.Afiliados) ORDER BY a.Codigo) FROM tmktProdPromotor p INNER JOIN Agente a ON a.Sys_PK = p.IPromotor WHERE DATE(p.FechaCaptura) = CURDATE()")));
         }
 
         [Fact]

@@ -77,7 +77,8 @@ namespace tests
 
         /// <summary>
         /// Edits a grid's cell as the user does: makes it current, opens its editor, picks the item
-        /// with the text in a list or types the text, and ends the edit.
+        /// with the text in a list (none: opens and closes the list) or types the text, ends the
+        /// edit and lets the window handle what that posted, as before the user's next step.
         /// </summary>
         public static void Celda(DataGridView g, int row, string column, string text)
         {
@@ -87,13 +88,19 @@ namespace tests
             // bindings; as for the user, a second try opens it.
             if (!g.BeginEdit(true) || g.EditingControl == null) g.BeginEdit(true);
             ComboBox list = g.EditingControl as ComboBox;
-            if (list != null)
+            if (list != null && text == null)
+            {
+                list.DroppedDown = true;
+                list.DroppedDown = false;
+            }
+            else if (list != null)
             {
                 list.SelectedIndex = list.FindStringExact(text);
                 Assert.True(list.SelectedIndex >= 0, "No está en la lista: " + text);
             }
             else g.EditingControl.Text = text;
             g.EndEdit();
+            Application.DoEvents();
         }
 
         public static void Text(Form f, string name, string value)

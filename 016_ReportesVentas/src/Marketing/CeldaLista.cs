@@ -32,8 +32,13 @@ namespace ReportesVentas.Marketing
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's bound list takes its first item when none (-1) is chosen while its position is
+            // on another item; chosen a second time, none stays.
+            ComboBox lista = (ComboBox)DataGridView.EditingControl;
             DataRow r = Buscar(ValueMember, Value);
-            ((ComboBox)DataGridView.EditingControl).SelectedIndex = r == null ? -1 : r.Table.Rows.IndexOf(r);
+            int i = r == null ? -1 : r.Table.Rows.IndexOf(r);
+            lista.SelectedIndex = i;
+            lista.SelectedIndex = i;
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
@@ -41,6 +46,20 @@ namespace ReportesVentas.Marketing
             DataRow r = Buscar(DisplayMember, formattedValue);
             object clave = r == null ? null : r[ValueMember];
             return Equals(clave, Value) ? Value : clave;
+        }
+
+        /// <summary>
+        /// Mono ends an edit of the new row while it is still the new row, where the value reads
+        /// back empty and the row can't be removed, and only then makes it an ordinary row with
+        /// another new row below. A value given in the new row is set once that is done, as on
+        /// Windows, where the row is an ordinary one by the time its value changes.
+        /// </summary>
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            if (DataGridView == null || rowIndex != DataGridView.NewRowIndex || value == null)
+                return base.SetValue(rowIndex, value);
+            DataGridView.BeginInvoke((Action)(() => { if (DataGridView != null) base.SetValue(RowIndex, value); }));
+            return false;
         }
     }
 }

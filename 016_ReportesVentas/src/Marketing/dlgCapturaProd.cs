@@ -160,9 +160,13 @@ namespace ReportesVentas.Marketing
             fechaCaptura.Value = DateTime.Now;
             Loaded = true;
             // Under Mono the grid begins editing its first cell when its handle is made, before
-            // Load: the editor already shown gets its handlers here.
+            // Load, with the editor of the row below: that edit is begun again on its own cell,
+            // now with its handlers.
             if (dataProductividad.EditingControl != null)
-                dataProductividad_EditingControlShowing(dataProductividad, new DataGridViewEditingControlShowingEventArgs(dataProductividad.EditingControl, dataProductividad.DefaultCellStyle));
+            {
+                dataProductividad.CancelEdit();
+                dataProductividad.BeginEdit(true);
+            }
         }
 
         private void dataProductividad_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -253,13 +257,13 @@ namespace ReportesVentas.Marketing
                 {
                     DateTime FechaCaptura = fechaCaptura.Value;
                     // Rows with no chosen prospectador, such as the grid's new-row line, are
-                    // skipped. Missing counts are saved as 0.
+                    // skipped. Missing or emptied counts are saved as 0.
                     Int32 PKProspectador = fila.Cells[this.PKProspectador.Name].Value == null ? -1 : Convert.ToInt32(fila.Cells[this.PKProspectador.Name].Value);
                     if (PKProspectador == -1)
                         continue;
-                    Int32 DatosNuevos = fila.Cells[this.DatosNuevos.Name].Value == null ? 0 : Convert.ToInt32(fila.Cells[this.DatosNuevos.Name].Value);
-                    Int32 ContactosCanalizados = fila.Cells[this.ContactosCanalizados.Name].Value == null ? 0 : Convert.ToInt32(fila.Cells[this.ContactosCanalizados.Name].Value);
-                    Int32 ContactosAfiliados = fila.Cells[this.ContactosAfiliados.Name].Value == null ? 0 : Convert.ToInt32(fila.Cells[this.ContactosAfiliados.Name].Value);
+                    Int32 DatosNuevos = Convert.ToString(fila.Cells[this.DatosNuevos.Name].Value) == "" ? 0 : Convert.ToInt32(fila.Cells[this.DatosNuevos.Name].Value);
+                    Int32 ContactosCanalizados = Convert.ToString(fila.Cells[this.ContactosCanalizados.Name].Value) == "" ? 0 : Convert.ToInt32(fila.Cells[this.ContactosCanalizados.Name].Value);
+                    Int32 ContactosAfiliados = Convert.ToString(fila.Cells[this.ContactosAfiliados.Name].Value) == "" ? 0 : Convert.ToInt32(fila.Cells[this.ContactosAfiliados.Name].Value);
 
                     Cmd = new Command();
                     Cmd.CommandText = deleteSQL;

@@ -94,9 +94,13 @@ namespace ReportesVentas.Marketing
         {
             this.Loaded = true;            
             // Under Mono the grid begins editing its first cell when its handle is made, before
-            // Load: the editor already shown gets its handlers here.
+            // Load, with the editor of the row below: that edit is begun again on its own cell,
+            // now with its handlers.
             if (this.dataProductividad.EditingControl != null)
-                dataProductividad_EditingControlShowing(this.dataProductividad, new DataGridViewEditingControlShowingEventArgs(this.dataProductividad.EditingControl, this.dataProductividad.DefaultCellStyle));
+            {
+                this.dataProductividad.CancelEdit();
+                this.dataProductividad.BeginEdit(true);
+            }
         }
 
         private void dataProductividad_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -213,7 +217,7 @@ namespace ReportesVentas.Marketing
                     // saved as 0.
                     if (PKPromotor == 0) continue;
 
-                    int Afiliados = dR.Cells["Afiliados"].Value == null ? 0 : Convert.ToInt32(dR.Cells["Afiliados"].Value);
+                    int Afiliados = Convert.ToString(dR.Cells["Afiliados"].Value) == "" ? 0 : Convert.ToInt32(dR.Cells["Afiliados"].Value);
 
                     insertData = new Command();
                     insertData.ActiveConnection = this.main.Conexion;
