@@ -115,8 +115,12 @@ namespace tests
                 f => { CheckedListBox l = Ui.Get<CheckedListBox>(f, "clbContrarrecibos"); l.SetItemChecked(0, true); l.SetItemChecked(1, true); Ui.Click(f, "btnAceptar_Click"); },
                 f =>
                 {
+                    // Each row's chequera and type chosen from its lists, in either order.
                     DataGridView g = Ui.Get<DataGridView>(f, "dgv_contrarrecibos");
-                    foreach (DataGridViewRow r in g.Rows) { r.Cells["cuenta"].Value = 2; r.Cells["tipoEgreso"].Value = TipoEgreso.Cheque; }
+                    Ui.Celda(g, 0, "cuenta", "Banco del Norte 0456");
+                    Ui.Celda(g, 0, "tipoEgreso", "Cheque");
+                    Ui.Celda(g, 1, "tipoEgreso", "Cheque");
+                    Ui.Celda(g, 1, "cuenta", "Banco del Norte 0456");
                     Ui.Click(f, "btn_aceptar_Click");
                 });
             Assert.Equal(2, n);

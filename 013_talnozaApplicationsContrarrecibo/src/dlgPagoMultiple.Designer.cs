@@ -38,7 +38,9 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
             this.Importe = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colImporteActual = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cuenta = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.cuenta.CellTemplate = new ReportesVentas.Marketing.CeldaLista();
             this.tipoEgreso = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.tipoEgreso.CellTemplate = new ReportesVentas.Marketing.CeldaLista();
             this.referencia = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btn_aceptar = new System.Windows.Forms.Button();
             this.btn_cancelar = new System.Windows.Forms.Button();

@@ -1,32 +1,42 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
-using System.Data;
 using System.Windows.Forms;
 
 namespace ReportesVentas.Marketing
 {
     /// <summary>
-    /// List cell over a DataTable that holds the key (ValueMember) of the chosen row and shows its
-    /// name (DisplayMember), as the grid's list cell does on Windows. Mono's list cell draws the
-    /// key, opens its list on the first row whatever the cell holds and reads the chosen name back
-    /// as a key; this cell does those three steps by the DataTable. Mono also reads the cell back
-    /// at every end of an edit and tells a change whenever the object differs, so an unchanged key
-    /// is given back as the object that the cell holds.
+    /// List cell that holds the key (ValueMember, or the item itself when there is none) of the
+    /// chosen item and shows its name (DisplayMember, or the item's text), as the grid's list cell
+    /// does on Windows. Mono's list cell draws the key, opens its list on the first item whatever
+    /// the cell holds and reads the chosen name back as a key; this cell does those three steps by
+    /// its list. Mono also reads the cell back at every end of an edit and tells a change whenever
+    /// the object differs, so an unchanged key is given back as the object that the cell holds.
     /// </summary>
     public class CeldaLista : DataGridViewComboBoxCell
     {
-        DataRow Buscar(string columna, object valor)
+        IList Lista
+        {
+            get { return DataSource is IListSource ? ((IListSource)DataSource).GetList() : (IList)DataSource; }
+        }
+
+        static object Miembro(object item, string miembro)
+        {
+            return string.IsNullOrEmpty(miembro) ? item : TypeDescriptor.GetProperties(item)[miembro].GetValue(item);
+        }
+
+        int Buscar(string miembro, object valor)
         {
             if (DataSource != null && valor != null)
-                foreach (DataRow r in ((DataTable)DataSource).Rows)
-                    if (Convert.ToString(r[columna]) == Convert.ToString(valor)) return r;
-            return null;
+                for (int i = 0; i < Lista.Count; i++)
+                    if (Convert.ToString(Miembro(Lista[i], miembro)) == Convert.ToString(valor)) return i;
+            return -1;
         }
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
-            DataRow r = Buscar(ValueMember, value);
-            return r != null ? Convert.ToString(r[DisplayMember]) : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            int i = Buscar(ValueMember, value);
+            return i >= 0 ? Convert.ToString(Miembro(Lista[i], DisplayMember)) : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
@@ -35,16 +45,15 @@ namespace ReportesVentas.Marketing
             // Mono's bound list takes its first item when none (-1) is chosen while its position is
             // on another item; chosen a second time, none stays.
             ComboBox lista = (ComboBox)DataGridView.EditingControl;
-            DataRow r = Buscar(ValueMember, Value);
-            int i = r == null ? -1 : r.Table.Rows.IndexOf(r);
+            int i = Buscar(ValueMember, Value);
             lista.SelectedIndex = i;
             lista.SelectedIndex = i;
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            DataRow r = Buscar(DisplayMember, formattedValue);
-            object clave = r == null ? null : r[ValueMember];
+            int i = Buscar(DisplayMember, formattedValue);
+            object clave = i < 0 ? null : Miembro(Lista[i], ValueMember);
             return Equals(clave, Value) ? Value : clave;
         }
 
