@@ -397,6 +397,7 @@ namespace adminfilefo
                 // true only when a response actually arrives.
                 WebRequest request = WebRequest.Create(Data);
                 WebResponse response = request.GetResponse();
+                response.Close();
                 return true;
             }
             catch (Exception ex)
@@ -498,9 +499,9 @@ namespace adminfilefo
         {
             try
             {
-                // The code is drawn as GS1 DataMatrix at 200 dpi, 3 mm by 3 mm by default.
+                // The code is drawn as a QR code at 200 dpi, 3 mm by 3 mm by default.
                 // Resolution is set first so the millimetre sizes convert at that density.
-                ICBB.Settings.Barcode = BarcodeType.GS1DataMatrix;
+                ICBB.Settings.Barcode = BarcodeType.QR;
                 ICBB.Settings.Value = Code;
                 ICBB.Settings.Resolution = 200f;
                 var uom = UnitOfMeasure.Milimeter;
@@ -762,9 +763,10 @@ namespace adminfilefo
             // The sign is written once as MENOS and the absolute value is spelled.
             res += toText(Convert.ToDecimal(entero < 0 ? (entero * -1) : entero));
             // The cents are copied from the text after the dot, not from the parsed value. A
-            // single digit is padded with a zero ("5" becomes "50"), and no dot gives "00".
+            // single digit is padded with a zero ("5" becomes "50"), digits past the second are
+            // dropped, and no dot gives "00".
             string[] vals = num.Split('.');
-            return res + " " + (vals.Length > 1 ? (vals[1].Length > 1 ? vals[1] : vals[1] + "0") : "00") + "/100 " + Moneda;
+            return res + " " + (vals.Length > 1 ? (vals[1].Length > 1 ? vals[1].Substring(0, 2) : vals[1] + "0") : "00") + "/100 " + Moneda;
         }
         private string toText(decimal value)
         {

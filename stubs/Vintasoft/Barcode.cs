@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace Vintasoft.Barcode
 {
-    public enum BarcodeType { GS1DataMatrix }
+    public enum BarcodeType { QR }
     public enum UnitOfMeasure { Milimeter }
 
     public static class BarcodeGlobalSettings
