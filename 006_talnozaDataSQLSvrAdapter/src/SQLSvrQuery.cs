@@ -173,7 +173,7 @@ namespace talnoza.Data.SQLSvrAdapter
                             cmd.Parameters.Add(p.Key, System.Data.SqlDbType.Float).Value = (float)p.Value;
                             break;
                         case "double":
-                            cmd.Parameters.Add(p.Key, System.Data.SqlDbType.Real).Value = (double)p.Value;
+                            cmd.Parameters.Add(p.Key, System.Data.SqlDbType.Float).Value = (double)p.Value;
                             break;
                         default:
                             ThisAccess.LastException.Exception = null;
