@@ -191,8 +191,13 @@ namespace talnoza.Data.Commands.Models.Command
                                     break;
                             }
                         }
-                        foreach (XmlElement _Rule in _Variable)
+                        foreach (XmlNode _RuleNode in _Variable)
                         {
+                            if (_RuleNode.NodeType == XmlNodeType.Comment)
+                            {
+                                continue;
+                            }
+                            XmlElement _Rule = (XmlElement)_RuleNode;
                             // A child default element is read after the attribute, so when its
                             // text passes CheckType it overrides the default attribute.
                             switch (_Rule.Name)
@@ -478,8 +483,13 @@ namespace talnoza.Data.Commands.Models.Command
         {
             summary.ID = Node.Attributes["id"].Value;
             summary.Operations = new List<ISummaryOperation>();
-            foreach (XmlElement loopNode in Node)
+            foreach (XmlNode loopChild in Node)
             {
+                if (loopChild.NodeType == XmlNodeType.Comment)
+                {
+                    continue;
+                }
+                XmlElement loopNode = (XmlElement)loopChild;
                 ISummaryOperation operation = null;
 
                 switch (loopNode.Name)
