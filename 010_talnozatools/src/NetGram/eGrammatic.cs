@@ -43,6 +43,7 @@ namespace talnoza.tools.NetGram
 		public void Init()
 		{
 			idx = 0;
+			anidacion = 0;
 			ClearErrors();
 		}
 		
@@ -109,7 +110,7 @@ namespace talnoza.tools.NetGram
 								idx++;
 								sym = new Expression();
 								((Expression) sym).Symbols = Tree();
-								if ( sym == null ) return null;
+								if ( ((Expression) sym).Symbols == null ) return null;
 								arbol.Add(sym);
 								continue;
 							case cParentesisCierra:
