@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace talnoza.tools.NetGram
 {
@@ -208,9 +209,9 @@ namespace talnoza.tools.NetGram
 					break;
 				case TypeOfSymbols.Numero:
 					ndi = new DataItem();
-					// decimal.Parse uses the current culture, so a "." decimal point depends on
-					// the host locale.
-					ndi.NumericValue = decimal.Parse( ((Symbol) S).SymbolString );
+					// decimal.Parse uses the invariant culture, so "." is the decimal point on
+					// any host locale.
+					ndi.NumericValue = decimal.Parse( ((Symbol) S).SymbolString, CultureInfo.InvariantCulture );
 					break;
 				case TypeOfSymbols.Variable:
 					ndi = getVar( ((Symbol) S).SymbolString );
@@ -243,7 +244,8 @@ namespace talnoza.tools.NetGram
 		/// <summary>
 		/// Evaluates left to right with precedence climbing. When the operator after the next
 		/// operand binds tighter, it recurses with rec set, which makes the inner call return as
-		/// soon as it meets a looser operator. Example: 2+3*4 recurses at "*" and gives 2+12=14.
+		/// soon as it meets an operator no tighter than the one before its first operand.
+		/// Example: 2+3*4 recurses at "*" and gives 2+12=14.
 		/// </summary>
 		private DataItem pEval( IList<ISymbol> E, ref int idx, bool rec )
 		{
@@ -253,6 +255,7 @@ namespace talnoza.tools.NetGram
 			int prior = 0;
 			int prior2 = 0;
 			Symbol op = new Symbol();
+			int priorRec = rec ? prioridadop( ((Symbol) E[idx - 1]).SymbolString ) : 0;
 			
 			while ( idx <= E.Count - 1 )
 			{
@@ -301,15 +304,17 @@ namespace talnoza.tools.NetGram
 					if ( prior2 > prior )
 					{
 						der = pEval( E, ref idx, true );
+						if ( idx + 1 <= E.Count - 1 )
+							prior2 = prioridadop( ((Symbol) E[idx + 1]).SymbolString );
 					}
 					else
 					{
 						der = asignar( (ISymbol) E[idx] );
-						if ( prior2 < prior && rec ) 
-						{
-							r = operacion( izq, der, op );
-							break;
-						}
+					}
+					if ( prior2 <= priorRec && rec ) 
+					{
+						r = operacion( izq, der, op );
+						break;
 					}
 				}
 				else
