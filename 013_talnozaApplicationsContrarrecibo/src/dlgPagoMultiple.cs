@@ -84,8 +84,8 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                     prms = new talnoza.Data.DataAccess.Parameters();
                     prms.add("PKContrarrecibo", contrarrecibo.sys_pk);
                     // The scalar is cast straight to Decimal, so a null or non-decimal result
-                    // throws and lands in the empty catch below, leaving the grid filled only up
-                    // to that receipt.
+                    // throws and lands in the catch below, which warns that the grid is filled
+                    // only up to that receipt.
                     Decimal importe = (Decimal)driver.Query.scalar("qyrCargarSaldoContrarrecibo", prms);
                     dgvr.CreateCells(dgv_contrarrecibos);
                     dgvr.Cells[0].Value = contrarrecibo.IProveedor.Codigo;
@@ -118,6 +118,8 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
             }
             catch (Exception ex)
             { 
+                lastError = "No se pudieron cargar todos los contrarrecibos";
+                MessageBox.Show(lastError);
             }
         }
         public void setDBAccess(Driver oDriver)
@@ -142,11 +144,15 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                         // The cheque number comes from siguienteNoCheque for the row's chequera,
                         // and the counter in that table is then bumped, so each later row that
                         // picks the same chequera as a cheque gets the next number. The first
-                        // matching row is taken with [0], so a chequera absent from the table
-                        // throws here.
-                        System.Data.DataRow dr = siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value)[0];
-                        currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
-                        dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
+                        // matching row is taken; a chequera absent from the table, or a table that
+                        // was not loaded, leaves the reference as it is.
+                        System.Data.DataRow[] filas = siguienteNoCheque == null ? new System.Data.DataRow[0] : siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value);
+                        if (filas.Length > 0)
+                        {
+                            System.Data.DataRow dr = filas[0];
+                            currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
+                            dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
+                        }
                     }
                 }
             }
@@ -158,9 +164,13 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                     // Same lookup as for a type change: picking a chequera after the type is
                     // already Cheque fills the next number for that chequera and advances its
                     // counter. Changing the account back and forth consumes numbers each time.
-                    System.Data.DataRow dr = siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value)[0];
-                    currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
-                    dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
+                    System.Data.DataRow[] filas = siguienteNoCheque == null ? new System.Data.DataRow[0] : siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value);
+                    if (filas.Length > 0)
+                    {
+                        System.Data.DataRow dr = filas[0];
+                        currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
+                        dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
+                    }
                 }
 
             }
@@ -208,8 +218,8 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                 }
                 currentRowInd = dgvr.Index;
                 // Only rows after the current one are compared, so each pair of rows is checked
-                // once; on a duplicate this sets datosCorrectos to false, but the loop then goes
-                // on, and the flag is next overwritten by actualizarImporte or left as is.
+                // once; on a duplicate this sets datosCorrectos to false and the accept stops
+                // with that message.
                 for (int i = currentRowInd + 1; i < dgv_contrarrecibos.Rows.Count; i++)
                 {
                     if (dgv_contrarrecibos.Rows[i] != dgvr)
@@ -222,10 +232,14 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                         }
                     }
                 }
+                if (!datosCorrectos)
+                {
+                    MessageBox.Show(lastError);
+                    return;
+                }
 
-                // This check runs inside the per-row loop, so the question is asked again for
-                // every row while contrarrecibosDiferenteImporte still has items, and
-                // actualizarImporte saves the same receipts each time the user answers yes.
+                // This check runs inside the per-row loop, but the list is emptied once
+                // actualizarImporte has saved the receipts, so the question is asked only once.
                 if (contrarrecibosDiferenteImporte.Count>0)
                 {
                     DialogResult dr = MessageBox.Show("Para continuar, es necesario actualizar el importe de " + contrarrecibosDiferenteImporte.Count + " contrarrecibo(s).\n¿Desea continuar?", "Actualizar información de contrarrecibo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -236,6 +250,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                         datosCorrectos = actualizarImporte();
                         if (!datosCorrectos)
                             return;
+                        contrarrecibosDiferenteImporte.Clear();
                     }
                 }
                 MovCuentaInfo mci = new MovCuentaInfo();
@@ -339,10 +354,14 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
 
             // A blank box leaves noCheques at zero, which means no references are written;
             // otherwise rows get consecutive numbers in grid order, starting at the typed value. A
-            // non-numeric entry throws here.
+            // non-numeric entry shows a message and writes nothing.
             if (txt_NoCheque.Text.Trim() != "")
             {
-                noCheques = Convert.ToInt32(txt_NoCheque.Text);
+                if (!int.TryParse(txt_NoCheque.Text.Trim(), out noCheques))
+                {
+                    MessageBox.Show("Ingrese un No. de cheque válido");
+                    return;
+                }
             }
 
             foreach (DataGridViewRow cr in dgv_contrarrecibos.Rows)
