@@ -205,7 +205,10 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
             }
             catch (Exception)
             {
-                
+                lastError = "No se pudo obtener el saldo del contrarrecibo";
+                MessageBox.Show(lastError);
+                this.DialogResult = DialogResult.Cancel;
+                return;
             }
 
             // Handlers are attached only after the data sources and default selections are set, so
