@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using talnoza.tools.NetGram;
 using talnoza.tools.NetLexFncs;
@@ -370,7 +371,7 @@ namespace talnoza.tools.NetLexFncs
                     throw new System.Exception("Tipo " + tipo.ToString() + " no reconocido para agregar tiempo");
             }
 
-            return Convert.ToDecimal(_fCalcs.ToString("yyyyMMdd.HHmmss"));
+            return Convert.ToDecimal(_fCalcs.ToString("yyyyMMdd.HHmmss", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         }
 
