@@ -17,6 +17,8 @@ namespace talnoza.tools.NetLexFncs
 
         private List<Formulas> lstFormulas;
 
+        private List<String> lstEnEvaluacion = new List<String>();
+
         public cFunctions functions;
 
         /////////////////////        DEL CONSTRUCTOR        /////////////////
@@ -169,9 +171,9 @@ namespace talnoza.tools.NetLexFncs
                     if (tokenX.Type == TypeOfTokens.Identificador)
                     {
                         // FEvaluar is the name of the formula being expanded. Skipping it stops a
-                        // formula that names itself from recursing directly. Only this one level
-                        // is guarded, so two formulas naming each other still recurse without end.
-                        if (FEvaluar != tokenX.Token)
+                        // formula that names itself from recursing directly. Formulas already being
+                        // expanded further up the chain are skipped the same way.
+                        if (FEvaluar != tokenX.Token && !lstEnEvaluacion.Contains(tokenX.Token))
                         {
                             foreach (var item in this.lstFormulas)
                             {
@@ -180,7 +182,15 @@ namespace talnoza.tools.NetLexFncs
                                     object temporal = null;
                                     // Every occurrence of the name is re-evaluated, so a formula
                                     // used twice is computed twice.
-                                    Evaluar(item.getValor, ref temporal, solution, tokenX.Token);
+                                    lstEnEvaluacion.Add(tokenX.Token);
+                                    try
+                                    {
+                                        Evaluar(item.getValor, ref temporal, solution, tokenX.Token);
+                                    }
+                                    finally
+                                    {
+                                        lstEnEvaluacion.Remove(tokenX.Token);
+                                    }
                                     // A failed dependency fails the whole expression.
                                     // error_descripcion keeps the inner message.
                                     if (temporal == null) { Result = null; return; }
