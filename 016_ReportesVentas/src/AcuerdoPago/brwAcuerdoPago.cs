@@ -168,9 +168,9 @@ namespace ReportesVentas.AcuerdoPago
             __Acuerdo.ShowDialog(this);
             if (__Acuerdo.AcuerdoEstablecido)
                 LoadAcuerdos();
-            // Action is overwritten on every call, not accumulated. A later cancelled dialog
-            // resets it to false even after an earlier change.
-            Action = __Acuerdo.AcuerdoEstablecido;
+            // Action is accumulated across calls. A later cancelled dialog does not reset it
+            // after an earlier change.
+            Action |= __Acuerdo.AcuerdoEstablecido;
             __Acuerdo.Dispose();
         }
 
@@ -203,8 +203,8 @@ namespace ReportesVentas.AcuerdoPago
                     __Recibo.ShowDialog(this);
                     if (__Recibo.Action)
                         LoadAcuerdos();
-                    // Like button1_Click, this keeps only the outcome of the most recent dialog.
-                    Action = __Recibo.Action;
+                    // Like button1_Click, this keeps any change made by an earlier dialog.
+                    Action |= __Recibo.Action;
                     __Recibo.Dispose();
                 }
             }
