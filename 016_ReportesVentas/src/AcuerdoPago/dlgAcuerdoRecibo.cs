@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ReportesVentas.AcuerdoPago
@@ -52,7 +53,7 @@ namespace ReportesVentas.AcuerdoPago
                     "SELECT A.Sys_PK, A.referencia, A.Haber AS ImporteRecibo, " +
                     "(A.Haber - IFNULL((SELECT SUM(AP.ImporteAcordado) AS Aplicado FROM ut_crm_acuerdos AS AP INNER JOIN ut_crm_acuerdos_recibos_ AR " +
                     "ON AP.Sys_PK = AR.IAcuerdo WHERE AR.IRecibo = A.Sys_PK), 0)) AS SaldoRecibo, ((YEAR(A.Fecha) * 10000) + (MONTH(a.Fecha) * 100) + DAYOFMONTH(a.Fecha)) AS NDFechaRecibo, A.IVenta " +
-                    "FROM dcxc AS A WHERE A.Documento = 19 AND A.ICliente = " + d.PKCliente + " HAVING ROUND(SaldoRecibo, 2) >= ROUND(" + d.ImporteAcordado + ", 2);";
+                    "FROM dcxc AS A WHERE A.Documento = 19 AND A.ICliente = " + d.PKCliente + " HAVING ROUND(SaldoRecibo, 2) >= ROUND(" + d.ImporteAcordado.ToString(CultureInfo.InvariantCulture) + ", 2);";
 
                 // SQLSERVER
                 string SQLServerStr =
@@ -61,7 +62,7 @@ namespace ReportesVentas.AcuerdoPago
                     "ON AP.Sys_PK = AR.IAcuerdo WHERE AR.IRecibo = A.Sys_PK), 0)) AS SaldoRecibo, ((YEAR(A.Fecha) * 10000) + (MONTH(a.Fecha) * 100) + DAY(a.Fecha)) AS NDFechaRecibo, A.IVenta " +
                     "FROM dcxc AS A WHERE A.Documento = 19 AND A.ICliente = " + d.PKCliente + " GROUP BY a.Sys_PK, a.Haber, a.Referencia, a.Fecha, a.IVenta " +
                     "HAVING ROUND((A.Haber - ISNULL((SELECT SUM(AP.ImporteAcordado) AS Aplicado FROM ut_crm_acuerdos AS AP INNER JOIN ut_crm_acuerdos_recibos_ AR " +
-                    "ON AP.Sys_PK = AR.IAcuerdo WHERE AR.IRecibo = A.Sys_PK), 0)), 2) >= ROUND(" + d.ImporteAcordado + ", 2);";
+                    "ON AP.Sys_PK = AR.IAcuerdo WHERE AR.IRecibo = A.Sys_PK), 0)), 2) >= ROUND(" + d.ImporteAcordado.ToString(CultureInfo.InvariantCulture) + ", 2);";
 
                 // The SQL Server text repeats the whole balance expression in HAVING instead of
                 // using the SaldoRecibo alias, and groups on every selected column to make that
