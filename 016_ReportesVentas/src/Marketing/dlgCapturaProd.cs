@@ -148,8 +148,15 @@ namespace ReportesVentas.Marketing
                             MessageBox.Show(this, "Error: este prospectador ya ha sido seleccionado con anterioridad.", "Marketing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             // A row with a repeated prospectador is removed whole, so any numbers
                             // typed in it are lost too.
-                            dataProductividad.Rows.RemoveAt(e.RowIndex);
+                            DataGridViewRow filaRepetida = dataProductividad.Rows[e.RowIndex];
+                            this.BeginInvoke(new MethodInvoker(delegate
+                            {
+                                if (filaRepetida.DataGridView != null && !filaRepetida.IsNewRow)
+                                    dataProductividad.Rows.Remove(filaRepetida);
+                            }));
                         }
+                        else
+                            dataProductividad.Rows[e.RowIndex].Cells[PKProspectador.Name].Value = Prospecto;
                     }
                 }    
             }
@@ -204,10 +211,8 @@ namespace ReportesVentas.Marketing
                 {
                     Int32 Value = Convert.ToInt32(cmb.SelectedValue);
                     Int32 Fila = dataProductividad.CurrentCell.RowIndex;
-                    // A duplicate does not update the hidden PK. The CellValueChanged handler then
-                    // removes the row.
-                    if (!ApareceEnOtraFila(Value, Fila))
-                        ((DataGridViewComboBoxEditingControl)sender).EditingControlDataGridView.Rows[Fila].Cells[PKProspectador.Index].Value = Value;
+                    // The hidden PK is written in CellValueChanged once the selection is
+                    // committed, and only when no other row already holds this prospectador.
                 }
             }
         }
@@ -215,7 +220,7 @@ namespace ReportesVentas.Marketing
         private Boolean ApareceEnOtraFila(Int32 Value, Int32 FilaAOmitir)
         {
             // The PK column is read instead of the combo column because only
-            // cb_SelectedValueChanged writes to it, and only when there is no duplicate.
+            // CellValueChanged writes to it, and only when there is no duplicate.
             foreach (DataGridViewRow fila in dataProductividad.Rows)
             {
                 if (fila.Index != FilaAOmitir)
