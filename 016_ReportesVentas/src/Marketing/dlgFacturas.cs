@@ -84,7 +84,7 @@ namespace ReportesVentas.Marketing
             {
                 if (e.RowIndex >= 0)
                 {
-                    int PKProspectador = this.facturasPromotores.Rows[e.RowIndex].Cells["PKProspectador"].Value == null ? 0 : Convert.ToInt32(this.facturasPromotores.Rows[e.RowIndex].Cells["PKProspectador"].Value.ToString());
+                    int PKProspectador = string.IsNullOrEmpty(Convert.ToString(this.facturasPromotores.Rows[e.RowIndex].Cells["PKProspectador"].Value)) ? 0 : Convert.ToInt32(this.facturasPromotores.Rows[e.RowIndex].Cells["PKProspectador"].Value.ToString());
                     if (PKProspectador == this.Prospectador || PKProspectador == 0)
                     {
                         int columna = this.facturasPromotores.Rows[e.RowIndex].Cells["Selected"].ColumnIndex;
