@@ -136,10 +136,8 @@ namespace ReportesVentas.Marketing
                     int PKPromotor = Convert.ToInt32(cb.SelectedValue);
                     int Fila = dataProductividad.CurrentCell.RowIndex;
 
-                    // The hidden key is written only when no other row already holds this
-                    // promoter.
-                    if (!ApareceEnOtraFila(PKPromotor, Fila)) 
-                        ((DataGridViewComboBoxEditingControl)sender).EditingControlDataGridView.Rows[Fila].Cells[this.PKPromotor.Index].Value = PKPromotor;
+                    // The hidden key is written in CellValueChanged once the selection is
+                    // committed, and only when no other row already holds this promoter.
                 }
         }
 
@@ -186,8 +184,15 @@ namespace ReportesVentas.Marketing
                         {
                             MessageBox.Show(this, "Error: este promotor ya ha sido seleccionado con anterioridad.", "Marketing", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             // A duplicate promoter is rejected by removing the whole row.
-                            this.dataProductividad.Rows.RemoveAt(e.RowIndex);
+                            DataGridViewRow filaRepetida = this.dataProductividad.Rows[e.RowIndex];
+                            this.BeginInvoke(new MethodInvoker(delegate
+                            {
+                                if (filaRepetida.DataGridView != null && !filaRepetida.IsNewRow)
+                                    this.dataProductividad.Rows.Remove(filaRepetida);
+                            }));
                         }
+                        else
+                            this.dataProductividad.Rows[e.RowIndex].Cells[this.PKPromotor.Index].Value = Promotor;
                     }
                 }
             }
