@@ -470,7 +470,7 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
         /// <summary>
         /// Fills cmb with the departments of account pkCuenta. The placeholder "Departamento según
         /// el turno." with sys_pk 0 is inserted first, and nothing is left selected. An account
-        /// with no departments disables the combo but leaves its previous items bound. Errors are
+        /// with no departments disables the combo and clears its items. Errors are
         /// silently ignored.
         /// </summary>
         private void CargarDepartamentoCuenta(ComboBox cmb, int pkCuenta)
@@ -500,7 +500,10 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
                         cmb.SelectedItem = null;
                     }
                     else
+                    {
                         cmb.Enabled = false;
+                        cmb.DataSource = null;
+                    }
                 }
             }
             catch (Exception ex)
@@ -622,6 +625,7 @@ namespace talnoza.Application.UserIntefaces.uiCCgestionPoliza
                         {
                             msg("Ha ocurrido un error al borar el grupo de producto. " + main.oDriver.Access.LastException.Exception.ToString(), MessageBoxIcon.Hand);
                             main.oDriver.Manipulation.rollback();
+                            return;
                         }
 
                         // When an account setting is on screen, both delete and remove must
