@@ -143,9 +143,10 @@ namespace uiFlujoDocumentos
         }
         public void guardarValorRegistro(string nombreApplicacion, string seccion, string key, string valor)
         {
-            // Opens the section key writable; the application key is opened read-only because it
-            // is only traversed.
-            HK.OpenSubKey(nombreApplicacion).OpenSubKey(seccion, true).SetValue(key, valor);
+            // Opens the section key writable, creating the application and section keys if they
+            // are missing.
+            using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Valretra\\" + nombreApplicacion + "\\" + seccion))
+                k.SetValue(key, valor);
         }
         public void browserDocumentosFlujo()
         {
