@@ -268,8 +268,8 @@ namespace uiFlujoDocumentos
         }
 
         /// <summary>
-        /// Saving happens when focus leaves the checklist, not on each check. If the dialog is
-        /// closed without leaving the list, the last changes are not stored.
+        /// Saving happens when focus leaves the checklist, not on each check, or when the dialog
+        /// is closed from the list with Escape.
         /// </summary>
         private void clbBlock_Leave(object sender, EventArgs e)
         {
@@ -278,6 +278,8 @@ namespace uiFlujoDocumentos
 
         private void btnSalir_Click(object sender, EventArgs e)
         {
+            if (clbBlock.Focused)
+                GuardarPermiso();
             // Hide keeps the instance alive, so it can be shown again with its current state.
             this.Hide();
         }

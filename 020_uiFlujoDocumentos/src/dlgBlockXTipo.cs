@@ -235,6 +235,8 @@ namespace uiFlujoDocumentos
 
         private void btnCerrar_Click(object sender, EventArgs e)
         {
+            if (clsBlock.Focused && !Save())
+                msg("Error al guardar los datos.", MessageBoxIcon.Warning);
             this.Hide();
         }
 
