@@ -74,7 +74,7 @@ namespace uiFlujoDocumentos
             }
             catch (Exception ex)
             { 
-            
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
