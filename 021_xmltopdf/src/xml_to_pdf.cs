@@ -54,8 +54,9 @@ namespace xml_to_pdf
                 // LogPath = $temporal$\p.log
                 string FOPath = System.IO.Path.GetTempPath() + NombreArchivo + ".fo";
                 // A caller's PDFResultPath is used as given; a file already there from an earlier
-                // run passes the Exists check even if this render failed.
+                // run is removed first, so the Exists check reflects only this render.
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
+                if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
                 string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
 
@@ -117,6 +118,7 @@ namespace xml_to_pdf
                 // Here the FO file is the caller's own and is passed straight to the renderer with
                 // no check that it exists; only the PDF and log get GUID names.
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
+                if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
                 string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
 
@@ -165,6 +167,7 @@ namespace xml_to_pdf
                 string XSLTFilePath = XSLTLocation;
                 string XMLPath = System.IO.Path.GetTempPath() + NombreArchivo + ".XML";
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
+                if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
                 string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
 
@@ -217,6 +220,7 @@ namespace xml_to_pdf
                 // LogPath = $temporal$\p.log
                 string FOPath = System.IO.Path.GetTempPath() + NombreArchivo + ".fo";
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
+                if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
                 string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
 
