@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using talnoza.Data.Commands.Models.ResultSetModel;
 using talnoza.Data.Commands.Runtime;
@@ -41,6 +43,35 @@ namespace tests
             Assert.Equal(10m, Eval("IF(3 > 2, 10, 20)", out error));
             Assert.Null(Eval("FOO(1)", out error));
             Assert.NotEqual("", error);
+            // A tighter operator inside a looser one gives back to the looser one in between.
+            Assert.Equal(1m, Eval("10 < 2 * 3 + 5", out error));
+            Assert.Equal(1m, Eval("1 < 2 + 3 * 4 > 0", out error));
+        }
+
+        [Fact]
+        public void AFailedFormulaLeavesTheSolverUsableAndFormulasNamingEachOtherEnd()
+        {
+            cSolverFormula s = new cSolverFormula();
+            s.LoadDictionary();
+            s.getFormulas.Add(new Formulas("A", "B + 1"));
+            s.getFormulas.Add(new Formulas("B", "A + 1"));
+            object r = 0m;
+            s.Evaluar("(1 + 2", ref r, s.solver);
+            Assert.Null(r);
+            s.Evaluar("1 + 2", ref r, s.solver);
+            Assert.Equal(3m, r);
+            // Formulas naming each other are expanded once each: B takes A as it stands, 0.
+            s.Evaluar("A * 2", ref r, s.solver);
+            Assert.Equal(4m, r);
+            // Under a culture with a decimal comma a number still has its decimal point.
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                s.Evaluar("TIMEADD(20240315.143005, 1, \"H\")", ref r, s.solver);
+                Assert.Equal(20240315.153005m, r);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = cultura; }
         }
 
         private void Seed()
@@ -75,7 +106,7 @@ namespace tests
 
         private static decimal N(XmlNode node, string xpath)
         {
-            return decimal.Parse(node.SelectSingleNode(xpath).InnerText, System.Globalization.CultureInfo.InvariantCulture);
+            return decimal.Parse(node.SelectSingleNode(xpath).InnerText, CultureInfo.InvariantCulture);
         }
 
         [Fact]

@@ -134,6 +134,31 @@ namespace tests
         }
 
         [Fact]
+        public void RepeatedReferencesAreRefusedAlsoWhenABalanceChanged()
+        {
+            Nuevo("PROV1", "F-101");
+            Nuevo("PROV2", "F-201");
+            db.Scalar("UPDATE DCxP SET Abono = 500 WHERE Referencia = 'F-101'");
+            Assert.Equal(0, Ui.Run(() => main.PagarVariosContrarrecibos(),
+                f => { CheckedListBox l = Ui.Get<CheckedListBox>(f, "clbContrarrecibos"); l.SetItemChecked(0, true); l.SetItemChecked(1, true); Ui.Click(f, "btnAceptar_Click"); },
+                Si,
+                f =>
+                {
+                    DataGridView g = Ui.Get<DataGridView>(f, "dgv_contrarrecibos");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Ui.Celda(g, i, "cuenta", "Banco del Norte 0456");
+                        Ui.Celda(g, i, "tipoEgreso", "SPEI");
+                        Ui.Celda(g, i, "referencia", "T-1");
+                    }
+                    // The repeat is told and the payment stays open, whatever the changed balance.
+                    Ui.Click(f, "btn_aceptar_Click");
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                    f.DialogResult = DialogResult.Cancel;
+                }, Si));
+        }
+
+        [Fact]
         public void ADateOutsideTheMonthNeedsItsPermission()
         {
             int pk = Nuevo("PROV2", "F-201");

@@ -165,6 +165,11 @@ namespace tests
             main.guardarValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", "REQ");
             Assert.Equal("REQ", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "Serie", "x"));
             Assert.Equal("x", main.obtenerValorRegistro(main.applicationName, "FlujoDocumentos", "NoExiste", "x"));
+            // A section not yet in the settings is made by its first value.
+            string seccion = "Prueba" + Guid.NewGuid().ToString("N");
+            main.guardarValorRegistro(main.applicationName, seccion, "Serie", "REQ");
+            Assert.Equal("REQ", main.obtenerValorRegistro(main.applicationName, seccion, "Serie", "x"));
+            main.HK.OpenSubKey(main.applicationName, true).DeleteSubKeyTree(seccion);
         }
 
         [Fact]

@@ -137,8 +137,8 @@ namespace tests
                     // chooses Ana Torres in the new row, opens and closes the empty first row's list
                     // with nothing chosen, then chooses Mario Sosa there; the second shows them by
                     // name, keeps Mario Sosa through his list opened and closed, then gives his row
-                    // another promoter and Ana Torres's another figure. In both a promoter already
-                    // chosen is refused in the new row.
+                    // another promoter and Ana Torres's another figure, keeping her through a list
+                    // left by Escape. In both a promoter already chosen is refused in the new row.
                     DataGridView g = Ui.Get<DataGridView>(f, "dataProductividad");
                     Assert.Equal(g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false).Location, g.EditingControl.Location);
                     if (primera)
@@ -156,6 +156,7 @@ namespace tests
                         Assert.Equal("Mario Sosa", g.Rows[0].Cells["Promotor"].FormattedValue);
                         Ui.Celda(g, 1, "Afiliados", "9");
                         Ui.Celda(g, 0, "Promotor", "Rosa Vega");
+                        Ui.Celda(g, 1, "Promotor", "Mario Sosa", true);
                     }
                     int filas = g.Rows.Count;
                     Ui.Celda(g, g.NewRowIndex, "Promotor", primera ? "Mario Sosa" : "Ana Torres");

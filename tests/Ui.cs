@@ -78,9 +78,10 @@ namespace tests
         /// <summary>
         /// Edits a grid's cell as the user does: makes it current, opens its editor, picks the item
         /// with the text in a list (none: opens and closes the list) or types the text, ends the
-        /// edit and lets the window handle what that posted, as before the user's next step.
+        /// edit (or cancels it with Escape) and lets the window handle what that posted, as before
+        /// the user's next step.
         /// </summary>
-        public static void Celda(DataGridView g, int row, string column, string text)
+        public static void Celda(DataGridView g, int row, string column, string text, bool escape = false)
         {
             g.Focus();
             g.CurrentCell = g.Rows[row].Cells[column];
@@ -99,7 +100,8 @@ namespace tests
                 Assert.True(list.SelectedIndex >= 0, "No está en la lista: " + text);
             }
             else g.EditingControl.Text = text;
-            g.EndEdit();
+            if (escape) typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { Keys.Escape });
+            else g.EndEdit();
             Application.DoEvents();
         }
 
