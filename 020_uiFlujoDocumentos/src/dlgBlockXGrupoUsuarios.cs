@@ -230,15 +230,15 @@ namespace uiFlujoDocumentos
         }
 
         /// <summary>
-        /// Checks the first item whose sys_pk matches, then stops. The parameter carries a series
-        /// key, despite its name. A key with no match does nothing.
+        /// Checks the first item whose sys_pk matches the series key, then stops. A key with no
+        /// match does nothing.
         /// </summary>
-        private void MarcarLista(Int32 inPKTipo)
+        private void MarcarLista(Int32 inPKBlock)
         {
             Int32 pos = 0;
             foreach (cFieldValue c in clbBlock.Items)
             {
-                if (c.sys_pk == inPKTipo)
+                if (c.sys_pk == inPKBlock)
                 {
                     clbBlock.SetItemChecked(pos, true);
                     return;

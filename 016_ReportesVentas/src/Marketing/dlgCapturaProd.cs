@@ -246,9 +246,9 @@ namespace ReportesVentas.Marketing
         private void button1_Click(object sender, EventArgs e)
         {
 
-            // In spite of its name, this variable holds INSERT statements: the productivity rows
-            // first and, from the second loop on, the invoice links.
-            String deleteSQL = "INSERT INTO tmktprodprospectador (FechaCaptura, IProspectador, DatosNuevos, Canalizados, Afiliados) VALUES (?, ?, ?, ?, ?);";
+            // The INSERT of the productivity rows first and, from the second loop on, of the invoice
+            // links.
+            String insertSQL = "INSERT INTO tmktprodprospectador (FechaCaptura, IProspectador, DatosNuevos, Canalizados, Afiliados) VALUES (?, ?, ?, ?, ?);";
             Command Cmd = new Command();
             main.Conexion.BeginTrans();
             Boolean Saved = true;
@@ -271,7 +271,7 @@ namespace ReportesVentas.Marketing
                     Int32 ContactosAfiliados = Convert.ToString(fila.Cells[this.ContactosAfiliados.Name].Value) == "" ? 0 : Convert.ToInt32(fila.Cells[this.ContactosAfiliados.Name].Value);
 
                     Cmd = new Command();
-                    Cmd.CommandText = deleteSQL;
+                    Cmd.CommandText = insertSQL;
                     Cmd.CommandType = CommandTypeEnum.adCmdText;
                     Cmd.CommandTimeout = 60;
                     Cmd.Prepared = true;
@@ -292,7 +292,7 @@ namespace ReportesVentas.Marketing
 
                     Cmd = null;
                 }
-                deleteSQL = "INSERT INTO tmktfactprosp (IProspectador, IPromotor, IVenta, FechaCaptura) VALUES (?, ?, ?, ?);";
+                insertSQL = "INSERT INTO tmktfactprosp (IProspectador, IPromotor, IVenta, FechaCaptura) VALUES (?, ?, ?, ?);";
                 foreach (DataRow r in Facturas.Rows)
                 {
                     // Only invoices that are selected and assigned to a prospectador are saved, so
@@ -306,7 +306,7 @@ namespace ReportesVentas.Marketing
                     Cmd = new Command();
                     Cmd.ActiveConnection = main.Conexion;
                     Cmd.CommandTimeout = 60;
-                    Cmd.CommandText = deleteSQL;
+                    Cmd.CommandText = insertSQL;
                     Cmd.CommandType = CommandTypeEnum.adCmdText;
                     Cmd.Prepared = true;
                     Cmd.Parameters.Append(Cmd.CreateParameter("IProspectador", DataTypeEnum.adInteger, ParameterDirectionEnum.adParamInput, 0, PKProspectador));
