@@ -33,6 +33,11 @@ namespace tests
             Assert.Contains("data:image/jpeg;base64,/9j/", texto);
             // The barcode library's licence is not valid, so the QR code is left out.
             Assert.Contains("licencia", admin.LastError);
+            // A total with more than two decimals gives its first two as the cents.
+            string tres = Path.Combine(dir, "factura3.xml");
+            File.WriteAllText(tres, File.ReadAllText(factura).Replace("total=\"1160.50\"", "total=\"1160.505\""));
+            Assert.True(admin.CreateFileToFo(tres, hoja, fo), admin.LastError);
+            Assert.Contains("(MIL CIENTO SESENTA 50/100 MXN)", File.ReadAllText(fo));
         }
 
         [Fact]
