@@ -180,39 +180,15 @@ namespace ReportesVentas.Marketing
         {
             if (Loaded)
             {
-                ComboBox cb = e.Control as ComboBox;
                 TextBox tbx = e.Control as TextBox;
-                if (cb != null)
+                if (tbx != null)
                 {
                     // The editing control is reused between cells, so the handler is unhooked
-                    // first to stop it from being attached more than once.
-                    cb.SelectedIndexChanged -= new EventHandler(cb_SelectedValueChanged);
-                    cb.SelectedIndexChanged += new EventHandler(cb_SelectedValueChanged);
-                }
-                else if (tbx != null)
-                {
-                    // Only digits and Backspace get through. Pasting or other input methods can
-                    // still put other text into the cell, and Convert.ToInt32 would fail on it
-                    // when saving.
+                    // first to stop it from being attached more than once. Only digits and
+                    // Backspace get through. Pasting or other input methods can still put other
+                    // text into the cell, and Convert.ToInt32 would fail on it when saving.
                     tbx.KeyPress -= new KeyPressEventHandler(dataProductividad_KeyPress);
                     tbx.KeyPress += new KeyPressEventHandler(dataProductividad_KeyPress);
-                }
-            }
-        }
-
-        private void cb_SelectedValueChanged(object sender, EventArgs e)
-        {
-            ComboBox cmb = sender as ComboBox;
-            if (cmb.SelectedValue != null)
-            {
-                // While the combo is binding, SelectedValue can be the DataRowView instead of the
-                // PK, and Convert.ToInt32 would fail on it.
-                if (cmb.SelectedValue.ToString() != "System.Data.DataRowView")
-                {
-                    Int32 Value = Convert.ToInt32(cmb.SelectedValue);
-                    Int32 Fila = dataProductividad.CurrentCell.RowIndex;
-                    // The hidden PK is written in CellValueChanged once the selection is
-                    // committed, and only when no other row already holds this prospectador.
                 }
             }
         }

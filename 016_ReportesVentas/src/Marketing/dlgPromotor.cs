@@ -107,38 +107,16 @@ namespace ReportesVentas.Marketing
         {
             if (this.Loaded)
             {
-                var cb = e.Control as ComboBox;
                 var tb = e.Control as TextBox;
 
-                if (cb != null)
+                // The grid reuses its editing controls, so the handler is detached first to keep
+                // one subscription.
+                if (tb != null)
                 {
-                    // The grid reuses its editing controls, so the handler is detached first to
-                    // keep one subscription.
-                    cb.SelectedIndexChanged -= new EventHandler(cb_SelectedValueChanged);
-                    cb.SelectedIndexChanged += new EventHandler(cb_SelectedValueChanged);
+                    tb.KeyPress -= dataProductividad_KeyPress;
+                    tb.KeyPress += dataProductividad_KeyPress;
                 }
-                else
-                    if (tb != null)
-                    {
-                        tb.KeyPress -= dataProductividad_KeyPress;
-                        tb.KeyPress += dataProductividad_KeyPress;
-                    }
             }
-        }
-
-        private void cb_SelectedValueChanged(object sender, EventArgs e)
-        {
-            ComboBox cb = sender as ComboBox;
-
-            if (cb.SelectedValue != null)
-                if (cb.SelectedValue.ToString() != "System.Data.DataRowView")
-                {
-                    int PKPromotor = Convert.ToInt32(cb.SelectedValue);
-                    int Fila = dataProductividad.CurrentCell.RowIndex;
-
-                    // The hidden key is written in CellValueChanged once the selection is
-                    // committed, and only when no other row already holds this promoter.
-                }
         }
 
         /// <summary>
@@ -180,6 +158,7 @@ namespace ReportesVentas.Marketing
                     if (e.RowIndex >= 0)
                     {
                         int Promotor = this.dataProductividad.Rows[e.RowIndex].Cells[this.Promotor.Name].Value == null ? 0 : Convert.ToInt32(this.dataProductividad.Rows[e.RowIndex].Cells[this.Promotor.Name].Value);
+                        // The hidden key takes the committed choice unless another row holds it.
                         if (ApareceEnOtraFila(Promotor, e.RowIndex))
                         {
                             MessageBox.Show(this, "Error: este promotor ya ha sido seleccionado con anterioridad.", "Marketing", MessageBoxButtons.OK, MessageBoxIcon.Hand);
