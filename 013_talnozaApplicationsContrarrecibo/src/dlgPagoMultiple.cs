@@ -140,20 +140,7 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                 else
                 {
                     if (currentRow.Cells[cuenta.Name].Value != null)
-                    {
-                        // The cheque number comes from siguienteNoCheque for the row's chequera,
-                        // and the counter in that table is then bumped, so each later row that
-                        // picks the same chequera as a cheque gets the next number. The first
-                        // matching row is taken; a chequera absent from the table, or a table that
-                        // was not loaded, leaves the reference as it is.
-                        System.Data.DataRow[] filas = siguienteNoCheque == null ? new System.Data.DataRow[0] : siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value);
-                        if (filas.Length > 0)
-                        {
-                            System.Data.DataRow dr = filas[0];
-                            currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
-                            dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
-                        }
-                    }
+                        asignarSiguienteCheque(currentRow);
                 }
             }
             if (((DataGridView)sender).Columns[e.ColumnIndex] == cuenta && e.RowIndex >= 0)
@@ -164,15 +151,26 @@ namespace talnoza.Applications.Contrarrecibos.UInterface
                     // Same lookup as for a type change: picking a chequera after the type is
                     // already Cheque fills the next number for that chequera and advances its
                     // counter. Changing the account back and forth consumes numbers each time.
-                    System.Data.DataRow[] filas = siguienteNoCheque == null ? new System.Data.DataRow[0] : siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value);
-                    if (filas.Length > 0)
-                    {
-                        System.Data.DataRow dr = filas[0];
-                        currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
-                        dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
-                    }
+                    asignarSiguienteCheque(currentRow);
                 }
 
+            }
+        }
+
+        /// <summary>
+        /// The cheque number comes from siguienteNoCheque for the row's chequera, and the counter
+        /// in that table is then bumped, so each later row that picks the same chequera as a cheque
+        /// gets the next number. The first matching row is taken; a chequera absent from the table,
+        /// or a table that was not loaded, leaves the reference as it is.
+        /// </summary>
+        private void asignarSiguienteCheque(DataGridViewRow currentRow)
+        {
+            System.Data.DataRow[] filas = siguienteNoCheque == null ? new System.Data.DataRow[0] : siguienteNoCheque.Select("Sys_PK=" + currentRow.Cells[cuenta.Name].Value);
+            if (filas.Length > 0)
+            {
+                System.Data.DataRow dr = filas[0];
+                currentRow.Cells[referencia.Name].Value = dr["NoCheque"];
+                dr["NoCheque"] = (Convert.ToInt32(dr["NoCheque"]) + 1);
             }
         }
 
