@@ -47,6 +47,8 @@ namespace tests
             Assert.True(Ui.Run(() => v.acuerdosPago(cliente), f =>
             {
                 g = Ui.Get<DataGridView>(f, "acuerdos");
+                // Breached agreements shown too, so the list is the same whatever the day.
+                Ui.Get<CheckBox>(f, "omitIncumplidos").Checked = false;
                 Assert.Equal(1, g.Rows.Count);
                 Ui.Click(f, "button1_Click");
                 Assert.Equal(2, g.Rows.Count);
