@@ -54,6 +54,21 @@ namespace tests
         }
 
         [Fact]
+        public void AWeekComparisonTakesTheSameWeekOfEachYear()
+        {
+            Comparar(f =>
+            {
+                Ui.Get<ComboBox>(f, "cmbTipo").SelectedIndex = 1;
+                Ui.Get<NumericUpDown>(f, "numSemanaAnterior").Value = 3;
+                Ui.Get<NumericUpDown>(f, "numSemanaActual").Value = 3;
+                Ui.Click(f, "btnComparar_Click");
+                // Week 3 of 2025 and of 2026 are 15 to 21 January, each with the sales of the 15th.
+                DataGridView g = Ui.Get<DataGridView>(f, "dgvPuntosVenta");
+                Assert.Equal(new object[] { "Tienda centro", "3480.0000", "5220.0000", "12.00" }, Fila(g.Rows[0], "Punto de venta", "Importe anterior", "Importe actual", "Porcentaje planeado"));
+            });
+        }
+
+        [Fact]
         public void APointOfSaleDrillsDownToItsLinesAndALineToItsProducts()
         {
             Comparar(f =>

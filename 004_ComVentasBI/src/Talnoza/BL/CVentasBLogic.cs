@@ -212,20 +212,19 @@ namespace ComVentasBI.Talnoza.BL
                     return false;
                 }
 
-                // The earlier start date moves forward by inSemanaAnterior − 1 weeks, so week 1
-                // starts on FechaAnterior itself. The current date moves forward by the full
-                // inSemanaActual weeks.
+                // Each start date moves forward by its week number − 1 weeks, so week 1 starts on
+                // the date itself.
                 for (inSemana = 1; inSemana < inSemanaAnterior; inSemana++)
                     FechaAnterior = FechaAnterior.AddDays(7);
 
-                for (inSemana = 0; inSemana < inSemanaActual; inSemana++)
+                for (inSemana = 1; inSemana < inSemanaActual; inSemana++)
                     FechaActual = FechaActual.AddDays(7);
 
                 oTimeSpan = FechaActual - FechaAnterior;
                 inDiferenciaTiempo = oTimeSpan.Days;
                 // The week gap is computed from the two start dates. For example, a difference of
-                // 21 days gives (21−7)/7 = 2.
-                inDiferenciaTiempo = (inDiferenciaTiempo - 7) / 7;
+                // 14 days gives 14/7 = 2.
+                inDiferenciaTiempo = inDiferenciaTiempo / 7;
 
                 stQueryWhere = stQueryWhere + "Z.ND_Fecha >=" + FechaAnterior.Year + "" + FechaAnterior.Month.ToString("00") + "" + FechaAnterior.Day.ToString("00") + " AND Z.ND_Fecha < ";
                 FechaAnterior = FechaAnterior.AddDays(7);
