@@ -43,7 +43,8 @@ namespace tests
         [Fact]
         public void APdfIsRenderedFromAnFoAndARendererFailureGivesItsLog()
         {
-            string fo = Path.Combine(dir, "factura.fo"), pdf = Path.Combine(dir, "factura.pdf");
+            // A PDF path with a space in it reaches the renderer whole.
+            string fo = Path.Combine(dir, "factura.fo"), pdf = Path.Combine(dir, "mi factura.pdf");
             Assert.True(admin.CreateFileToFo(factura, hoja, fo), admin.LastError);
             new xml_to_pdf.XML_To_PDF().GeneratePDF(fo, pdf, false);
             Assert.Equal("%PDF", Encoding.ASCII.GetString(File.ReadAllBytes(pdf), 0, 4));

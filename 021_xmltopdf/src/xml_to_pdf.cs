@@ -58,7 +58,7 @@ namespace xml_to_pdf
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
                 if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
-                string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
+                string Argumentos = "\"FOPath=" + FOPath + "\" \"PDFPath=" + PDFPath + "\" \"LogPath=" + LogPath + "\"";
 
                 // The renderer only runs once CreateFileToFo reports success, and LastError then
                 // becomes the exception message.
@@ -120,7 +120,7 @@ namespace xml_to_pdf
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
                 if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
-                string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
+                string Argumentos = "\"FOPath=" + FOPath + "\" \"PDFPath=" + PDFPath + "\" \"LogPath=" + LogPath + "\"";
 
                 ExecProcess(Argumentos);
                 
@@ -169,7 +169,7 @@ namespace xml_to_pdf
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
                 if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
-                string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
+                string Argumentos = "\"FOPath=" + FOPath + "\" \"PDFPath=" + PDFPath + "\" \"LogPath=" + LogPath + "\"";
 
                 // Guardar temporalmente el XML para realizar el render a PDF
                 System.IO.File.WriteAllText(XMLPath, XMLString);
@@ -222,7 +222,7 @@ namespace xml_to_pdf
                 string PDFPath = PDFResultPath == null ? System.IO.Path.GetTempPath() + NombreArchivo + ".pdf" : PDFResultPath;
                 if (System.IO.File.Exists(PDFPath)) System.IO.File.Delete(PDFPath);
                 string LogPath = System.IO.Path.GetTempPath() + NombreArchivo + ".log";
-                string Argumentos = "FOPath=" + FOPath + " PDFPath=" + PDFPath + " LogPath=" + LogPath;
+                string Argumentos = "\"FOPath=" + FOPath + "\" \"PDFPath=" + PDFPath + "\" \"LogPath=" + LogPath + "\"";
 
                 // Guardar temporalmente el FO para realizar el render a PDF
                 System.IO.File.WriteAllText(FOPath, FOFileString);
@@ -252,9 +252,8 @@ namespace xml_to_pdf
 
         private void ExecProcess(string Argumentos)
         {
-            // The renderer gets one argument string of key=value pairs split by spaces, with no
-            // quoting; a temp folder or PDFResultPath that contains a space gets split across
-            // pairs when the renderer reads them.
+            // The renderer gets one argument string of key=value pairs, each in quotes, so a temp
+            // folder or PDFResultPath that contains a space stays in its pair.
             var process = System.Diagnostics.Process.Start(ExePath, Argumentos);
             // WaitForExit has no timeout, so a renderer that hangs blocks the caller for good; the
             // exit code is never read, and success is judged only by whether the PDF exists
