@@ -84,6 +84,14 @@ namespace talnoza.Data.Commands.Models.ResultSetModel
             // empty name makes CreateElement throw.
             XmlElement rowElement = resultXML.CreateElement(Element);
 
+            // The row's own cells first, as Rowset writes the cells of each row.
+            foreach (KeyValuePair<string, ICell> kvp in Cells)
+            {
+                XmlElement cellElement = resultXML.CreateElement(kvp.Value.Name);
+                cellElement.InnerText = kvp.Value.StringValue;
+                rowElement.AppendChild(cellElement);
+            }
+
             foreach (Rowset rowset in Rowsets)
             {
                 if (string.IsNullOrEmpty(rowset.Element))
