@@ -125,6 +125,7 @@ namespace tests
 
             Assert.Equal(7m, N(doc, "/reporte/version"));
             Assert.Equal("31/01/2024", doc.SelectSingleNode("/reporte/fecha").InnerText);
+            Assert.Equal(20240229m, N(doc, "/reporte/siguiente"));
             Assert.Equal(2m, N(doc, "/reporte/conteo"));
             XmlNodeList documentos = doc.SelectNodes("/reporte/documentos/documento");
             Assert.Equal(2, documentos.Count);
@@ -133,7 +134,10 @@ namespace tests
             Assert.Equal(2m, N(documentos[0], "partidas"));
             Assert.Equal(23.2m, N(documentos[0], "lineas/linea[Codigo='A']/importe"));
             Assert.Equal("B", documentos[0].SelectSingleNode("lineas/linea[Codigo='B']/clave").InnerText);
+            Assert.Equal("B", documentos[0].SelectSingleNode("lineas/linea[Codigo='B']/inicial").InnerText);
             Assert.Equal(1m, N(documentos[1], "partidas"));
+            // The lines' summary of each document counts its own lines only.
+            Assert.Equal(4m, N(documentos[1], "lineas/piezas"));
 
             Assert.Equal(12m, N(doc, "//cantidadTotal"));
             Assert.Equal(27.5m, N(doc, "//costoPromedio"));
@@ -143,8 +147,21 @@ namespace tests
             XmlNode a = doc.SelectSingleNode("//producto[Codigo='A']");
             Assert.Equal(6m, N(a, "cantidad"));
             Assert.Equal(20m, N(a, "costoMaximo"));
+            Assert.Equal(2m, N(a, "filas"));
             Assert.Equal(3m, N(a, "promedio"));
             Assert.Equal(6, rows);
+
+            // The transactional update is kept once the command is over.
+            Flujo.AccessDriver.Driver drv = new Flujo.AccessDriver.Driver(db.Access);
+            Flujo.docf_Documento primero = (Flujo.docf_Documento)drv.GetEntityObject("docf_Documento");
+            Assert.True(drv.Manipulation.load(primero, 1));
+            Assert.Equal("revisado", primero.Campo3);
+
+            // A group over a column that the query does not give stops the command.
+            string otro = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(otro, File.ReadAllText(path).Replace("by=\"Codigo\"", "by=\"Clave\""));
+            Assert.ThrowsAny<Exception>(() => new Extractor().Execute(engine, otro, OutputFormat.XML, new Dictionary<string, object> { { "pAsunto", "papel%" } }));
+            File.Delete(otro);
         }
 
         [Fact]

@@ -96,9 +96,13 @@ namespace talnoza.Data.Commands.Runtime
                                 ((SummaryOperationFormula)item2).AddValue(task.element, task.Value);
                             }
                         }
-                        // A summary with output off still feeds the formulas but adds no cell.
+                        // A summary with output off still feeds the formulas but adds no cell;
+                        // it is cleared for the next group as AddCell clears the others.
                         if (!task.output)
+                        {
+                            task.Clean();
                             continue;
+                        }
                         AddCell(fila, task);
                     }
                     // A second pass runs only after all the inputs have been added, then adds the
@@ -122,7 +126,7 @@ namespace talnoza.Data.Commands.Runtime
         }
         /// <summary>
         /// Writes the summary value as a typed cell named after its element, then resets the
-        /// operation for the next group. Types without a case leave Celda null.
+        /// operation for the next group. Types without a case take a decimal cell.
         /// </summary>
         static void AddCell(SRow rows, ISummaryOperation item)
         {
@@ -130,6 +134,7 @@ namespace talnoza.Data.Commands.Runtime
             switch (item.type)
             {
                 case fieldTypes.cur:
+                default:
                     Celda = new DecimalCell();
                     Celda.SetValue(item.Value);
                     break;
@@ -139,17 +144,15 @@ namespace talnoza.Data.Commands.Runtime
                     break;
                 case fieldTypes.lng:
                     Celda = new LongCell();
-                    Celda.SetValue(item.Value);
+                    Celda.SetValue(Convert.ToInt64(item.Value));
                     break;
                 case fieldTypes.sht:
                     Celda = new ShortCell();
-                    Celda.SetValue(item.Value);
+                    Celda.SetValue(Convert.ToInt16(item.Value));
                     break;
                 case fieldTypes.str:
                     Celda = new StringCell();
                     Celda.SetValue(item.Value);
-                    break;
-                default:
                     break;
             }
             Celda.Name = item.element;

@@ -79,22 +79,16 @@ namespace talnoza.Data.Commands.Runtime
                             ICell cell = null;
                             switch (f.Value.type)
                             {
-                                case fieldTypes.Char:
-                                    break;
                                 case fieldTypes.Bit:
-                                    break;
                                 case fieldTypes.Binary:
-                                    break;
                                 case fieldTypes.Date:
-                                    break;
                                 case fieldTypes.DateTime:
-                                    break;
                                 case fieldTypes.Decimal:
+                                case fieldTypes.Blob:
+                                case fieldTypes.Time:
                                 default:
                                     cell = new DecimalCell();
                                     cell.SetValue((System.Convert.ToDecimal(softvalue)));
-                                    break;
-                                case fieldTypes.Blob:
                                     break;
                                 case fieldTypes.Int:
                                     cell = new IntCell();
@@ -108,11 +102,10 @@ namespace talnoza.Data.Commands.Runtime
                                     cell = new ShortCell();
                                     cell.SetValue((System.Convert.ToInt16(softvalue)));
                                     break;
+                                case fieldTypes.Char:
                                 case fieldTypes.Varchar:
                                     cell = new StringCell();
                                     cell.SetValue(softvalue.ToString());
-                                    break;
-                                case fieldTypes.Time:
                                     break;
                             }
                             cell.Name = f.Value.Element;
@@ -238,6 +231,7 @@ namespace talnoza.Data.Commands.Runtime
                             }
                         }
                     }
+                    if (committransaction) factory.CommitTransaction();
                     return r;
                 case talnoza.Data.Commands.Models.Command.ReturnType.SCALAR:
                     ICell cell1 = GetCellFromScalar(command, execute);
@@ -251,6 +245,7 @@ namespace talnoza.Data.Commands.Runtime
                         factory.Execute(theSQL, paramsToPass);
                     break;
             }
+            if (committransaction) factory.CommitTransaction();
             return null;
         }
 
@@ -303,6 +298,7 @@ namespace talnoza.Data.Commands.Runtime
             }
             else
                 val = factory.GetScalar(theSQL, paramsToPass);
+            if (committransaction) factory.CommitTransaction();
 
             ICell cell = null;
             switch (execute.typeOfScalar)
@@ -518,7 +514,7 @@ namespace talnoza.Data.Commands.Runtime
                             case TypeCode.Int16:
                             case TypeCode.Int32:
                                 cell = new IntCell();
-                                cell.SetValue(reader.GetInt32(x));
+                                cell.SetValue(Convert.ToInt32(reader.GetValue(x)));
                                 GetSummaries(dicSummaries, Convert.ToDecimal(cell.GetValue()), columnName);
                                 break;
                             case TypeCode.DateTime:
@@ -593,21 +589,16 @@ namespace talnoza.Data.Commands.Runtime
                         cell = null;
                         switch (f.type)
                         {
-                            case fieldTypes.Char:
-                                break;
                             case fieldTypes.Bit:
-                                break;
                             case fieldTypes.Binary:
-                                break;
                             case fieldTypes.Date:
-                                break;
                             case fieldTypes.DateTime:
-                                break;
                             case fieldTypes.Decimal:
+                            case fieldTypes.Blob:
+                            case fieldTypes.Time:
+                            default:
                                 cell = new DecimalCell();
                                 cell.SetValue((System.Convert.ToDecimal(softvalue)));
-                                break;
-                            case fieldTypes.Blob:
                                 break;
                             case fieldTypes.Int:
                                 cell = new IntCell();
@@ -621,11 +612,10 @@ namespace talnoza.Data.Commands.Runtime
                                 cell = new ShortCell();
                                 cell.SetValue((System.Convert.ToInt16(softvalue)));
                                 break;
+                            case fieldTypes.Char:
                             case fieldTypes.Varchar:
                                 cell = new StringCell();
                                 cell.SetValue(softvalue.ToString());
-                                break;
-                            case fieldTypes.Time:
                                 break;
                         }
                         cell.Name = f.Element;
@@ -656,6 +646,7 @@ namespace talnoza.Data.Commands.Runtime
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    throw;
                 }
                 if(execute.Nivel == 0)
                 {
@@ -697,9 +688,8 @@ namespace talnoza.Data.Commands.Runtime
                     switch (oper.type)
                     {
                         case fieldTypes.Bit:
-
-                            break;
                         case fieldTypes.Decimal:
+                        default:
                             cell = new DecimalCell();
                             cell.SetValue(oper.Value);
                             break;
@@ -709,11 +699,11 @@ namespace talnoza.Data.Commands.Runtime
                             break;
                         case fieldTypes.Long:
                             cell = new LongCell();
-                            cell.SetValue(oper.Value);
+                            cell.SetValue(Convert.ToInt64(oper.Value));
                             break;
                         case fieldTypes.Smallint:
                             cell = new ShortCell();
-                            cell.SetValue(oper.Value);
+                            cell.SetValue(Convert.ToInt16(oper.Value));
                             break;
                         case fieldTypes.Varchar:
                             cell = new StringCell();
@@ -723,6 +713,8 @@ namespace talnoza.Data.Commands.Runtime
                     cell.Name = oper.element;
                     r.Cells.Add(cell.Name, cell);
                 }
+                // A nested execute runs once per parent row: each run starts its summaries anew.
+                foreach (ISummaryOperation oper in execute.Summaries.Operations) oper.Clean();
             }
             return r;
         }

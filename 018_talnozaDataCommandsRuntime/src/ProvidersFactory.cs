@@ -73,6 +73,13 @@ namespace talnoza.Data
             else mySqlTransaction = mySqlConnection.BeginTransaction();
         }
 
+        public void CommitTransaction()
+        {
+            if (provider == ConnectionProvider.SQLSvr) { sqlTransaction.Commit(); sqlTransaction = null; }
+            else if (provider == ConnectionProvider.Access) { oleDbTransaction.Commit(); oleDbTransaction = null; }
+            else { mySqlTransaction.Commit(); mySqlTransaction = null; }
+        }
+
         public IDataReader GetReader(string sql, talnoza.Data.DataAccess.Parameters parameters = null)
         {
             if (provider == ConnectionProvider.SQLSvr) return sqlCommand(sql, parameters).ExecuteReader();
